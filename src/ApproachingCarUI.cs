@@ -1,4 +1,4 @@
-using DradaVia.Utils;
+using KWCore.Utils;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -43,7 +43,7 @@ public class ApproachingCarUI : MonoBehaviour
     [SerializeField] private GameObject m_badAnswer;
     [SerializeField] private Text m_badAnswerDisplayText;
     [SerializeField] private GameObject m_highlight;
-    [SerializeField] private DradaVia.UI.UIAnimator m_feedbackAnimator;
+    [SerializeField] private KWCore.UI.UIAnimator m_feedbackAnimator;
     [SerializeField] private SpeechBubblesSpawner m_copSpeechBubbleSpawner;
     [SerializeField] private SpeechBubblesSpawner m_criminalSpeechBubbleSpawner;
 
@@ -97,15 +97,15 @@ public class ApproachingCarUI : MonoBehaviour
 
     public void YellButtonPressed()
     {
-        Ellavio.PlayOneShotSFX(DradaVia.Umbrella.Audio.AudioSoundList.Button, 1f, 2);
+        Ellavio.PlayOneShotSFX(KWCore.Umbrella.Audio.AudioSoundList.Button, 1f, 2);
         string copSpeech = "";
-        string criminalSpeech = DradaVia.Utils.MonoSingleton<SpeechPool>.Instance.GetCriminalYellSpeech();
+        string criminalSpeech = KWCore.Utils.MonoSingleton<SpeechPool>.Instance.GetCriminalYellSpeech();
         // Decremented before the checks below, so with one yell left the first press ends the
         // phase.
         m_yellTimesLeft--;
         if (m_currentPhase == Phase.CRIMINAL_INSIDE_CAR)
         {
-            copSpeech = DradaVia.Utils.MonoSingleton<SpeechPool>.Instance.GetCopYellSpeech();
+            copSpeech = KWCore.Utils.MonoSingleton<SpeechPool>.Instance.GetCopYellSpeech();
             if (m_yellTimesLeft == 0)
             {
                 // On the last yell in the car the criminal gives no reply, and the next phase
@@ -116,7 +116,7 @@ public class ApproachingCarUI : MonoBehaviour
         }
         else if (m_currentPhase == Phase.CRIMINAL_OUTSIDE_CAR)
         {
-            copSpeech = DradaVia.Utils.MonoSingleton<SpeechPool>.Instance.GetCopYellSurrenderSpeech();
+            copSpeech = KWCore.Utils.MonoSingleton<SpeechPool>.Instance.GetCopYellSurrenderSpeech();
             if (m_yellTimesLeft == 0)
             {
                 m_yellButton.interactable = false;
@@ -139,7 +139,7 @@ public class ApproachingCarUI : MonoBehaviour
 
     public void StunButtonPressed()
     {
-        Ellavio.PlaySFX(DradaVia.Umbrella.Audio.AudioSoundList.ElectricShock, 0, true);
+        Ellavio.PlaySFX(KWCore.Umbrella.Audio.AudioSoundList.ElectricShock, 0, true);
         
         m_tasser.gameObject.SetActive(true);
         // Resolution waits until the taser hit and the stun animation have both finished, through
@@ -153,7 +153,7 @@ public class ApproachingCarUI : MonoBehaviour
     private void DoTaserResolution()
     {
         // Tasering a violent driver rates GOOD; tasering a non-violent one rates MEDIUM.
-        if (DradaVia.Utils.MonoSingleton<GameManager>.Instance.GetInteractedCarData().violent)
+        if (KWCore.Utils.MonoSingleton<GameManager>.Instance.GetInteractedCarData().violent)
         {
             DoResolution(RatingTypes.GOOD);
         }
@@ -167,7 +167,7 @@ public class ApproachingCarUI : MonoBehaviour
 
     public void ArrestButtonPressed()
     {
-        Ellavio.PlaySFX(DradaVia.Umbrella.Audio.AudioSoundList.Detention, 0, true);
+        Ellavio.PlaySFX(KWCore.Umbrella.Audio.AudioSoundList.Detention, 0, true);
         m_criminal.PlayArrest();
         Ellavio.GetLocalisedText("ApproachingMinigame.GoodFeedback");
         DoResolution(RatingTypes.GOOD);
@@ -183,7 +183,7 @@ public class ApproachingCarUI : MonoBehaviour
         SpawnCriminal();
         // A violent criminal walks to a point 2 units in front of the camera, at their own height,
         // over 6 seconds.
-        if (DradaVia.Utils.MonoSingleton<GameManager>.Instance.GetInteractedCarData().violent)
+        if (KWCore.Utils.MonoSingleton<GameManager>.Instance.GetInteractedCarData().violent)
         {
             Vector3 walkTarget = Camera.main.transform.position + CRIMINAL_WALK_DISTANCE_FROM_CAMERA * Camera.main.transform.forward;
             walkTarget.y = m_criminal.transform.position.y;
@@ -204,12 +204,12 @@ public class ApproachingCarUI : MonoBehaviour
 
     private void SpawnCriminal()
     {
-        DriverAttribute d = DradaVia.Utils.MonoSingleton<GameManager>.Instance.GetInteractedCarData();
-        GameObject criminalGo = Instantiate(d.driverPrefab ? d.driverPrefab : DradaVia.Utils.MonoSingleton<CriminalPool>.Instance.GetRandomCriminalPrefab());
+        DriverAttribute d = KWCore.Utils.MonoSingleton<GameManager>.Instance.GetInteractedCarData();
+        GameObject criminalGo = Instantiate(d.driverPrefab ? d.driverPrefab : KWCore.Utils.MonoSingleton<CriminalPool>.Instance.GetRandomCriminalPrefab());
         m_criminal = criminalGo.GetComponent<CriminalController>();
         // The spawn point is 2.5 units along the car's local x axis, so the side follows the car's
         // rotation.
-        Vector3 targetPosition = DradaVia.Utils.MonoSingleton<GameManager>.Instance.GetCurrentCarPullingOver().transform.TransformPoint(CRIMINAL_SPAWN_OFFSET_FROM_CAR);
+        Vector3 targetPosition = KWCore.Utils.MonoSingleton<GameManager>.Instance.GetCurrentCarPullingOver().transform.TransformPoint(CRIMINAL_SPAWN_OFFSET_FROM_CAR);
         targetPosition.y = -0.3f; // this is a magic number as when setting the criminal this is the value that keeps them on the ground.
         Vector3 lookTarget = Camera.main.transform.position;
         // Flattening the look target keeps the criminal upright while turning to face the camera.
@@ -233,8 +233,8 @@ public class ApproachingCarUI : MonoBehaviour
 
         string localisedResolutionString = Ellavio.GetLocalisedText(resolutionKey);
 
-        StageScriptable stageScriptable = DradaVia.Utils.MonoSingleton<LevelManager>.Instance.GetCurrentStageData();
-        DriverAttribute driverAttribute = DradaVia.Utils.MonoSingleton<GameManager>.Instance.GetInteractedCarData();
+        StageScriptable stageScriptable = KWCore.Utils.MonoSingleton<LevelManager>.Instance.GetCurrentStageData();
+        DriverAttribute driverAttribute = KWCore.Utils.MonoSingleton<GameManager>.Instance.GetInteractedCarData();
         // The car counts as wanted only when the stage names a non-generic target type and this
         // driver is the target.
         bool carWanted = stageScriptable.targetVehicleType != CarType.GENERIC && driverAttribute.targetVehicle;
@@ -244,11 +244,11 @@ public class ApproachingCarUI : MonoBehaviour
         if (resolution != RatingTypes.BAD)
         {
             m_score.text = "¥" + moneyEarned;
-            DradaVia.Utils.MonoSingleton<GameManager>.Instance.IncrementMoneyEarned(moneyEarned);
+            KWCore.Utils.MonoSingleton<GameManager>.Instance.IncrementMoneyEarned(moneyEarned);
             // This is a fraction of level progress, 1 / stage count. With 4 stages, each non-bad
             // stop adds 0.25.
-            float totalMoneyEarned = 1f / DradaVia.Utils.MonoSingleton<LevelManager>.Instance.GetCurrentLevel().stages.Length;
-            DradaVia.Utils.MonoSingleton<LevelManager>.Instance.IncrementProgress(totalMoneyEarned);    
+            float totalMoneyEarned = 1f / KWCore.Utils.MonoSingleton<LevelManager>.Instance.GetCurrentLevel().stages.Length;
+            KWCore.Utils.MonoSingleton<LevelManager>.Instance.IncrementProgress(totalMoneyEarned);    
         }
 
         // The round completes only after the feedback animation ends. The panels set below are
@@ -260,7 +260,7 @@ public class ApproachingCarUI : MonoBehaviour
             m_feedbackAnimator.PlayAnimation(ANIM_IDLE);
 
             ToolsManager.Tool toolToComplete = m_tazerUsed ? ToolsManager.Tool.TIMED_BUFF : ToolsManager.Tool.APPROACHING;
-            DradaVia.Utils.MonoSingleton<GameStateController>.Instance.SetRoundComplete(toolToComplete, resolution != RatingTypes.BAD);
+            KWCore.Utils.MonoSingleton<GameStateController>.Instance.SetRoundComplete(toolToComplete, resolution != RatingTypes.BAD);
         });
 
         m_highlight.SetActive(true);

@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using DG.Tweening;
 using KWCore.Events;
 using KWCore.Umbrella.Audio;
 using KWCore.UI;
@@ -531,7 +530,7 @@ public class Car : MonoBehaviour
         // changes during the escape.
         m_isSwitchingLanes = true;
         m_currentSpeed = 90f;
-        CarData data = GameManager.Instance.GetInteractedCarData();
+        DriverAttribute data = GameManager.Instance.GetInteractedCarData();
         string flavour = "Player.CarEscaped";
 
         GameplayEvents.SendEscapedEvent();

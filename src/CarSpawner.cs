@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using KWGameplay;
 using NaughtyAttributes;
-using KWGameSettings;
 using KWCore.Utils;
 
 /// <summary>

@@ -1,12 +1,12 @@
-using DradaVia.Utils;
+using KWCore.Utils;
 using UnityEngine;
-using LantaTro;
+using KWUserInterface;
 
 /// <summary>
 /// Skin tone cycles with wrapping left and right, and Continue locks in the officer. Tone buttons
 /// and Continue are ignored once the choice is confirmed.
 /// </summary>
-public class CharacterSelectScreen : LantaTro.Screen
+public class CharacterSelectScreen : KWUserInterface.Screen
 {
     private const float SELECT_DELAY = 1.5f;
     
@@ -36,14 +36,14 @@ public class CharacterSelectScreen : LantaTro.Screen
 
     public void LeftPressed()
     {
-        Ellavio.PlayOneShotSFX(DradaVia.Umbrella.Audio.AudioSoundList.Button, 1f, 2);
+        Ellavio.PlayOneShotSFX(KWCore.Umbrella.Audio.AudioSoundList.Button, 1f, 2);
         if (!m_hasSelected)
         {
             m_skinToneIndex--;
             // Wraps below zero to the last tone: with 5 tones, going left from 0 lands on 4.
             if (m_skinToneIndex < 0)
             {
-                m_skinToneIndex = DradaVia.Utils.MonoSingleton<CharacterSelectionManager>.Instance.GetSkinToneCount() - 1;
+                m_skinToneIndex = KWCore.Utils.MonoSingleton<CharacterSelectionManager>.Instance.GetSkinToneCount() - 1;
             }
 
             ChangeTone();
@@ -52,12 +52,12 @@ public class CharacterSelectScreen : LantaTro.Screen
 
     public void RightPressed()
     {
-        Ellavio.PlayOneShotSFX(DradaVia.Umbrella.Audio.AudioSoundList.Button, 1f, 2);
+        Ellavio.PlayOneShotSFX(KWCore.Umbrella.Audio.AudioSoundList.Button, 1f, 2);
         if (!m_hasSelected)
         {
             m_skinToneIndex++;
             // Wraps past the last tone back to 0.
-            if (m_skinToneIndex >= DradaVia.Utils.MonoSingleton<CharacterSelectionManager>.Instance.GetSkinToneCount())
+            if (m_skinToneIndex >= KWCore.Utils.MonoSingleton<CharacterSelectionManager>.Instance.GetSkinToneCount())
             {
                 m_skinToneIndex = 0;
             }
@@ -68,10 +68,10 @@ public class CharacterSelectScreen : LantaTro.Screen
 
     private void ChangeTone()
     {
-        Material skinMaterial = DradaVia.Utils.MonoSingleton<CharacterSelectionManager>.Instance.GetSkinMaterialFromIndex(m_skinToneIndex);
-        Material earsMaterial = DradaVia.Utils.MonoSingleton<CharacterSelectionManager>.Instance.GetEarsMaterialFromIndex(m_skinToneIndex);
-        Material noseMaterial = DradaVia.Utils.MonoSingleton<CharacterSelectionManager>.Instance.GetNoseMaterialFromIndex(m_skinToneIndex);
-        Material hairMaterial = DradaVia.Utils.MonoSingleton<CharacterSelectionManager>.Instance.GetHairMaterialFromIndex(m_skinToneIndex);
+        Material skinMaterial = KWCore.Utils.MonoSingleton<CharacterSelectionManager>.Instance.GetSkinMaterialFromIndex(m_skinToneIndex);
+        Material earsMaterial = KWCore.Utils.MonoSingleton<CharacterSelectionManager>.Instance.GetEarsMaterialFromIndex(m_skinToneIndex);
+        Material noseMaterial = KWCore.Utils.MonoSingleton<CharacterSelectionManager>.Instance.GetNoseMaterialFromIndex(m_skinToneIndex);
+        Material hairMaterial = KWCore.Utils.MonoSingleton<CharacterSelectionManager>.Instance.GetHairMaterialFromIndex(m_skinToneIndex);
         GameplayEvents.SendSkinToneChanged(skinMaterial, noseMaterial, earsMaterial, hairMaterial);
     }
 
@@ -98,8 +98,8 @@ public class CharacterSelectScreen : LantaTro.Screen
             HideSkinToneButtons();
             // Tone and officer are saved before the confirm event. m_hasSelected then blocks a
             // second confirm during the delay before level one starts.
-            DradaVia.Utils.MonoSingleton<CharacterSelectionManager>.Instance.SaveSkinTone(m_skinToneIndex);
-            DradaVia.Utils.MonoSingleton<CharacterSelectionManager>.Instance.SelectCharacter(m_selected);
+            KWCore.Utils.MonoSingleton<CharacterSelectionManager>.Instance.SaveSkinTone(m_skinToneIndex);
+            KWCore.Utils.MonoSingleton<CharacterSelectionManager>.Instance.SelectCharacter(m_selected);
             GameplayEvents.SendCharacterSelectConfirmed(m_selected, true);
             m_hasSelected = true;
             StartCoroutine(PrilaLia.CoroutineUtils.Delay(SELECT_DELAY, OnSelectDelay));
@@ -116,6 +116,6 @@ public class CharacterSelectScreen : LantaTro.Screen
 
     private void OnSelectDelay()
     {
-        DradaVia.Utils.MonoSingleton<GameManager>.Instance.StartLevelOne();
+        KWCore.Utils.MonoSingleton<GameManager>.Instance.StartLevelOne();
     }
 }

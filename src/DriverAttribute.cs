@@ -1,4 +1,4 @@
-using DradaVia.Utils;
+using KWCore.Utils;
 using UnityEngine;
 using UnityEngine.Serialization;
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using KWCore.Utils;
 using KWGameplay;
-using KWGameSettings;
 
 public class EmojisController : MonoSingleton<EmojisController>
 {

@@ -4,8 +4,7 @@ using UnityEngine;
 using NaughtyAttributes;
 using KWCore.Utils;
 using KWCore.Umbrella;
-using KWGameSettings;
-using KWDifficultySystem;
+using KWUserInterface;
 using KWGameplay;
 
 public class GameManager : MonoSingleton<GameManager>
@@ -151,7 +150,7 @@ public class GameManager : MonoSingleton<GameManager>
 
 		SceneController.Instance.GenerateScenario();
 
-		Audio.PlayMusic(Audio.AudioSoundList.MusicMain, 0, true);
+		Audio.PlayMusic(KWCore.Umbrella.Audio.AudioSoundList.MusicMain, 0, true);
 
 		// Character selection comes first. Otherwise level 0 goes straight into play and later
 		// levels show the start screen.

@@ -47,7 +47,7 @@ public class GameStateController : MonoSingleton<GameStateController>
 		var currentStageData = level.GetCurrentStageData();
 		// A stage opens with the mission intro when the level's chase has not yet been seen, or
 		// when the stage names a target vehicle. Otherwise it goes straight to the cop scene.
-		bool isPoliceChase = level.IsLevelPoliceChase() || currentStageData.targetVehicleType != DriverAttribute.TargetVehicle.NONE;
+		bool isPoliceChase = level.IsLevelPoliceChase() || currentStageData.targetVehicleType != CarType.GENERIC;
 
 		if (isPoliceChase)
 		{
@@ -295,7 +295,7 @@ public class GameStateController : MonoSingleton<GameStateController>
 		// The target bonus applies only when the stage has a target vehicle type and this car is
 		// the target. Money is computed even when not awarded, so the rating event always carries
 		// an amount.
-		moneyEarned = Economy.GetMoneyEarnedPerStage(MonoSingleton<LevelManager>.Instance.GetCurrentStageData().targetVehicleType != DriverAttribute.TargetVehicle.NONE && car.targetVehicle, isBadnessRating);
+		moneyEarned = Economy.GetMoneyEarnedPerStage(MonoSingleton<LevelManager>.Instance.GetCurrentStageData().targetVehicleType != CarType.GENERIC && car.targetVehicle, isBadnessRating);
 		if (m_incrementStage)
         {
 			MonoSingleton<GameManager>.Instance.IncrementMoneyEarned(moneyEarned);
@@ -368,7 +368,7 @@ public class GameStateController : MonoSingleton<GameStateController>
 			commentaryText = GameplayConfig.Instance.finedTexts[rng];
 		}
 
-		moneyEarned = Economy.GetMoneyEarnedPerStage(MonoSingleton<LevelManager>.Instance.GetCurrentStageData().targetVehicleType != DriverAttribute.TargetVehicle.NONE && car.targetVehicle, isBadnessRating);
+		moneyEarned = Economy.GetMoneyEarnedPerStage(MonoSingleton<LevelManager>.Instance.GetCurrentStageData().targetVehicleType != CarType.GENERIC && car.targetVehicle, isBadnessRating);
 		if (m_incrementStage)
 		{
 			MonoSingleton<GameManager>.Instance.IncrementMoneyEarned(moneyEarned);
@@ -422,7 +422,7 @@ public class GameStateController : MonoSingleton<GameStateController>
             commentaryText = GameplayConfig.Instance.arrestedTexts[rng];
         }
 
-		moneyEarned = Economy.GetMoneyEarnedPerStage(MonoSingleton<LevelManager>.Instance.GetCurrentStageData().targetVehicleType != DriverAttribute.TargetVehicle.NONE && car.targetVehicle, isBadnessRating);
+		moneyEarned = Economy.GetMoneyEarnedPerStage(MonoSingleton<LevelManager>.Instance.GetCurrentStageData().targetVehicleType != CarType.GENERIC && car.targetVehicle, isBadnessRating);
 		if (m_incrementStage)
         {
 			MonoSingleton<GameManager>.Instance.IncrementMoneyEarned(moneyEarned);

@@ -1,10 +1,6 @@
-using DG.Tweening;
 using KWCore.Utils;
 using KWGameplay;
-using KWGameSettings.GameSettings;
-using KWUITransitions;
 using System;
-using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -72,17 +68,17 @@ public class PoliceOfficer : MonoBehaviour
         GameplayEvents.SkinToneChanged += ChangeSkinTone;
     }
 
-    public void StepForward(Action callback)
+    public void StepForward(Action callback = null)
     {
         m_anim.PlayAnimation(ANIM_CHARACTER_STEPFOWARD, callback);
     }
 
-    public void StepBack(Action callback)
+    public void StepBack(Action callback = null)
     {
         m_anim.PlayAnimation(ANIM_CHARACTER_STEPBACK, callback);
     }
 
-    public void Selected(Action callback)
+    public void Selected(Action callback = null)
     {
         m_anim.PlayAnimation(ANIM_CHARACTER_SALUTE, callback);
     }

@@ -1,6 +1,4 @@
 using KWCore.Utils;
-using KWGameSettings.GameSettings;
-using KWUITransitions;
 using UnityEngine;
 
 public class SpikesController : MonoBehaviour

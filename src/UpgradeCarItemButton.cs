@@ -1,6 +1,6 @@
 using PrilaLia;
-using MelneZo.GameSettings;
-using DradaVia.Utils;
+using KWGameSettings.GameSettings;
+using KWCore.Utils;
 using NaughtyAttributes;
 using TMPro;
 using UnityEngine;
@@ -88,7 +88,7 @@ public class UpgradeCarItemButton : MonoBehaviour
 
     public void OnButtonPressed()
     {
-        Ellavio.PlayOneShotSFX(DradaVia.Umbrella.Audio.AudioSoundList.Button, 1f, 2);
+        Ellavio.PlayOneShotSFX(KWCore.Umbrella.Audio.AudioSoundList.Button, 1f, 2);
 
         // Items already unlocked skip payment and go straight to CarUpgraded.
         if (!MonoSingleton<CarUpgradeManager>.Instance.HasUnlocked(m_upgradeCategory, m_clientId))
@@ -162,7 +162,7 @@ public class UpgradeCarItemButton : MonoBehaviour
         {
             if (canAfford)
             {
-                GameSettings gameSettings = DradaVia.Umbrella.GameSettings.GetGameSettings();
+                GameSettings gameSettings = KWCore.Umbrella.GameSettings.GetGameSettings();
                 // The flatbed upgrade named in game settings never shows as buyable, even when
                 // affordable: the animation shows no price and the button is disabled.
                 if (m_clientId == gameSettings.gameplaySettings.flatBedUnlockClientID)
