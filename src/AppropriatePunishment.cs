@@ -1,0 +1,7 @@
+public enum AppropriatePunishment
+{
+	NONE,
+	LET_GO,
+	FINE,
+	ARREST
+}

@@ -1,0 +1,9 @@
+public enum FTUETypes
+{
+	SCAN_BUTTON,
+	SCAN,
+	SCAN_TARGET,
+	PULL_OVER,
+	SPIKES,
+	INFINITY
+}

@@ -1,0 +1,82 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// The highway screen: the scan, pull-over and spikes buttons, and the mission intro panel shown
+/// in MISSION_INTRO with the operator's text and image.
+/// </summary>
+public class GameScreen : KWUserInterface.Screen
+{
+	[SerializeField] private Button m_scanButton;
+	[SerializeField] private Button m_pullOverButton;
+	[SerializeField] private Button m_spikesButton;
+
+	[Header("Mission Intro")]
+	[SerializeField] private GameObject m_missionIntroPanel;
+	[SerializeField] private Button m_missionIntroContinueButton;
+	[SerializeField] private Text m_operatorText;
+	[SerializeField] private Image m_operatorImage;
+
+	private void Awake()
+	{
+		m_scanButton.onClick.AddListener(OnScanPressed);
+		m_pullOverButton.onClick.AddListener(OnPullOverPressed);
+		m_spikesButton.onClick.AddListener(OnSpikesPressed);
+		m_missionIntroContinueButton.onClick.AddListener(OnMissionIntroContinuePressed);
+
+		GameplayEvents.GameStateChangedEvent += GameplayEvents_GameStateChangedEvent;
+	}
+
+	private void OnDestroy()
+	{
+		GameplayEvents.GameStateChangedEvent -= GameplayEvents_GameStateChangedEvent;
+	}
+
+	private void GameplayEvents_GameStateChangedEvent(GameStates state)
+	{
+		if (state == GameStates.MISSION_INTRO)
+		{
+			m_operatorText.text = Ellavio.GetLocalisedText(DriverAttributeOverrideManager.Instance.GetOperatorTextOverride());
+			m_operatorImage.sprite = DriverAttributeOverrideManager.Instance.GetOperatorImageOverride();
+			m_missionIntroPanel.SetActive(true);
+		}
+		else
+		{
+			m_missionIntroPanel.SetActive(false);
+
+			if (state == GameStates.COP_SCENE)
+			{
+				GameManager.Instance.CheckShowScannerFTUE();
+			}
+		}
+	}
+
+	/// <summary>
+	/// Each tool button also restores normal time, which an FTUE hint may have stopped.
+	/// </summary>
+	private void OnScanPressed()
+	{
+		GameplayEvents.SendScanButtonPressed();
+		GameManager.Instance.SetGameTime(1f);
+		GameManager.Instance.CheckShowScannerInfinityFTUE();
+	}
+
+	private void OnPullOverPressed()
+	{
+		GameplayEvents.SendPullOverButtonPressed();
+		GameManager.Instance.SetGameTime(1f);
+		GameManager.Instance.HideScannerFTUE();
+	}
+
+	private void OnSpikesPressed()
+	{
+		GameplayEvents.SendSpikesButtonPressed();
+		GameManager.Instance.SetGameTime(1f);
+		GameManager.Instance.HideScannerFTUE();
+	}
+
+	private void OnMissionIntroContinuePressed()
+	{
+		GameStateController.Instance.SetCopScene();
+	}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[CreateAssetMenu (fileName = "LevelDataScriptable", menuName = "LevelDataScriptable", order = 1)]
+public class LevelDataScriptable : ScriptableObject
+{
+	public Level level;
+}

@@ -1,0 +1,6 @@
+public enum RatingTypes
+{
+	BAD,
+	MEDIUM,
+	GOOD
+}

@@ -1,0 +1,8 @@
+public enum RoundResults
+{
+	NONE,
+	PULLED_OVER,
+	SPIKED,
+	CRASHED_INTO,
+	ESCAPED
+}

@@ -1,0 +1,234 @@
+// Stand-in for the Unity engine: Animator (clips as host data) and AnimationCurve. Not Unity's code; written from the game's calls.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public enum AnimatorUpdateMode
+	{
+		Normal = 0,
+		AnimatePhysics = 1,
+		UnscaledTime = 2
+	}
+
+	public struct AnimatorStateInfo
+	{
+		internal string m_name;
+		internal float m_normalizedTime;
+		internal float m_length;
+		internal float m_speed;
+
+		public bool IsName(string name) => m_name == name;
+		public float normalizedTime => m_normalizedTime;
+		public float length => m_length;
+		public float speed => m_speed;
+	}
+
+	/// <summary>
+	/// Plays named clips from a table the host fills (DefineClip): a clip has a length and may switch
+	/// objects under the animator on or off when it starts. Time runs on while the animator is enabled.
+	/// </summary>
+	public class Animator : Behaviour
+	{
+		private sealed class Clip
+		{
+			public float Length;
+			public string[] Effects;
+		}
+
+		private static readonly Dictionary<string, Clip> s_clips = new Dictionary<string, Clip>();
+
+		[NonSerialized] private string m_clip;
+		[NonSerialized] private float m_time;
+		[NonSerialized] private Dictionary<string, object> m_parameters = new Dictionary<string, object>();
+
+		/// <summary>Host side: a clip of that length; effects "+Child/Path" switch that child on, "-Child/Path" off ("+" or "-" alone: this object).</summary>
+		public static void DefineClip(string name, float length, params string[] effects)
+		{
+			s_clips[name] = new Clip { Length = length, Effects = effects ?? new string[0] };
+		}
+
+		/// <summary>Seconds; 0 for an unknown clip, which ends at once.</summary>
+		public static float GetClipLength(string name) => s_clips.TryGetValue(name, out Clip c) ? c.Length : 0f;
+
+		internal static void ResetClips()
+		{
+			s_clips.Clear();
+		}
+
+		/// <summary>The last clip played (not a Unity member); null until one plays, and again after a disable.</summary>
+		public string CurrentClip => m_clip;
+
+		public float speed { get; set; } = 1f;
+		public AnimatorUpdateMode updateMode { get; set; }
+
+		/// <summary>
+		/// Starts a clip and applies its effects. With no normalizedTime, the same clip still running goes on
+		/// where it is (a finished one starts over, as there are no transitions here).
+		/// </summary>
+		public void Play(string stateName, int layer = -1, float normalizedTime = float.NegativeInfinity)
+		{
+			if (float.IsNegativeInfinity(normalizedTime))
+			{
+				if (stateName == m_clip && GetCurrentAnimatorStateInfo(0).normalizedTime < 1f)
+					return;
+				normalizedTime = 0f;
+			}
+			m_clip = stateName;
+			m_time = normalizedTime * GetClipLength(stateName);
+			if (!s_clips.TryGetValue(stateName, out Clip clip))
+				return;
+			foreach (string effect in clip.Effects)
+			{
+				if (string.IsNullOrEmpty(effect))
+					continue;
+				Transform target = effect.Length == 1 ? transform : transform.Find(effect.Substring(1));
+				if (target != null)
+					target.gameObject.SetActive(effect[0] == '+');
+			}
+		}
+
+		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
+		{
+			float length = GetClipLength(m_clip ?? "");
+			return new AnimatorStateInfo
+			{
+				m_name = m_clip,
+				m_length = length,
+				m_speed = speed,
+				m_normalizedTime = length > 0f ? m_time / length : 1f
+			};
+		}
+
+		public void SetTrigger(string name) => m_parameters[name] = true;
+		public void ResetTrigger(string name) => m_parameters.Remove(name);
+		public void SetBool(string name, bool value) => m_parameters[name] = value;
+		public bool GetBool(string name) => m_parameters.TryGetValue(name, out object v) && v is bool b && b;
+		public void SetFloat(string name, float value) => m_parameters[name] = value;
+		public float GetFloat(string name) => m_parameters.TryGetValue(name, out object v) && v is float f ? f : 0f;
+		public void SetInteger(string name, int value) => m_parameters[name] = value;
+		public int GetInteger(string name) => m_parameters.TryGetValue(name, out object v) && v is int i ? i : 0;
+
+		internal void Tick()
+		{
+			if (m_clip != null)
+				m_time += (updateMode == AnimatorUpdateMode.UnscaledTime ? Time.unscaledDeltaTime : Time.deltaTime) * speed;
+		}
+
+		// A disabled or deactivated animator starts over from no clip, as Unity's returns to its default state.
+		private void OnDisable()
+		{
+			m_clip = null;
+			m_time = 0f;
+		}
+	}
+
+	public enum WrapMode
+	{
+		Default = 0,
+		Once = 1,
+		Clamp = 1,
+		Loop = 2,
+		PingPong = 4,
+		ClampForever = 8
+	}
+
+	[Serializable]
+	public struct Keyframe
+	{
+		public float time;
+		public float value;
+		public float inTangent;
+		public float outTangent;
+
+		public Keyframe(float time, float value) : this(time, value, 0f, 0f)
+		{
+		}
+
+		public Keyframe(float time, float value, float inTangent, float outTangent)
+		{
+			this.time = time;
+			this.value = value;
+			this.inTangent = inTangent;
+			this.outTangent = outTangent;
+		}
+	}
+
+	/// <summary>Keys joined by cubic Hermite segments using their tangents (slope tangents give straight lines).</summary>
+	[Serializable]
+	public class AnimationCurve
+	{
+		private Keyframe[] m_keys;
+
+		public AnimationCurve(params Keyframe[] keys)
+		{
+			this.keys = keys ?? new Keyframe[0];
+		}
+
+		public AnimationCurve() : this(new Keyframe[0])
+		{
+		}
+
+		public Keyframe[] keys
+		{
+			get { return (Keyframe[])m_keys.Clone(); }
+			set
+			{
+				m_keys = (Keyframe[])value.Clone();
+				Array.Sort(m_keys, (a, b) => a.time.CompareTo(b.time));
+			}
+		}
+
+		public int length => m_keys.Length;
+
+		public WrapMode preWrapMode { get; set; }
+		public WrapMode postWrapMode { get; set; }
+
+		public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd)
+		{
+			float slope = timeEnd != timeStart ? (valueEnd - valueStart) / (timeEnd - timeStart) : 0f;
+			return new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, slope), new Keyframe(timeEnd, valueEnd, slope, 0f));
+		}
+
+		public static AnimationCurve EaseInOut(float timeStart, float valueStart, float timeEnd, float valueEnd)
+		{
+			return new AnimationCurve(new Keyframe(timeStart, valueStart), new Keyframe(timeEnd, valueEnd));
+		}
+
+		public float Evaluate(float time)
+		{
+			if (m_keys.Length == 0)
+				return 0f;
+			if (m_keys.Length == 1)
+				return m_keys[0].value;
+			float start = m_keys[0].time;
+			float end = m_keys[m_keys.Length - 1].time;
+			float span = end - start;
+			if (time < start)
+				time = Wrap(preWrapMode, time, start, span);
+			else if (time > end)
+				time = Wrap(postWrapMode, time, start, span);
+			int i = 1;
+			while (i < m_keys.Length - 1 && m_keys[i].time < time)
+				i++;
+			Keyframe k0 = m_keys[i - 1], k1 = m_keys[i];
+			float dt = k1.time - k0.time;
+			if (dt <= 0f || float.IsInfinity(k0.outTangent) || float.IsInfinity(k1.inTangent))
+				return time >= k1.time ? k1.value : k0.value;
+			float s = Mathf.Clamp01((time - k0.time) / dt);
+			float s2 = s * s, s3 = s2 * s;
+			return (2f * s3 - 3f * s2 + 1f) * k0.value + (s3 - 2f * s2 + s) * k0.outTangent * dt + (-2f * s3 + 3f * s2) * k1.value + (s3 - s2) * k1.inTangent * dt;
+		}
+
+		private static float Wrap(WrapMode mode, float time, float start, float span)
+		{
+			if (span <= 0f)
+				return start;
+			if (mode == WrapMode.Loop)
+				return start + Mathf.Repeat(time - start, span);
+			if (mode == WrapMode.PingPong)
+				return start + Mathf.PingPong(time - start, span);
+			return Mathf.Clamp(time, start, start + span);
+		}
+	}
+}

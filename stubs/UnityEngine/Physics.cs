@@ -1,0 +1,506 @@
+// Stand-in for the Unity engine: physics on axis-aligned boxes (queries, triggers, rigidbodies). Not Unity's code; written from the game's calls.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using UnityEngine.AI;
+
+namespace UnityEngine
+{
+	public enum ForceMode
+	{
+		Force = 0,
+		Impulse = 1,
+		VelocityChange = 2,
+		Acceleration = 5
+	}
+
+	public struct LayerMask
+	{
+		private static readonly string[] s_names = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI" };
+
+		private int m_Mask;
+
+		public int value
+		{
+			get { return m_Mask; }
+			set { m_Mask = value; }
+		}
+
+		public static implicit operator int(LayerMask mask) => mask.m_Mask;
+
+		public static implicit operator LayerMask(int intVal) => new LayerMask { m_Mask = intVal };
+
+		public static int NameToLayer(string layerName) => string.IsNullOrEmpty(layerName) ? -1 : Array.IndexOf(s_names, layerName);
+
+		public static string LayerToName(int layer) => layer >= 0 && layer < s_names.Length ? s_names[layer] : "";
+
+		public static int GetMask(params string[] layerNames)
+		{
+			int mask = 0;
+			foreach (string n in layerNames)
+			{
+				int layer = NameToLayer(n);
+				if (layer >= 0)
+					mask |= 1 << layer;
+			}
+			return mask;
+		}
+	}
+
+	public struct Ray
+	{
+		private Vector3 m_Origin;
+		private Vector3 m_Direction;
+
+		public Ray(Vector3 origin, Vector3 direction)
+		{
+			m_Origin = origin;
+			m_Direction = direction.normalized;
+		}
+
+		public Vector3 origin
+		{
+			get { return m_Origin; }
+			set { m_Origin = value; }
+		}
+
+		public Vector3 direction
+		{
+			get { return m_Direction; }
+			set { m_Direction = value.normalized; }
+		}
+
+		public Vector3 GetPoint(float distance) => m_Origin + m_Direction * distance;
+
+		public override string ToString() => "Origin: " + m_Origin + ", Dir: " + m_Direction;
+	}
+
+	public struct RaycastHit
+	{
+		internal Collider m_Collider;
+
+		public Vector3 point { get; set; }
+		public Vector3 normal { get; set; }
+		public float distance { get; set; }
+		public Collider collider => m_Collider;
+		public Rigidbody rigidbody => m_Collider != null ? m_Collider.attachedRigidbody : null;
+		public Transform transform => rigidbody != null ? rigidbody.transform : m_Collider != null ? m_Collider.transform : null;
+	}
+
+	[Serializable]
+	public struct Bounds
+	{
+		private Vector3 m_Center;
+		private Vector3 m_Extents;
+
+		public Bounds(Vector3 center, Vector3 size)
+		{
+			m_Center = center;
+			m_Extents = size * 0.5f;
+		}
+
+		public Vector3 center
+		{
+			get { return m_Center; }
+			set { m_Center = value; }
+		}
+
+		public Vector3 size
+		{
+			get { return m_Extents * 2f; }
+			set { m_Extents = value * 0.5f; }
+		}
+
+		public Vector3 extents
+		{
+			get { return m_Extents; }
+			set { m_Extents = value; }
+		}
+
+		public Vector3 min => m_Center - m_Extents;
+		public Vector3 max => m_Center + m_Extents;
+
+		public void SetMinMax(Vector3 min, Vector3 max)
+		{
+			m_Extents = (max - min) * 0.5f;
+			m_Center = min + m_Extents;
+		}
+
+		public void Encapsulate(Vector3 point) => SetMinMax(Vector3.Min(min, point), Vector3.Max(max, point));
+
+		public void Encapsulate(Bounds bounds)
+		{
+			Encapsulate(bounds.min);
+			Encapsulate(bounds.max);
+		}
+
+		public bool Contains(Vector3 point)
+		{
+			Vector3 lo = min, hi = max;
+			return point.x >= lo.x && point.x <= hi.x && point.y >= lo.y && point.y <= hi.y && point.z >= lo.z && point.z <= hi.z;
+		}
+
+		public bool Intersects(Bounds other)
+		{
+			Vector3 lo = min, hi = max, olo = other.min, ohi = other.max;
+			return lo.x <= ohi.x && hi.x >= olo.x && lo.y <= ohi.y && hi.y >= olo.y && lo.z <= ohi.z && hi.z >= olo.z;
+		}
+
+		public Vector3 ClosestPoint(Vector3 point) => Vector3.Max(min, Vector3.Min(max, point));
+
+		public override string ToString() => "Center: " + m_Center + ", Extents: " + m_Extents;
+	}
+
+	/// <summary>A collider is an axis-aligned box in the world (its bounds); rotated shapes take the box around them.</summary>
+	public class Collider : Component
+	{
+		public bool enabled { get; set; } = true;
+		public bool isTrigger { get; set; }
+
+		public Bounds bounds => WorldBounds();
+
+		public Rigidbody attachedRigidbody => m_gameObject.GetComponentInParent<Rigidbody>(true);
+
+		public Vector3 ClosestPoint(Vector3 position) => bounds.ClosestPoint(position);
+
+		internal virtual Bounds WorldBounds() => new Bounds(transform.position, Vector3.zero);
+
+		// The world box around a local box of the given center and half size.
+		internal Bounds BoxAround(Vector3 localCenter, Vector3 halfSize)
+		{
+			Transform t = transform;
+			Vector3 s = t.lossyScale;
+			Vector3 e = new Vector3(Math.Abs(halfSize.x * s.x), Math.Abs(halfSize.y * s.y), Math.Abs(halfSize.z * s.z));
+			Quaternion r = t.rotation;
+			Vector3 ax = r * new Vector3(e.x, 0f, 0f), ay = r * new Vector3(0f, e.y, 0f), az = r * new Vector3(0f, 0f, e.z);
+			Vector3 extents = new Vector3(
+				Math.Abs(ax.x) + Math.Abs(ay.x) + Math.Abs(az.x),
+				Math.Abs(ax.y) + Math.Abs(ay.y) + Math.Abs(az.y),
+				Math.Abs(ax.z) + Math.Abs(ay.z) + Math.Abs(az.z));
+			return new Bounds(t.TransformPoint(localCenter), extents * 2f);
+		}
+	}
+
+	public class BoxCollider : Collider
+	{
+		public Vector3 center { get; set; }
+		public Vector3 size { get; set; } = Vector3.one;
+
+		internal override Bounds WorldBounds() => BoxAround(center, size * 0.5f);
+	}
+
+	public class SphereCollider : Collider
+	{
+		public Vector3 center { get; set; }
+		public float radius { get; set; } = 0.5f;
+
+		internal override Bounds WorldBounds()
+		{
+			Vector3 s = transform.lossyScale;
+			float r = radius * Math.Max(Math.Abs(s.x), Math.Max(Math.Abs(s.y), Math.Abs(s.z)));
+			return new Bounds(transform.TransformPoint(center), new Vector3(r, r, r) * 2f);
+		}
+	}
+
+	/// <summary>
+	/// A body that moves by its velocity each frame unless kinematic; the velocity fades (x0.98 a 1/60 s
+	/// frame, plus drag) and stops below 0.05. No gravity and no collision response.
+	/// </summary>
+	public class Rigidbody : Component
+	{
+		private float m_mass = 1f;
+
+		public Vector3 velocity { get; set; }
+		public Vector3 angularVelocity { get; set; }
+		public bool isKinematic { get; set; }
+		public bool useGravity { get; set; } = true;
+
+		public float mass
+		{
+			get { return m_mass; }
+			set { m_mass = Math.Max(value, 1e-7f); }
+		}
+
+		public float drag { get; set; }
+
+		public Vector3 position
+		{
+			get { return transform.position; }
+			set { transform.position = value; }
+		}
+
+		public void AddForce(Vector3 force) => AddForce(force, ForceMode.Force);
+
+		public void AddForce(Vector3 force, ForceMode mode)
+		{
+			if (isKinematic)
+				return;
+			switch (mode)
+			{
+				case ForceMode.Force:
+					velocity += force / m_mass * Time.fixedDeltaTime;
+					break;
+				case ForceMode.Acceleration:
+					velocity += force * Time.fixedDeltaTime;
+					break;
+				case ForceMode.Impulse:
+					velocity += force / m_mass;
+					break;
+				default:
+					velocity += force;
+					break;
+			}
+		}
+
+		public void AddForceAtPosition(Vector3 force, Vector3 position) => AddForce(force, ForceMode.Force);
+
+		public void AddForceAtPosition(Vector3 force, Vector3 position, ForceMode mode) => AddForce(force, mode);
+
+		/// <summary>Only changes angularVelocity (as an impulse); nothing turns.</summary>
+		public void AddTorque(Vector3 torque, ForceMode mode = ForceMode.Force)
+		{
+			if (!isKinematic)
+				angularVelocity += torque / m_mass;
+		}
+
+		public void MovePosition(Vector3 position) => transform.position = position;
+
+		public void Sleep()
+		{
+			velocity = Vector3.zero;
+			angularVelocity = Vector3.zero;
+		}
+
+		public bool IsSleeping() => velocity == Vector3.zero && angularVelocity == Vector3.zero;
+
+		internal void Tick(float dt)
+		{
+			if (isKinematic || dt <= 0f)
+				return;
+			transform.position += velocity * dt;
+			float fade = (float)Math.Pow(0.98, dt / EngineLoop.FrameTime) * Mathf.Clamp01(1f - drag * dt);
+			velocity *= fade;
+			if (velocity.magnitude < 0.05f)
+				velocity = Vector3.zero;
+			angularVelocity *= fade;
+			if (angularVelocity.magnitude < 0.05f)
+				angularVelocity = Vector3.zero;
+		}
+	}
+
+	/// <summary>Queries against the world boxes of enabled colliders on active scene objects; triggers are hit too.</summary>
+	public static class Physics
+	{
+		public const int IgnoreRaycastLayer = 1 << 2;
+		public const int DefaultRaycastLayers = ~IgnoreRaycastLayer;
+		public const int AllLayers = ~0;
+
+		private static List<(Collider, Collider)> s_contacts = new List<(Collider, Collider)>();
+
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
+		{
+			return Cast(ray.origin, ray.direction, Vector3.zero, maxDistance, layerMask, out hitInfo, null);
+		}
+
+		public static bool Raycast(Ray ray, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
+		{
+			return Cast(ray.origin, ray.direction, Vector3.zero, maxDistance, layerMask, out _, null);
+		}
+
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
+		{
+			return Cast(origin, direction, Vector3.zero, maxDistance, layerMask, out hitInfo, null);
+		}
+
+		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
+		{
+			return Cast(origin, direction, Vector3.zero, maxDistance, layerMask, out _, null);
+		}
+
+		/// <summary>Every hit along the ray, nearest first.</summary>
+		public static RaycastHit[] RaycastAll(Ray ray, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
+		{
+			List<RaycastHit> hits = new List<RaycastHit>();
+			Cast(ray.origin, ray.direction, Vector3.zero, maxDistance, layerMask, out _, hits);
+			return hits.ToArray();
+		}
+
+		/// <summary>Sweeps an axis-aligned box (orientation ignored); boxes it overlaps at the start are not hit.</summary>
+		public static bool BoxCast(Vector3 center, Vector3 halfExtents, Vector3 direction, out RaycastHit hitInfo, Quaternion orientation, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
+		{
+			return Cast(center, direction, halfExtents, maxDistance, layerMask, out hitInfo, null);
+		}
+
+		public static bool BoxCast(Vector3 center, Vector3 halfExtents, Vector3 direction, out RaycastHit hitInfo)
+		{
+			return Cast(center, direction, halfExtents, Mathf.Infinity, DefaultRaycastLayers, out hitInfo, null);
+		}
+
+		public static Collider[] OverlapBox(Vector3 center, Vector3 halfExtents, Quaternion orientation, int layerMask = AllLayers)
+		{
+			Bounds box = new Bounds(center, halfExtents * 2f);
+			List<Collider> found = new List<Collider>();
+			foreach (Collider c in Colliders(layerMask))
+			{
+				if (c.bounds.Intersects(box))
+					found.Add(c);
+			}
+			return found.ToArray();
+		}
+
+		public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask = AllLayers)
+		{
+			List<Collider> found = new List<Collider>();
+			foreach (Collider c in Colliders(layerMask))
+			{
+				if ((c.bounds.ClosestPoint(position) - position).sqrMagnitude <= radius * radius)
+					found.Add(c);
+			}
+			return found.ToArray();
+		}
+
+		private static IEnumerable<Collider> Colliders(int layerMask)
+		{
+			foreach (Component c in EngineLoop.SceneComponents())
+			{
+				if (c is Collider col && col.enabled && (layerMask & (1 << c.m_gameObject.layer)) != 0)
+					yield return col;
+			}
+		}
+
+		// A ray (half = 0) or a swept box against each box grown by half: the slab test.
+		private static bool Cast(Vector3 origin, Vector3 direction, Vector3 half, float maxDistance, int layerMask, out RaycastHit hitInfo, List<RaycastHit> all)
+		{
+			hitInfo = default;
+			Vector3 dir = direction.normalized;
+			if (dir == Vector3.zero)
+				return false;
+			bool hit = false;
+			foreach (Collider c in Colliders(layerMask))
+			{
+				Bounds b = c.bounds;
+				b.extents += new Vector3(Math.Abs(half.x), Math.Abs(half.y), Math.Abs(half.z));
+				if (!Slab(origin, dir, b.min, b.max, out float distance, out Vector3 normal) || distance > maxDistance)
+					continue;
+				RaycastHit h = new RaycastHit { m_Collider = c, distance = distance, normal = normal, point = origin + dir * distance - Vector3.Scale(normal, half) };
+				all?.Add(h);
+				if (!hit || distance < hitInfo.distance)
+				{
+					hitInfo = h;
+					hit = true;
+				}
+			}
+			all?.Sort((a, b) => a.distance.CompareTo(b.distance));
+			return hit;
+		}
+
+		private static bool Slab(Vector3 o, Vector3 d, Vector3 min, Vector3 max, out float distance, out Vector3 normal)
+		{
+			float near = float.NegativeInfinity, far = float.PositiveInfinity;
+			normal = Vector3.zero;
+			distance = 0f;
+			for (int i = 0; i < 3; i++)
+			{
+				if (Math.Abs(d[i]) < 1e-9f)
+				{
+					if (o[i] < min[i] || o[i] > max[i])
+						return false;
+					continue;
+				}
+				float t1 = (min[i] - o[i]) / d[i];
+				float t2 = (max[i] - o[i]) / d[i];
+				if (t1 > t2)
+				{
+					float tmp = t1;
+					t1 = t2;
+					t2 = tmp;
+				}
+				if (t1 > near)
+				{
+					near = t1;
+					normal = Vector3.zero;
+					normal[i] = d[i] > 0f ? -1f : 1f;
+				}
+				far = Math.Min(far, t2);
+				if (near > far)
+					return false;
+			}
+			// An origin inside the box does not hit it.
+			if (near < 0f)
+				return false;
+			distance = near;
+			return true;
+		}
+
+		internal static void ResetState()
+		{
+			s_contacts = new List<(Collider, Collider)>();
+		}
+
+		/// <summary>The physics part of a frame: bodies, agents, then trigger enter/stay/exit on both objects.</summary>
+		internal static void Step(Component[] all)
+		{
+			float dt = Time.deltaTime;
+			foreach (Component c in all)
+			{
+				if (c.m_destroyed || !c.m_gameObject.activeInHierarchy || c.m_gameObject.IsAsset)
+					continue;
+				if (c is Rigidbody rb)
+					rb.Tick(dt);
+				else if (c is NavMeshAgent agent && agent.m_live)
+					agent.Tick(dt);
+			}
+			List<Collider> colliders = new List<Collider>(Colliders(AllLayers));
+			Bounds[] bounds = colliders.ConvertAll(c => c.bounds).ToArray();
+			List<(Collider, Collider)> now = new List<(Collider, Collider)>();
+			for (int i = 0; i < colliders.Count; i++)
+			{
+				for (int j = i + 1; j < colliders.Count; j++)
+				{
+					Collider a = colliders[i], b = colliders[j];
+					if ((!a.isTrigger && !b.isTrigger) || a.m_gameObject == b.m_gameObject || !bounds[i].Intersects(bounds[j]))
+						continue;
+					Rigidbody ra = a.attachedRigidbody;
+					if (ra != null && ra == b.attachedRigidbody)
+						continue;
+					now.Add(a.GetInstanceID() < b.GetInstanceID() ? (a, b) : (b, a));
+				}
+			}
+			HashSet<(Collider, Collider)> before = new HashSet<(Collider, Collider)>(s_contacts);
+			HashSet<(Collider, Collider)> current = new HashSet<(Collider, Collider)>(now);
+			s_contacts = now;
+			foreach ((Collider, Collider) pair in now)
+				Notify(pair, before.Contains(pair) ? "OnTriggerStay" : "OnTriggerEnter");
+			foreach ((Collider, Collider) pair in before)
+			{
+				// Only pairs whose colliders still exist and are enabled and active hear of the parting.
+				if (!current.Contains(pair) && Live(pair.Item1) && Live(pair.Item2))
+					Notify(pair, "OnTriggerExit");
+			}
+		}
+
+		private static bool Live(Collider c) => c != null && c.enabled && c.m_gameObject.activeInHierarchy;
+
+		private static void Notify((Collider, Collider) pair, string message)
+		{
+			Deliver(pair.Item1, pair.Item2, message);
+			Deliver(pair.Item2, pair.Item1, message);
+		}
+
+		// Every script on the collider's object (enabled or not) hears it, and the rigidbody's object too.
+		private static void Deliver(Collider to, Collider other, string message)
+		{
+			if (to == null || other == null)
+				return;
+			List<GameObject> targets = new List<GameObject> { to.m_gameObject };
+			Rigidbody rb = to.attachedRigidbody;
+			if (rb != null && rb.m_gameObject != to.m_gameObject)
+				targets.Add(rb.m_gameObject);
+			foreach (GameObject go in targets)
+			{
+				foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
+					EngineLoop.Send(mb, message, other);
+			}
+		}
+	}
+}

@@ -1,0 +1,142 @@
+// Stand-in for the Unity engine: Canvas, CanvasGroup and the UI components (nothing is drawn). Not Unity's code; written from the game's calls.
+using System;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+namespace UnityEngine
+{
+	public sealed class Canvas : Behaviour
+	{
+		public int sortingOrder { get; set; }
+		public Camera worldCamera { get; set; }
+	}
+
+	/// <summary>Alpha and whether the UI below it takes input (Selectable.IsInteractable looks up the groups).</summary>
+	public sealed class CanvasGroup : Behaviour
+	{
+		private float m_alpha = 1f;
+
+		public float alpha
+		{
+			get { return m_alpha; }
+			set { m_alpha = Mathf.Clamp01(value); }
+		}
+
+		public bool interactable { get; set; } = true;
+		public bool blocksRaycasts { get; set; } = true;
+		public bool ignoreParentGroups { get; set; }
+	}
+}
+
+namespace UnityEngine.UI
+{
+	public abstract class Graphic : UIBehaviour
+	{
+		private Color m_Color = Color.white;
+
+		public virtual Color color
+		{
+			get { return m_Color; }
+			set { m_Color = value; }
+		}
+
+		public bool raycastTarget { get; set; } = true;
+
+		public RectTransform rectTransform => transform as RectTransform;
+	}
+
+	public abstract class MaskableGraphic : Graphic
+	{
+	}
+
+	public class Image : MaskableGraphic
+	{
+		public enum Type
+		{
+			Simple,
+			Sliced,
+			Tiled,
+			Filled
+		}
+
+		private float m_FillAmount = 1f;
+
+		public Sprite sprite { get; set; }
+		public Type type { get; set; }
+
+		public float fillAmount
+		{
+			get { return m_FillAmount; }
+			set { m_FillAmount = Mathf.Clamp01(value); }
+		}
+
+		public bool preserveAspect { get; set; }
+	}
+
+	public class RawImage : MaskableGraphic
+	{
+		public Texture texture { get; set; }
+	}
+
+	/// <summary>A new value raises EngineLoop.TextSet (the host prints it).</summary>
+	public class Text : MaskableGraphic
+	{
+		private string m_Text = "";
+
+		public virtual string text
+		{
+			get { return m_Text; }
+			set
+			{
+				value = value ?? "";
+				if (value == m_Text)
+					return;
+				m_Text = value;
+				EngineLoop.RaiseTextSet(this, value);
+			}
+		}
+
+		public int fontSize { get; set; } = 14;
+	}
+
+	public class Selectable : UIBehaviour
+	{
+		public bool interactable { get; set; } = true;
+
+		/// <summary>Interactable, and no enabled CanvasGroup above it (up to one that ignores its parents) says otherwise.</summary>
+		public virtual bool IsInteractable()
+		{
+			if (!interactable)
+				return false;
+			for (Transform t = transform; t != null; t = t.parent)
+			{
+				foreach (CanvasGroup g in t.GetComponents<CanvasGroup>())
+				{
+					if (!g.enabled)
+						continue;
+					if (!g.interactable)
+						return false;
+					if (g.ignoreParentGroups)
+						return true;
+				}
+			}
+			return true;
+		}
+
+		public virtual void Select()
+		{
+			if (EventSystem.current != null)
+				EventSystem.current.SetSelectedGameObject(gameObject);
+		}
+	}
+
+	public class Button : Selectable
+	{
+		[Serializable]
+		public class ButtonClickedEvent : UnityEvent
+		{
+		}
+
+		public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
+	}
+}
