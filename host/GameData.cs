@@ -156,7 +156,8 @@ namespace Host
 				A + "YouLetThemGo", A + "GoodCall", A + "ArrestingThemWasABitHarsh", contraband: true);
 			Driver("uninsured", 12, P.ARREST, new[] { A + "NoInsurance", A + "DrivingWithoutALicense" }, "HighwayPullOver.Awesome", "HighwaySpikes.GreatSpike",
 				A + "WhyWouldYouLetThemGo", A + "OnlyAFine", A + "GoodArrest", criminal: true);
-			Driver("wanted", 0, P.ARREST, new string[0], "", "", "", "", "", target: true);
+			Driver("wantedRacer", 0, P.ARREST, new string[0], "", "", "", "", "", target: true);
+			Driver("wantedTruck", 0, P.ARREST, new string[0], "", "", "", "", "", target: true);
 			Driver("getaway", 30, P.ARREST, new[] { A + "RunningFromTheCops", B + "BankRob" }, "HighwayPullOver.GreatCatch", "HighwaySpikes.GreatSpike",
 				A + "WhyWouldYouLetThemGo", A + "ThatWasntEnough", A + "PhewWeGotThem", criminal: true);
 			Driver("police", 25, P.LET_GO, new[] { A + "ServiceVehicle", B + "EmergencyCallout" }, "HighwayPullOver.WhatDidTheyDo", "HighwaySpikes.WhatFor",
@@ -217,8 +218,8 @@ namespace Host
 			Stage("rushHour", CarType.GENERIC, new[] { "hurried", "careful", "speeder", "learner" });
 			Stage("smuggling", CarType.GENERIC, new[] { "smuggler", "robber" });
 			Stage("chase", CarType.GENERIC, new[] { "speeder", "careful" });
-			Stage("racer", CarType.SPORTS, new[] { "commuter", "wanted", "hurried" });
-			Stage("overloadedTruck", CarType.TRUCK, new[] { "wanted", "learner" });
+			Stage("racer", CarType.SPORTS, new[] { "commuter", "wantedRacer", "hurried" });
+			Stage("overloadedTruck", CarType.TRUCK, new[] { "wantedTruck", "learner" });
 			Stage("approach", CarType.GENERIC, new[] { "gunman", "robber", "uninsured" });
 
 			Level(50, false, 0f, "ftueScan", "ftuePullOver", "ftueVerdict");

@@ -209,7 +209,7 @@ namespace Host
 			cars.Sort((a, b) => a.GetInstanceID().CompareTo(b.GetInstanceID()));
 			foreach (Car car in cars)
 			{
-				Print(string.Format(CultureInfo.InvariantCulture, "car {0} lane {1} speed {2:0.#} z {3:0.0}", car.name, car.lane, car.currentSpeed, car.transform.position.z));
+				Print(string.Format(CultureInfo.InvariantCulture, "car {0} lane {1} speed {2:0.#} x {3:0.0} z {4:0.0}", car.name, car.lane, car.currentSpeed, car.transform.position.x, car.transform.position.z));
 			}
 		}
 

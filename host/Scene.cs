@@ -23,6 +23,8 @@ namespace Host
 			{
 				Prefabs[name] = CarPrefab(name, name == "flatbedTruck");
 			}
+			Drivers["wantedRacer"].carModel = Prefabs["sportsCar"];
+			Drivers["wantedTruck"].carModel = Prefabs["truck"];
 			GameObject police = Prefabs["policeCar"] = CarPrefab("policeCar", false);
 			Add<CopCar>(police, "m_sirens", Sirens(police.transform));
 
@@ -326,8 +328,11 @@ namespace Host
 			GameObject investigation = Go("investigationScene");
 			Add<InvestigationScene>(investigation, "m_playerCar", Go("investigationPlayerCar", investigation.transform, new Vector3(11f, 0f, -4f)).transform,
 				"m_hitCar", Go("investigationHitCar", investigation.transform, new Vector3(10f, 0f, 8f)).transform);
-			BuildLaptop();
-			BuildCarInterior();
+			LaptopController laptop = BuildLaptop();
+			CarSearch search = BuildCarInterior();
+			// The search view's way back to the laptop (the item's own return needs an item to tap).
+			Button back = Btn("searchBack", search.transform, search.HideVehicle);
+			back.onClick.AddListener(laptop.Activate);
 			BuildApproach(canvas.transform);
 
 			Add<PoliceSpawner>(Go("policeSpawner", null, new Vector3(13f, 0f, 3f)), "m_male", Prefabs["officerMale"], "m_female", Prefabs["officerFemale"]);
@@ -354,7 +359,7 @@ namespace Host
 			List<CarUpgradeManager.CarUpgradeData> upgrades = new List<CarUpgradeManager.CarUpgradeData>();
 			foreach (UpgradeInfo upgrade in Upgrades)
 			{
-				Object extra = upgrade.Category == CarUpgradeManager.UpgradeCategory.BODY ? Prefabs[upgrade.Id == "bodySuv" ? "bodySuv" : "bodySedan"]
+				Object extra = upgrade.Category == CarUpgradeManager.UpgradeCategory.BODY ? Prefabs[upgrade.Id]
 					: upgrade.Category == CarUpgradeManager.UpgradeCategory.PAINT ? Mat(upgrade.Id) : null;
 				upgrades.Add(new CarUpgradeManager.CarUpgradeData
 				{
@@ -390,23 +395,24 @@ namespace Host
 		}
 
 		/// <summary>The investigation laptop: the model (with its screen and verdict buttons) shows while it is open.</summary>
-		private void BuildLaptop()
+		private LaptopController BuildLaptop()
 		{
 			GameObject laptop = Go("laptop", null, new Vector3(11f, 1f, -2f));
 			Transform camera = Pose("laptopCamera", laptop.transform, new Vector3(11f, 2.5f, -6f), new Vector3(10f, 1f, 10f));
 			GameObject model = Go("laptopModel", laptop.transform, default(Vector3), false);
 			Add<Canvas>(model);
-			Add<LaptopController>(laptop, "m_cameraTransform", camera, "m_model", model);
+			LaptopController controller = Add<LaptopController>(laptop, "m_cameraTransform", camera, "m_model", model);
 			LaptopUI ui = Add<LaptopUI>(laptop, "m_driverInformationText", Txt("driverInfo", model.transform), "m_driverImage", Img("driverPhoto", model.transform));
 			Btn("letgo", model.transform, ui.OnLetGoPressed);
 			Btn("fine", model.transform, ui.OnFinePressed);
 			Btn("arrest", model.transform, ui.OnArrestPressed);
 			Btn("search", model.transform, ui.OnSearchPressed);
 			Add<LockedTool>(Go("approachLock", model.transform), "m_tool", ToolsManager.Tool.APPROACHING, "m_button", Btn("approach", model.transform, ui.OnApproachPressed));
+			return controller;
 		}
 
 		/// <summary>The car interior far from the highway: the search camera looks along +x at the contraband.</summary>
-		private void BuildCarInterior()
+		private CarSearch BuildCarInterior()
 		{
 			GameObject interior = Go("carInterior", null, new Vector3(0f, 0f, -300f));
 			Transform camera = Go("searchCamera", interior.transform, new Vector3(-1f, 1f, 0f)).transform;
@@ -421,7 +427,7 @@ namespace Host
 				Add<MeshRenderer>(item).sharedMaterial = Mat(items[i]);
 				contraband[i] = Add<Contraband>(item, "m_minMax", new Vector2(1f, 4f), "m_lerpSpeed", 1f, "m_curve", AnimationCurve.EaseInOut(0f, 0f, 1f, 1f));
 			}
-			Add<CarSearch>(interior, "m_cameraTransform", camera, "m_lookAt", lookAt, "m_illegalItems", contraband);
+			return Add<CarSearch>(interior, "m_cameraTransform", camera, "m_lookAt", lookAt, "m_illegalItems", contraband);
 		}
 
 		/// <summary>The approach minigame's overlay: its buttons start hidden and ApproachingCarUI shows them.</summary>
