@@ -52,6 +52,19 @@ public class CarUpgradeManager : MonoSingleton<CarUpgradeManager>
 	}
 
 	/// <summary>
+	/// The scene's car wears the default body, and CarUpgradeController does not refresh BODY, so a
+	/// saved other body replaces it here.
+	/// </summary>
+	private void Start()
+	{
+		string body = GetEquippedUpgrade(UpgradeCategory.BODY);
+		if (!FindCarUpgrade(body).isDefault)
+		{
+			CarUpgradeController.Current.Equip(UpgradeCategory.BODY, body);
+		}
+	}
+
+	/// <summary>
 	/// Unlocks and equips the item. fromVideoReward changes nothing: the item is unlocked either way.
 	/// </summary>
 	public void CarUpgraded(UpgradeCategory category, string clientId, bool fromVideoReward = false)
