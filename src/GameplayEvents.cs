@@ -156,11 +156,6 @@ public static class GameplayEvents
 	{
 		FlatbedTruckRewardDestroyed?.Invoke();
 	}
-
-	public static void SendFlatbedTruckRVFlowClosed()
-	{
-		FlatbedTruckRVFlowClosed?.Invoke();
-	}
 	#endregion
 
 	#region Investigation

@@ -28,11 +28,6 @@ namespace KWGameSettings.GameSettings
 	public class GameSettingsEvents
 	{
 		public static event Action GameSettingsUpdated;
-
-		public static void SendGameSettingsUpdated()
-		{
-			GameSettingsUpdated?.Invoke();
-		}
 	}
 
 	public class LevelTheme

@@ -18,10 +18,7 @@ namespace UnityEngine
 		internal float m_length;
 		internal float m_speed;
 
-		public bool IsName(string name) => m_name == name;
 		public float normalizedTime => m_normalizedTime;
-		public float length => m_length;
-		public float speed => m_speed;
 	}
 
 	/// <summary>
@@ -40,7 +37,6 @@ namespace UnityEngine
 
 		[NonSerialized] private string m_clip;
 		[NonSerialized] private float m_time;
-		[NonSerialized] private Dictionary<string, object> m_parameters = new Dictionary<string, object>();
 
 		/// <summary>Host side: a clip of that length; effects "+Child/Path" switch that child on, "-Child/Path" off ("+" or "-" alone: this object).</summary>
 		public static void DefineClip(string name, float length, params string[] effects)
@@ -99,15 +95,6 @@ namespace UnityEngine
 				m_normalizedTime = length > 0f ? m_time / length : 1f
 			};
 		}
-
-		public void SetTrigger(string name) => m_parameters[name] = true;
-		public void ResetTrigger(string name) => m_parameters.Remove(name);
-		public void SetBool(string name, bool value) => m_parameters[name] = value;
-		public bool GetBool(string name) => m_parameters.TryGetValue(name, out object v) && v is bool b && b;
-		public void SetFloat(string name, float value) => m_parameters[name] = value;
-		public float GetFloat(string name) => m_parameters.TryGetValue(name, out object v) && v is float f ? f : 0f;
-		public void SetInteger(string name, int value) => m_parameters[name] = value;
-		public int GetInteger(string name) => m_parameters.TryGetValue(name, out object v) && v is int i ? i : 0;
 
 		internal void Tick()
 		{
@@ -178,8 +165,6 @@ namespace UnityEngine
 				Array.Sort(m_keys, (a, b) => a.time.CompareTo(b.time));
 			}
 		}
-
-		public int length => m_keys.Length;
 
 		public WrapMode preWrapMode { get; set; }
 		public WrapMode postWrapMode { get; set; }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: the inspector and component attributes (markers only). Not Unity's code; written from the game's calls.
+// Stand-in for the Unity engine: the attributes the scripts name (markers only). Not Unity's code; written from the game's calls.
 using System;
 
 namespace UnityEngine
@@ -12,55 +12,10 @@ namespace UnityEngine
 	{
 	}
 
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class HideInInspector : Attribute
-	{
-	}
-
 	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
 	public class HeaderAttribute : PropertyAttribute
 	{
 		public HeaderAttribute(string header)
-		{
-		}
-	}
-
-	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
-	public class TooltipAttribute : PropertyAttribute
-	{
-		public TooltipAttribute(string tooltip)
-		{
-		}
-	}
-
-	[AttributeUsage(AttributeTargets.Field | AttributeTargets.Class, AllowMultiple = true)]
-	public class SpaceAttribute : PropertyAttribute
-	{
-		public SpaceAttribute(float height = 8f)
-		{
-		}
-	}
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class RangeAttribute : PropertyAttribute
-	{
-		public RangeAttribute(float min, float max)
-		{
-		}
-	}
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class TextAreaAttribute : PropertyAttribute
-	{
-		public TextAreaAttribute(int minLines = 3, int maxLines = 3)
-		{
-		}
-	}
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class MultilineAttribute : PropertyAttribute
-	{
-		public MultilineAttribute(int lines = 3)
 		{
 		}
 	}
@@ -87,24 +42,6 @@ namespace UnityEngine
 		public string menuName { get; set; }
 		public string fileName { get; set; }
 		public int order { get; set; }
-	}
-
-	[AttributeUsage(AttributeTargets.Class)]
-	public sealed class DisallowMultipleComponent : Attribute
-	{
-	}
-
-	[AttributeUsage(AttributeTargets.Class)]
-	public sealed class ExecuteInEditMode : Attribute
-	{
-	}
-
-	[AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
-	public sealed class ContextMenu : Attribute
-	{
-		public ContextMenu(string itemName)
-		{
-		}
 	}
 }
 

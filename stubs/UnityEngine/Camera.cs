@@ -24,8 +24,6 @@ namespace UnityEngine
 		public float nearClipPlane { get; set; } = 0.3f;
 		public float farClipPlane { get; set; } = 1000f;
 
-		public float aspect => (float)Screen.width / Screen.height;
-
 		// Pixels per unit at distance one in front of the camera.
 		private float Focal => Screen.height * 0.5f / (float)Math.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
 
@@ -40,25 +38,11 @@ namespace UnityEngine
 			return new Vector3(Screen.width * 0.5f + p.x / z * Focal, Screen.height * 0.5f + p.y / z * Focal, p.z);
 		}
 
-		/// <summary>The point at depth position.z in front of the camera, through the given pixel.</summary>
-		public Vector3 ScreenToWorldPoint(Vector3 position) => transform.position + transform.rotation * (Through(position) * position.z);
-
 		/// <summary>A ray from the near plane through the given pixel.</summary>
 		public Ray ScreenPointToRay(Vector3 position)
 		{
 			Vector3 d = transform.rotation * Through(position);
 			return new Ray(transform.position + d * nearClipPlane, d);
-		}
-
-		public Vector3 WorldToViewportPoint(Vector3 position)
-		{
-			Vector3 s = WorldToScreenPoint(position);
-			return new Vector3(s.x / Screen.width, s.y / Screen.height, s.z);
-		}
-
-		public Vector3 ViewportToWorldPoint(Vector3 position)
-		{
-			return ScreenToWorldPoint(new Vector3(position.x * Screen.width, position.y * Screen.height, position.z));
 		}
 	}
 
@@ -66,15 +50,6 @@ namespace UnityEngine
 	{
 		public static int width => 1080;
 		public static int height => 1920;
-	}
-
-	public enum KeyCode
-	{
-		None = 0,
-		Backspace = 8,
-		Return = 13,
-		Escape = 27,
-		Space = 32
 	}
 
 	/// <summary>The mouse the host sets (EngineLoop.SetMouse); no touches, no keys.</summary>
@@ -87,14 +62,9 @@ namespace UnityEngine
 		private static bool s_up;
 
 		public static Vector3 mousePosition => s_mousePosition;
-		public static int touchCount => 0;
 
 		public static bool GetMouseButton(int button) => button == 0 && s_held;
 		public static bool GetMouseButtonDown(int button) => button == 0 && s_down;
-		public static bool GetMouseButtonUp(int button) => button == 0 && s_up;
-		public static bool GetKey(KeyCode key) => false;
-		public static bool GetKeyDown(KeyCode key) => false;
-		public static bool GetKeyUp(KeyCode key) => false;
 
 		internal static void BeginFrame()
 		{

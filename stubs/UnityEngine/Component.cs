@@ -14,12 +14,6 @@ namespace UnityEngine
 		public GameObject gameObject => m_gameObject;
 		public Transform transform => m_gameObject.m_transform;
 
-		public string tag
-		{
-			get { return m_gameObject.tag; }
-			set { m_gameObject.tag = value; }
-		}
-
 		internal override string GetName() => m_gameObject != null ? m_gameObject.name : base.GetName();
 
 		internal override void SetName(string value)
@@ -32,15 +26,11 @@ namespace UnityEngine
 
 		public bool CompareTag(string tag) => m_gameObject.CompareTag(tag);
 		public T GetComponent<T>() => m_gameObject.GetComponent<T>();
-		public Component GetComponent(System.Type type) => m_gameObject.GetComponent(type);
-		public bool TryGetComponent<T>(out T component) => m_gameObject.TryGetComponent(out component);
 		public T[] GetComponents<T>() => m_gameObject.GetComponents<T>();
 		public T GetComponentInChildren<T>() => m_gameObject.GetComponentInChildren<T>(false);
-		public T GetComponentInChildren<T>(bool includeInactive) => m_gameObject.GetComponentInChildren<T>(includeInactive);
 		public T[] GetComponentsInChildren<T>() => m_gameObject.GetComponentsInChildren<T>(false);
 		public T[] GetComponentsInChildren<T>(bool includeInactive) => m_gameObject.GetComponentsInChildren<T>(includeInactive);
 		public T GetComponentInParent<T>() => m_gameObject.GetComponentInParent<T>(false);
-		public T GetComponentInParent<T>(bool includeInactive) => m_gameObject.GetComponentInParent<T>(includeInactive);
 	}
 
 	public class Behaviour : Component
@@ -73,23 +63,6 @@ namespace UnityEngine
 		{
 			if (routine != null)
 				routine.m_done = true;
-		}
-
-		public void StopCoroutine(IEnumerator routine) => EngineLoop.StopCoroutines(this, routine);
-
-		public void StopAllCoroutines() => EngineLoop.StopCoroutines(this, null);
-
-		/// <summary>Calls the named method of this script after time seconds of scaled time.</summary>
-		public void Invoke(string methodName, float time)
-		{
-			EngineLoop.StartCoroutine(this, InvokeLater(methodName, time), true);
-		}
-
-		private IEnumerator InvokeLater(string methodName, float time)
-		{
-			if (time > 0f)
-				yield return new WaitForSeconds(time);
-			EngineLoop.Send(this, methodName);
 		}
 	}
 }

@@ -38,8 +38,6 @@ namespace UnityEngine
 		internal bool WaitsForEndOfFrame => m_wait == Wait.EndOfFrame;
 		internal bool WaitsForFinished => m_wait == Wait.Routine && m_waitFor.m_done;
 
-		internal bool Runs(IEnumerator routine) => m_stack.Contains(routine);
-
 		/// <summary>Resumes the routine if what it waits for is over, until its next wait.</summary>
 		internal void Advance(bool endOfFrame)
 		{
@@ -173,29 +171,5 @@ namespace UnityEngine
 				return false;
 			}
 		}
-	}
-
-	public sealed class WaitUntil : CustomYieldInstruction
-	{
-		private readonly Func<bool> m_predicate;
-
-		public WaitUntil(Func<bool> predicate)
-		{
-			m_predicate = predicate;
-		}
-
-		public override bool keepWaiting => !m_predicate();
-	}
-
-	public sealed class WaitWhile : CustomYieldInstruction
-	{
-		private readonly Func<bool> m_predicate;
-
-		public WaitWhile(Func<bool> predicate)
-		{
-			m_predicate = predicate;
-		}
-
-		public override bool keepWaiting => m_predicate();
 	}
 }

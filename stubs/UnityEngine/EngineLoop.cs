@@ -150,14 +150,6 @@ namespace UnityEngine
 			return true;
 		}
 
-		/// <summary>Frames of FrameTime until that much unscaled time has passed.</summary>
-		public static void Run(float seconds)
-		{
-			int frames = (int)Math.Ceiling(seconds / FrameTime - 1e-3);
-			for (int i = 0; i < frames; i++)
-				Step();
-		}
-
 		/// <summary>
 		/// One frame: input (a fresh press clears the selection and sends OnMouseDown), Start, Update,
 		/// coroutines, animators, LateUpdate, physics (bodies, agents, triggers), then the destroys.
@@ -340,15 +332,6 @@ namespace UnityEngine
 			s_coroutines.Add(co);
 			co.Advance(false);
 			return co;
-		}
-
-		internal static void StopCoroutines(MonoBehaviour owner, IEnumerator routine)
-		{
-			foreach (Coroutine co in s_coroutines)
-			{
-				if (ReferenceEquals(co.m_owner, owner) && !co.m_isInvoke && (routine == null || co.Runs(routine)))
-					co.m_done = true;
-			}
 		}
 
 		private static void RunCoroutines(bool endOfFrame)

@@ -21,15 +21,6 @@ namespace UnityEngine
 		{
 		}
 
-		public GameObject(string name, params Type[] components) : this(name, Array.IndexOf(components, typeof(RectTransform)) >= 0)
-		{
-			foreach (Type t in components)
-			{
-				if (!typeof(Transform).IsAssignableFrom(t))
-					AddComponent(t);
-			}
-		}
-
 		internal GameObject(string name, bool rectTransform)
 		{
 			this.name = name;
@@ -139,15 +130,11 @@ namespace UnityEngine
 			return list.ToArray();
 		}
 
-		public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
-
 		public T GetComponentInChildren<T>(bool includeInactive)
 		{
 			T[] all = GetComponentsInChildren<T>(includeInactive);
 			return all.Length > 0 ? all[0] : default;
 		}
-
-		public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
 
 		/// <summary>Depth first, this object first; inactive objects only when asked.</summary>
 		public T[] GetComponentsInChildren<T>(bool includeInactive)
@@ -166,8 +153,6 @@ namespace UnityEngine
 				Collect(child, includeInactive, list);
 		}
 
-		public T GetComponentInParent<T>() => GetComponentInParent<T>(false);
-
 		public T GetComponentInParent<T>(bool includeInactive)
 		{
 			for (Transform t = m_transform; t != null; t = t.m_parent)
@@ -179,46 +164,6 @@ namespace UnityEngine
 					return c;
 			}
 			return default;
-		}
-
-		/// <summary>An active scene object by name, or by a path "A/B" from a root object.</summary>
-		public static GameObject Find(string name)
-		{
-			int slash = name.IndexOf('/');
-			foreach (GameObject go in EngineLoop.SceneObjects())
-			{
-				if (!go.activeInHierarchy)
-					continue;
-				if (slash < 0)
-				{
-					if (go.name == name)
-						return go;
-				}
-				else if (go.m_transform.m_parent == null && name.StartsWith(go.name + "/"))
-				{
-					Transform t = go.m_transform.Find(name.Substring(go.name.Length + 1));
-					if (t != null && t.m_gameObject.activeInHierarchy)
-						return t.m_gameObject;
-				}
-			}
-			return null;
-		}
-
-		public static GameObject FindWithTag(string tag)
-		{
-			GameObject[] all = FindGameObjectsWithTag(tag);
-			return all.Length > 0 ? all[0] : null;
-		}
-
-		public static GameObject[] FindGameObjectsWithTag(string tag)
-		{
-			List<GameObject> list = new List<GameObject>();
-			foreach (GameObject go in EngineLoop.SceneObjects())
-			{
-				if (go.activeInHierarchy && go.m_tag == tag)
-					list.Add(go);
-			}
-			return list.ToArray();
 		}
 	}
 }

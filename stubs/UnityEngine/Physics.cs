@@ -16,35 +16,11 @@ namespace UnityEngine
 
 	public struct LayerMask
 	{
-		private static readonly string[] s_names = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI" };
-
 		private int m_Mask;
-
-		public int value
-		{
-			get { return m_Mask; }
-			set { m_Mask = value; }
-		}
 
 		public static implicit operator int(LayerMask mask) => mask.m_Mask;
 
 		public static implicit operator LayerMask(int intVal) => new LayerMask { m_Mask = intVal };
-
-		public static int NameToLayer(string layerName) => string.IsNullOrEmpty(layerName) ? -1 : Array.IndexOf(s_names, layerName);
-
-		public static string LayerToName(int layer) => layer >= 0 && layer < s_names.Length ? s_names[layer] : "";
-
-		public static int GetMask(params string[] layerNames)
-		{
-			int mask = 0;
-			foreach (string n in layerNames)
-			{
-				int layer = NameToLayer(n);
-				if (layer >= 0)
-					mask |= 1 << layer;
-			}
-			return mask;
-		}
 	}
 
 	public struct Ray
@@ -70,8 +46,6 @@ namespace UnityEngine
 			set { m_Direction = value.normalized; }
 		}
 
-		public Vector3 GetPoint(float distance) => m_Origin + m_Direction * distance;
-
 		public override string ToString() => "Origin: " + m_Origin + ", Dir: " + m_Direction;
 	}
 
@@ -83,8 +57,6 @@ namespace UnityEngine
 		public Vector3 normal { get; set; }
 		public float distance { get; set; }
 		public Collider collider => m_Collider;
-		public Rigidbody rigidbody => m_Collider != null ? m_Collider.attachedRigidbody : null;
-		public Transform transform => rigidbody != null ? rigidbody.transform : m_Collider != null ? m_Collider.transform : null;
 	}
 
 	[Serializable]
@@ -105,12 +77,6 @@ namespace UnityEngine
 			set { m_Center = value; }
 		}
 
-		public Vector3 size
-		{
-			get { return m_Extents * 2f; }
-			set { m_Extents = value * 0.5f; }
-		}
-
 		public Vector3 extents
 		{
 			get { return m_Extents; }
@@ -120,33 +86,11 @@ namespace UnityEngine
 		public Vector3 min => m_Center - m_Extents;
 		public Vector3 max => m_Center + m_Extents;
 
-		public void SetMinMax(Vector3 min, Vector3 max)
-		{
-			m_Extents = (max - min) * 0.5f;
-			m_Center = min + m_Extents;
-		}
-
-		public void Encapsulate(Vector3 point) => SetMinMax(Vector3.Min(min, point), Vector3.Max(max, point));
-
-		public void Encapsulate(Bounds bounds)
-		{
-			Encapsulate(bounds.min);
-			Encapsulate(bounds.max);
-		}
-
-		public bool Contains(Vector3 point)
-		{
-			Vector3 lo = min, hi = max;
-			return point.x >= lo.x && point.x <= hi.x && point.y >= lo.y && point.y <= hi.y && point.z >= lo.z && point.z <= hi.z;
-		}
-
 		public bool Intersects(Bounds other)
 		{
 			Vector3 lo = min, hi = max, olo = other.min, ohi = other.max;
 			return lo.x <= ohi.x && hi.x >= olo.x && lo.y <= ohi.y && hi.y >= olo.y && lo.z <= ohi.z && hi.z >= olo.z;
 		}
-
-		public Vector3 ClosestPoint(Vector3 point) => Vector3.Max(min, Vector3.Min(max, point));
 
 		public override string ToString() => "Center: " + m_Center + ", Extents: " + m_Extents;
 	}
@@ -160,8 +104,6 @@ namespace UnityEngine
 		public Bounds bounds => WorldBounds();
 
 		public Rigidbody attachedRigidbody => m_gameObject.GetComponentInParent<Rigidbody>(true);
-
-		public Vector3 ClosestPoint(Vector3 position) => bounds.ClosestPoint(position);
 
 		internal virtual Bounds WorldBounds() => new Bounds(transform.position, Vector3.zero);
 
@@ -189,19 +131,6 @@ namespace UnityEngine
 		internal override Bounds WorldBounds() => BoxAround(center, size * 0.5f);
 	}
 
-	public class SphereCollider : Collider
-	{
-		public Vector3 center { get; set; }
-		public float radius { get; set; } = 0.5f;
-
-		internal override Bounds WorldBounds()
-		{
-			Vector3 s = transform.lossyScale;
-			float r = radius * Math.Max(Math.Abs(s.x), Math.Max(Math.Abs(s.y), Math.Abs(s.z)));
-			return new Bounds(transform.TransformPoint(center), new Vector3(r, r, r) * 2f);
-		}
-	}
-
 	/// <summary>
 	/// A body that moves by its velocity each frame unless kinematic; the velocity fades (x0.98 a 1/60 s
 	/// frame, plus drag) and stops below 0.05. No gravity and no collision response.
@@ -215,21 +144,7 @@ namespace UnityEngine
 		public bool isKinematic { get; set; }
 		public bool useGravity { get; set; } = true;
 
-		public float mass
-		{
-			get { return m_mass; }
-			set { m_mass = Math.Max(value, 1e-7f); }
-		}
-
 		public float drag { get; set; }
-
-		public Vector3 position
-		{
-			get { return transform.position; }
-			set { transform.position = value; }
-		}
-
-		public void AddForce(Vector3 force) => AddForce(force, ForceMode.Force);
 
 		public void AddForce(Vector3 force, ForceMode mode)
 		{
@@ -252,26 +167,7 @@ namespace UnityEngine
 			}
 		}
 
-		public void AddForceAtPosition(Vector3 force, Vector3 position) => AddForce(force, ForceMode.Force);
-
 		public void AddForceAtPosition(Vector3 force, Vector3 position, ForceMode mode) => AddForce(force, mode);
-
-		/// <summary>Only changes angularVelocity (as an impulse); nothing turns.</summary>
-		public void AddTorque(Vector3 torque, ForceMode mode = ForceMode.Force)
-		{
-			if (!isKinematic)
-				angularVelocity += torque / m_mass;
-		}
-
-		public void MovePosition(Vector3 position) => transform.position = position;
-
-		public void Sleep()
-		{
-			velocity = Vector3.zero;
-			angularVelocity = Vector3.zero;
-		}
-
-		public bool IsSleeping() => velocity == Vector3.zero && angularVelocity == Vector3.zero;
 
 		internal void Tick(float dt)
 		{
@@ -302,61 +198,10 @@ namespace UnityEngine
 			return Cast(ray.origin, ray.direction, Vector3.zero, maxDistance, layerMask, out hitInfo, null);
 		}
 
-		public static bool Raycast(Ray ray, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-		{
-			return Cast(ray.origin, ray.direction, Vector3.zero, maxDistance, layerMask, out _, null);
-		}
-
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-		{
-			return Cast(origin, direction, Vector3.zero, maxDistance, layerMask, out hitInfo, null);
-		}
-
-		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-		{
-			return Cast(origin, direction, Vector3.zero, maxDistance, layerMask, out _, null);
-		}
-
-		/// <summary>Every hit along the ray, nearest first.</summary>
-		public static RaycastHit[] RaycastAll(Ray ray, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-		{
-			List<RaycastHit> hits = new List<RaycastHit>();
-			Cast(ray.origin, ray.direction, Vector3.zero, maxDistance, layerMask, out _, hits);
-			return hits.ToArray();
-		}
-
 		/// <summary>Sweeps an axis-aligned box (orientation ignored); boxes it overlaps at the start are not hit.</summary>
 		public static bool BoxCast(Vector3 center, Vector3 halfExtents, Vector3 direction, out RaycastHit hitInfo, Quaternion orientation, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
 		{
 			return Cast(center, direction, halfExtents, maxDistance, layerMask, out hitInfo, null);
-		}
-
-		public static bool BoxCast(Vector3 center, Vector3 halfExtents, Vector3 direction, out RaycastHit hitInfo)
-		{
-			return Cast(center, direction, halfExtents, Mathf.Infinity, DefaultRaycastLayers, out hitInfo, null);
-		}
-
-		public static Collider[] OverlapBox(Vector3 center, Vector3 halfExtents, Quaternion orientation, int layerMask = AllLayers)
-		{
-			Bounds box = new Bounds(center, halfExtents * 2f);
-			List<Collider> found = new List<Collider>();
-			foreach (Collider c in Colliders(layerMask))
-			{
-				if (c.bounds.Intersects(box))
-					found.Add(c);
-			}
-			return found.ToArray();
-		}
-
-		public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask = AllLayers)
-		{
-			List<Collider> found = new List<Collider>();
-			foreach (Collider c in Colliders(layerMask))
-			{
-				if ((c.bounds.ClosestPoint(position) - position).sqrMagnitude <= radius * radius)
-					found.Add(c);
-			}
-			return found.ToArray();
 		}
 
 		private static IEnumerable<Collider> Colliders(int layerMask)

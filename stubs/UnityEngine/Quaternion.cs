@@ -23,21 +23,6 @@ namespace UnityEngine
 
 		public static Quaternion identity => new Quaternion(0f, 0f, 0f, 1f);
 
-		public Vector3 eulerAngles
-		{
-			get { return ToEuler(this); }
-			set { this = Euler(value); }
-		}
-
-		public Quaternion normalized => Normalize(this);
-
-		public static Quaternion Euler(float x, float y, float z)
-		{
-			return AngleAxis(y, Vector3.up) * AngleAxis(x, Vector3.right) * AngleAxis(z, Vector3.forward);
-		}
-
-		public static Quaternion Euler(Vector3 euler) => Euler(euler.x, euler.y, euler.z);
-
 		public static Quaternion AngleAxis(float angle, Vector3 axis)
 		{
 			Vector3 n = axis.normalized;
@@ -102,8 +87,6 @@ namespace UnityEngine
 			return d > 0.999999f ? 0f : (float)Math.Acos(d) * 2f * Mathf.Rad2Deg;
 		}
 
-		public static Quaternion Slerp(Quaternion a, Quaternion b, float t) => SlerpUnclamped(a, b, Mathf.Clamp01(t));
-
 		public static Quaternion SlerpUnclamped(Quaternion a, Quaternion b, float t)
 		{
 			float d = Dot(a, b);
@@ -120,8 +103,6 @@ namespace UnityEngine
 			float wb = (float)(Math.Sin(t * theta) / s);
 			return new Quaternion(a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb);
 		}
-
-		public static Quaternion Lerp(Quaternion a, Quaternion b, float t) => LerpUnclamped(a, b, Mathf.Clamp01(t));
 
 		public static Quaternion LerpUnclamped(Quaternion a, Quaternion b, float t)
 		{
@@ -153,9 +134,6 @@ namespace UnityEngine
 			Vector3 t = 2f * Vector3.Cross(u, v);
 			return v + q.w * t + Vector3.Cross(u, t);
 		}
-
-		public static bool operator ==(Quaternion a, Quaternion b) => Dot(a, b) > 0.999999f;
-		public static bool operator !=(Quaternion a, Quaternion b) => !(a == b);
 
 		public bool Equals(Quaternion other) => x == other.x && y == other.y && z == other.z && w == other.w;
 		public override bool Equals(object other) => other is Quaternion q && Equals(q);
@@ -196,41 +174,6 @@ namespace UnityEngine
 				q = new Quaternion((m02 + m20) / s, (m12 + m21) / s, 0.25f * s, (m10 - m01) / s);
 			}
 			return Normalize(q);
-		}
-
-		// For R = Ry * Rx * Rz: m12 = -sin(x), m02 / m22 give y, m10 / m11 give z.
-		private static Vector3 ToEuler(Quaternion q)
-		{
-			q = Normalize(q);
-			float m02 = 2f * (q.x * q.z + q.w * q.y);
-			float m22 = 1f - 2f * (q.x * q.x + q.y * q.y);
-			float m12 = 2f * (q.y * q.z - q.w * q.x);
-			float m10 = 2f * (q.x * q.y + q.w * q.z);
-			float m11 = 1f - 2f * (q.x * q.x + q.z * q.z);
-			float m00 = 1f - 2f * (q.y * q.y + q.z * q.z);
-			float m20 = 2f * (q.x * q.z - q.w * q.y);
-			double ex = Math.Asin(Mathf.Clamp(-m12, -1f, 1f));
-			double ey, ez;
-			if (Math.Abs(m12) < 0.99999f)
-			{
-				ey = Math.Atan2(m02, m22);
-				ez = Math.Atan2(m10, m11);
-			}
-			else
-			{
-				ey = Math.Atan2(-m20, m00);
-				ez = 0;
-			}
-			return new Vector3(Wrap(ex), Wrap(ey), Wrap(ez));
-		}
-
-		private static float Wrap(double radians)
-		{
-			float d = (float)(radians * Mathf.Rad2Deg);
-			d %= 360f;
-			if (d < 0f)
-				d += 360f;
-			return d >= 359.9999f ? 0f : d;
 		}
 	}
 }

@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
 
 namespace UnityEngine
 {
@@ -16,11 +15,6 @@ namespace UnityEngine
 		private static float s_unscaledDeltaTime;
 		private static int s_frameCount;
 
-		public static float time => (float)s_time;
-		public static double timeAsDouble => s_time;
-		public static float unscaledTime => (float)s_unscaledTime;
-		public static float realtimeSinceStartup => (float)s_unscaledTime;
-		public static float timeSinceLevelLoad => (float)s_time;
 		public static float deltaTime => s_deltaTime;
 		public static float unscaledDeltaTime => s_unscaledDeltaTime;
 		public static int frameCount => s_frameCount;
@@ -56,32 +50,7 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) => EngineLoop.Print(Text(message));
-		public static void Log(object message, Object context) => Log(message);
-		public static void LogFormat(string format, params object[] args) => Log(string.Format(CultureInfo.InvariantCulture, format, args));
-		public static void LogWarning(object message) => EngineLoop.Print("warning: " + Text(message));
-		public static void LogWarning(object message, Object context) => LogWarning(message);
-		public static void LogWarningFormat(string format, params object[] args) => LogWarning(string.Format(CultureInfo.InvariantCulture, format, args));
 		public static void LogError(object message) => EngineLoop.Print("error: " + Text(message));
-		public static void LogError(object message, Object context) => LogError(message);
-		public static void LogErrorFormat(string format, params object[] args) => LogError(string.Format(CultureInfo.InvariantCulture, format, args));
-		public static void LogException(Exception exception) => EngineLoop.Report(exception);
-		public static void LogException(Exception exception, Object context) => EngineLoop.Report(exception);
-
-		public static void DrawLine(Vector3 start, Vector3 end)
-		{
-		}
-
-		public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration = 0f)
-		{
-		}
-
-		public static void DrawRay(Vector3 start, Vector3 dir)
-		{
-		}
-
-		public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration = 0f)
-		{
-		}
 
 		private static string Text(object message) => message == null ? "Null" : Convert.ToString(message, CultureInfo.InvariantCulture);
 	}
@@ -89,11 +58,6 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static bool isPlaying => true;
-
-		/// <summary>EngineLoop.SaveFolder when the host set one, else the temp folder.</summary>
-		public static string persistentDataPath => EngineLoop.SaveFolder ?? Path.GetTempPath();
-
-		public static int targetFrameRate { get; set; } = -1;
 	}
 
 	/// <summary>Nothing is drawn.</summary>
@@ -102,22 +66,6 @@ namespace UnityEngine
 		public static Color color { get; set; } = Color.white;
 
 		public static void DrawCube(Vector3 center, Vector3 size)
-		{
-		}
-
-		public static void DrawWireCube(Vector3 center, Vector3 size)
-		{
-		}
-
-		public static void DrawSphere(Vector3 center, float radius)
-		{
-		}
-
-		public static void DrawWireSphere(Vector3 center, float radius)
-		{
-		}
-
-		public static void DrawLine(Vector3 from, Vector3 to)
 		{
 		}
 	}

@@ -31,12 +31,6 @@ namespace UnityEngine
 			set { m_localScale = value; }
 		}
 
-		public Vector3 localEulerAngles
-		{
-			get { return m_localRotation.eulerAngles; }
-			set { m_localRotation = Quaternion.Euler(value); }
-		}
-
 		public Vector3 position
 		{
 			get { return m_parent == null ? m_localPosition : m_parent.TransformPoint(m_localPosition); }
@@ -49,30 +43,12 @@ namespace UnityEngine
 			set { localRotation = m_parent == null ? value : Quaternion.Inverse(m_parent.rotation) * value; }
 		}
 
-		public Vector3 eulerAngles
-		{
-			get { return rotation.eulerAngles; }
-			set { rotation = Quaternion.Euler(value); }
-		}
-
 		public Vector3 lossyScale => m_parent == null ? m_localScale : Vector3.Scale(m_parent.lossyScale, m_localScale);
 
 		public Vector3 forward
 		{
 			get { return rotation * Vector3.forward; }
 			set { rotation = Quaternion.LookRotation(value); }
-		}
-
-		public Vector3 right
-		{
-			get { return rotation * Vector3.right; }
-			set { rotation = Quaternion.FromToRotation(Vector3.right, value); }
-		}
-
-		public Vector3 up
-		{
-			get { return rotation * Vector3.up; }
-			set { rotation = Quaternion.FromToRotation(Vector3.up, value); }
 		}
 
 		public Transform parent
@@ -120,16 +96,6 @@ namespace UnityEngine
 			return t;
 		}
 
-		public bool IsChildOf(Transform parent)
-		{
-			for (Transform t = this; t != null; t = t.m_parent)
-			{
-				if (t == parent)
-					return true;
-			}
-			return false;
-		}
-
 		public void SetParent(Transform parent) => SetParent(parent, true);
 
 		public void SetParent(Transform parent, bool worldPositionStays)
@@ -161,21 +127,6 @@ namespace UnityEngine
 				parent.m_children.Add(this);
 		}
 
-		public void SetAsFirstSibling() => SetSiblingIndex(0);
-
-		public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
-
-		public int GetSiblingIndex() => m_parent == null ? 0 : m_parent.m_children.IndexOf(this);
-
-		public void SetSiblingIndex(int index)
-		{
-			if (m_parent == null)
-				return;
-			List<Transform> list = m_parent.m_children;
-			list.Remove(this);
-			list.Insert(Mathf.Clamp(index, 0, list.Count), this);
-		}
-
 		public Vector3 TransformPoint(Vector3 p)
 		{
 			Vector3 r = m_localPosition + m_localRotation * Vector3.Scale(m_localScale, p);
@@ -189,13 +140,7 @@ namespace UnityEngine
 			return new Vector3(Div(v.x, m_localScale.x), Div(v.y, m_localScale.y), Div(v.z, m_localScale.z));
 		}
 
-		public Vector3 TransformDirection(Vector3 d) => rotation * d;
-
-		public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
-
 		public void LookAt(Transform target) => LookAt(target.position, Vector3.up);
-
-		public void LookAt(Transform target, Vector3 worldUp) => LookAt(target.position, worldUp);
 
 		public void LookAt(Vector3 worldPosition) => LookAt(worldPosition, Vector3.up);
 
@@ -212,19 +157,6 @@ namespace UnityEngine
 			localRotation = m_localRotation * Quaternion.AngleAxis(angle, axis);
 		}
 
-		public void Rotate(Vector3 eulers)
-		{
-			localRotation = m_localRotation * Quaternion.Euler(eulers);
-		}
-
-		public void Rotate(float xAngle, float yAngle, float zAngle) => Rotate(new Vector3(xAngle, yAngle, zAngle));
-
-		/// <summary>Moves along this transform's own axes.</summary>
-		public void Translate(Vector3 translation)
-		{
-			position += TransformDirection(translation);
-		}
-
 		public void SetPositionAndRotation(Vector3 position, Quaternion rotation)
 		{
 			this.position = position;
@@ -237,15 +169,5 @@ namespace UnityEngine
 	/// <summary>A UI transform: anchoredPosition is the local x/y, the rest is plain data.</summary>
 	public class RectTransform : Transform
 	{
-		public Vector2 anchoredPosition
-		{
-			get { return new Vector2(m_localPosition.x, m_localPosition.y); }
-			set { m_localPosition = new Vector3(value.x, value.y, m_localPosition.z); }
-		}
-
-		public Vector2 sizeDelta { get; set; } = new Vector2(100f, 100f);
-		public Vector2 anchorMin { get; set; } = new Vector2(0.5f, 0.5f);
-		public Vector2 anchorMax { get; set; } = new Vector2(0.5f, 0.5f);
-		public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);
 	}
 }

@@ -13,7 +13,6 @@ namespace UnityEngine.AI
 		[System.NonSerialized] private bool m_hasPath;
 
 		public float speed { get; set; } = 3.5f;
-		public float acceleration { get; set; } = 8f;
 		public float angularSpeed { get; set; } = 120f;
 		public float stoppingDistance { get; set; }
 		public bool updateRotation { get; set; } = true;
@@ -28,11 +27,6 @@ namespace UnityEngine.AI
 
 		[field: System.NonSerialized] public Vector3 velocity { get; set; }
 
-		public bool hasPath => m_hasPath;
-		public bool pathPending => false;
-		public bool isOnNavMesh => isActiveAndEnabled;
-		public float remainingDistance => m_hasPath ? Vector3.Distance(transform.position, m_destination) : 0f;
-
 		public bool SetDestination(Vector3 target)
 		{
 			m_destination = target;
@@ -44,13 +38,6 @@ namespace UnityEngine.AI
 		{
 			m_hasPath = false;
 			velocity = Vector3.zero;
-		}
-
-		public bool Warp(Vector3 newPosition)
-		{
-			transform.position = newPosition;
-			ResetPath();
-			return true;
 		}
 
 		internal void Tick(float dt)

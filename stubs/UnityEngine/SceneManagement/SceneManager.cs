@@ -15,8 +15,6 @@ namespace UnityEngine.SceneManagement
 		internal string m_name;
 
 		public string name => m_name ?? "";
-		public bool isLoaded => m_name != null;
-		public bool IsValid() => m_name != null;
 	}
 
 	/// <summary>
@@ -30,16 +28,12 @@ namespace UnityEngine.SceneManagement
 
 		public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
 
-		public static void LoadScene(string sceneName) => LoadScene(sceneName, LoadSceneMode.Single);
-
 		public static void LoadScene(string sceneName, LoadSceneMode mode)
 		{
 			if (mode == LoadSceneMode.Single)
 				s_active = sceneName;
 			s_requested.Add(new KeyValuePair<string, LoadSceneMode>(sceneName, mode));
 		}
-
-		public static Scene GetActiveScene() => new Scene { m_name = s_active };
 
 		internal static void RaiseLoaded()
 		{

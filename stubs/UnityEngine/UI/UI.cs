@@ -7,8 +7,6 @@ namespace UnityEngine
 {
 	public sealed class Canvas : Behaviour
 	{
-		public int sortingOrder { get; set; }
-		public Camera worldCamera { get; set; }
 	}
 
 	/// <summary>Alpha and whether the UI below it takes input (Selectable.IsInteractable looks up the groups).</summary>
@@ -39,10 +37,6 @@ namespace UnityEngine.UI
 			get { return m_Color; }
 			set { m_Color = value; }
 		}
-
-		public bool raycastTarget { get; set; } = true;
-
-		public RectTransform rectTransform => transform as RectTransform;
 	}
 
 	public abstract class MaskableGraphic : Graphic
@@ -69,13 +63,6 @@ namespace UnityEngine.UI
 			get { return m_FillAmount; }
 			set { m_FillAmount = Mathf.Clamp01(value); }
 		}
-
-		public bool preserveAspect { get; set; }
-	}
-
-	public class RawImage : MaskableGraphic
-	{
-		public Texture texture { get; set; }
 	}
 
 	/// <summary>A new value raises EngineLoop.TextSet (the host prints it).</summary>
@@ -95,8 +82,6 @@ namespace UnityEngine.UI
 				EngineLoop.RaiseTextSet(this, value);
 			}
 		}
-
-		public int fontSize { get; set; } = 14;
 	}
 
 	public class Selectable : UIBehaviour
@@ -121,12 +106,6 @@ namespace UnityEngine.UI
 				}
 			}
 			return true;
-		}
-
-		public virtual void Select()
-		{
-			if (EventSystem.current != null)
-				EventSystem.current.SetSelectedGameObject(gameObject);
 		}
 	}
 
