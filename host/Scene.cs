@@ -186,12 +186,14 @@ namespace Host
 		private GameObject GameScreenPrefab()
 		{
 			GameObject root = Prefab("GameScreen");
-			Button scan = Btn("scan", root.transform);
-			Button pullOver = Btn("pullover", root.transform);
-			Button spikes = Btn("spikes", root.transform);
+			GameObject tools = Go("tools", root.transform);
+			Button scan = Btn("scan", tools.transform);
+			Button pullOver = Btn("pullover", tools.transform);
+			Button spikes = Btn("spikes", tools.transform);
 			GameObject intro = Go("missionIntro", root.transform, default(Vector3), false);
 			Add<LockedTool>(Go("spikesLock", root.transform), "m_tool", ToolsManager.Tool.TIRES, "m_button", spikes);
-			Add<GameScreen>(root, "m_scanButton", scan, "m_pullOverButton", pullOver, "m_spikesButton", spikes, "m_missionIntroPanel", intro,
+			Add<GameScreen>(root, "m_scanButton", scan, "m_pullOverButton", pullOver, "m_spikesButton", spikes, "m_toolsGroup", Add<CanvasGroup>(tools),
+				"m_missionIntroPanel", intro,
 				"m_missionIntroContinueButton", Btn("continue", intro.transform), "m_operatorText", Txt("operatorText", intro.transform),
 				"m_operatorImage", Img("operatorImage", intro.transform));
 			return root;
@@ -305,8 +307,8 @@ namespace Host
 			for (int lane = 0; lane < LaneX.Length; lane++)
 			{
 				Add<CarSpawn>(Go("lane" + lane, spawnPoints.transform, new Vector3(LaneX[lane], 0f, 110f)), "m_laneIdx", lane);
-				// The last lane's cars cross the player's car on their way to the shoulder behind it (a crash).
-				Add<PullOverPoint>(Go("aiPullOver" + lane, points.transform, new Vector3(10f, 0f, lane == 2 ? -8f : 10f)), "m_lane", lane, "m_charType", CharacterType.AI);
+				// The last lane's cars head for the player's car (a crash); the others stop ahead of it, within 35 of the pull-over hint.
+				Add<PullOverPoint>(Go("aiPullOver" + lane, points.transform, new Vector3(10f, 0f, lane == 2 ? 0f : 10f)), "m_lane", lane, "m_charType", CharacterType.AI);
 				Add<PullOverPoint>(Go("playerPullOver" + lane, points.transform, PlayerStart), "m_lane", lane, "m_charType", CharacterType.PLAYER);
 			}
 			GameObject box = Go("pullOverBox", null, new Vector3(0f, 0f, 36f));

@@ -2,14 +2,16 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// The highway screen: the scan, pull-over and spikes buttons, and the mission intro panel shown
-/// in MISSION_INTRO with the operator's text and image.
+/// The highway screen: the scan, pull-over and spikes buttons, which take input from COP_SCENE until
+/// the cop scene finishes, and the mission intro panel shown in MISSION_INTRO with the operator's
+/// text and image.
 /// </summary>
 public class GameScreen : KWUserInterface.Screen
 {
 	[SerializeField] private Button m_scanButton;
 	[SerializeField] private Button m_pullOverButton;
 	[SerializeField] private Button m_spikesButton;
+	[SerializeField] private CanvasGroup m_toolsGroup;
 
 	[Header("Mission Intro")]
 	[SerializeField] private GameObject m_missionIntroPanel;
@@ -25,11 +27,18 @@ public class GameScreen : KWUserInterface.Screen
 		m_missionIntroContinueButton.onClick.AddListener(OnMissionIntroContinuePressed);
 
 		GameplayEvents.GameStateChangedEvent += GameplayEvents_GameStateChangedEvent;
+		GameplayEvents.CopSceneFinishedEvent += GameplayEvents_CopSceneFinishedEvent;
 	}
 
 	private void OnDestroy()
 	{
 		GameplayEvents.GameStateChangedEvent -= GameplayEvents_GameStateChangedEvent;
+		GameplayEvents.CopSceneFinishedEvent -= GameplayEvents_CopSceneFinishedEvent;
+	}
+
+	private void GameplayEvents_CopSceneFinishedEvent()
+	{
+		m_toolsGroup.interactable = false;
 	}
 
 	private void GameplayEvents_GameStateChangedEvent(GameStates state)
@@ -46,6 +55,7 @@ public class GameScreen : KWUserInterface.Screen
 
 			if (state == GameStates.COP_SCENE)
 			{
+				m_toolsGroup.interactable = true;
 				GameManager.Instance.CheckShowScannerFTUE();
 			}
 		}

@@ -142,15 +142,20 @@ public class Player : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The first AI car to touch the player this round is knocked away from the player's position.
+	/// The first AI car to touch the player this round is knocked away from the player's position,
+	/// and the crash shows its reaction with one of the crash lines.
 	/// </summary>
 	private void OnTriggerEnter(Collider other)
 	{
 		if (!m_crashed && other.CompareTag("AICar"))
 		{
 			m_crashed = true;
-			other.GetComponent<Car>().SetCollided(transform.position);
+			Car car = other.GetComponent<Car>();
+			car.SetCollided(transform.position);
 			GameplayEvents.SendPlayerCrashedEvent();
+
+			EmojisController.Instance.SetInvestigationType(car.GetDriverDetails().GetAppropriatePunishment());
+			EmojisController.Instance.ShowEmoji("Player.Crashed" + Random.Range(1, 4).ToString("00"));
 		}
 	}
 }

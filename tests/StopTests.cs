@@ -120,18 +120,24 @@ namespace Game.Tests
 			Car car = GameManager.Instance.GetInteractedCar();
 			Assert.Equal("CarSkid", car.GetComponent<Animator>().CurrentClip);
 			Assert.Equal("emoji: SPIKED ARREST HighwaySpikes.SoCool", s.Output.Single(l => l.StartsWith("emoji:")));
+			s.Input("click pullover");
+			Assert.Equal("error: no button pullover shown", s.Output.Last());
 			Assert.True(s.WaitUntil(() => s.State() == GameStates.INVESTIGATION_SCENE, 4f));
 		}
 
-		/// <summary>Job 7: a car that hits the player's car is pushed away physically; once the player is still, investigation stages both cars.</summary>
+		/// <summary>
+		/// Jobs 7, 21: a lane-2 car pulled over where the pull-over hint shows (z 35) hits the player's car on its way,
+		/// shows the crash reaction and is pushed away physically; once the player is still, investigation stages both cars.
+		/// </summary>
 		[Fact]
 		public void Crash_PushesCarAwayThenInvestigation()
 		{
 			GameSession s = PlayLevelOne();
-			Car car = Place(s, "speeder", 2, 24f);
+			Car car = Place(s, "speeder", 2, 34f);
 			s.Input("wait 0.05", "click pullover");
 			Rigidbody body = car.GetComponent<Rigidbody>();
 			Assert.True(s.WaitUntil(() => !body.isKinematic, 4f));
+			Assert.Matches("^emoji: CRASHED_INTO FINE Player.Crashed0[123]$", s.Output.Last(l => l.StartsWith("emoji:")));
 
 			Vector3 player = s.FindObject("playerCar").transform.position;
 			Assert.False(car.GetComponent<BoxCollider>().isTrigger);
