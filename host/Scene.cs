@@ -284,7 +284,7 @@ namespace Host
 			Add<CarsManager>(Go("CarsManager"));
 			Add<EmojisController>(Go("EmojisController"));
 			Add<DriverAttributeOverrideManager>(Go("DriverAttributeOverrideManager"), "m_overrides", Overrides);
-			Add<CameraManager>(Go("CameraManager"), "m_rotatedCameraPose", cameraPose);
+			CameraManager cameraManager = Add<CameraManager>(Go("CameraManager"), "m_rotatedCameraPose", cameraPose);
 			Add<AssetsConfig>(Go("AssetsConfig"), "m_policeDriver", Drivers["police"], "m_policeCar", Prefabs["policeCar"], "m_carsLayer", (LayerMask)(1 << CARS_LAYER));
 			Add<GameplayConfig>(Go("GameplayConfig"), "m_scanDuration", 1f, "m_displayScanUIDuration", 2f, "m_crashForce", 10f,
 				"m_letGoTexts", new List<string> { "Off you go, drive safely." }, "m_finedTexts", new List<string> { "A fine it is." },
@@ -292,7 +292,7 @@ namespace Host
 			Add<CarPool>(Go("CarPool"), "m_cars", new List<GameObject> { Prefabs["sedan"], Prefabs["hatchback"], Prefabs["van"] },
 				"m_targetCars", new List<GameObject> { Prefabs["sportsCar"], Prefabs["truck"] }, "m_policeChaseCar", Prefabs["getawayCar"],
 				"m_policeChaseDriver", Drivers["getaway"], "m_flatbedTruck", Prefabs["flatbedTruck"], "m_flatbedTruckDriver", Drivers["tow"]);
-			Add<SceneController>(Go("SceneController"));
+			SceneController sceneController = Add<SceneController>(Go("SceneController"));
 			BuildGameSingletons();
 
 			// The highway: spawn points 10 short of z 120 (CarSpawn moves them), pull-over points per lane and kind,
@@ -332,10 +332,14 @@ namespace Host
 				"m_hitCar", Go("investigationHitCar", investigation.transform, new Vector3(10f, 0f, 8f)).transform);
 			LaptopController laptop = BuildLaptop();
 			CarSearch search = BuildCarInterior();
-			// The search view's way back to the laptop (the item's own return needs an item to tap).
+			Set(cameraManager, "m_vehicleSearchLookAt", search.transform.Find("searchLookAt"));
+			// The search view's way back to the laptop (the item's own return needs an item to tap), closed
+			// while an item is inspected: the item then returns to the laptop itself.
 			Button back = Btn("searchBack", search.transform, search.HideVehicle);
 			back.onClick.AddListener(laptop.Activate);
-			BuildApproach(canvas.transform);
+			GameplayEvents.InspectingContrabandEvent += () => back.interactable = false;
+			GameplayEvents.SearchingVehicleEvent += hasContraband => back.interactable = true;
+			Set(sceneController, "m_approachingCarUI", BuildApproach(canvas.transform));
 
 			Add<PoliceSpawner>(Go("policeSpawner", null, new Vector3(13f, 0f, 3f)), "m_male", Prefabs["officerMale"], "m_female", Prefabs["officerFemale"]);
 			ProjectCosmeticData[] cosmetics = new ProjectCosmeticData[Cosmetics.Length];
@@ -433,7 +437,7 @@ namespace Host
 		}
 
 		/// <summary>The approach minigame's overlay: its buttons start hidden and ApproachingCarUI shows them.</summary>
-		private void BuildApproach(Transform canvas)
+		private GameObject BuildApproach(Transform canvas)
 		{
 			GameObject ui = Go("approachUI", canvas);
 			GameObject taser = Go("taser", ui.transform, default(Vector3), false);
@@ -451,6 +455,7 @@ namespace Host
 			Set(approach, "m_fireButton", Btn("fire", ui.transform, null, false));
 			Set(approach, "m_stunButton", Btn("stun", ui.transform, approach.StunButtonPressed, false));
 			Set(approach, "m_arrestButton", Btn("approachArrest", ui.transform, approach.ArrestButtonPressed, false));
+			return ui;
 		}
 	}
 }

@@ -4,11 +4,14 @@ using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Loads the theme scene and runs the transitions between stages. On entering the investigation it
-/// shows the laptop, and after a crash it stages both cars in the investigation scene.
+/// shows the laptop, and after a crash it stages both cars in the investigation scene. The approach
+/// minigame's overlay is shown only in APPROACHING_CAR.
 /// </summary>
 public class SceneController : MonoSingleton<SceneController>
 {
 	private const string FADE_POPUP = "Prefabs/Popups/PopUpFadeTransition";
+
+	[SerializeField] private GameObject m_approachingCarUI;
 
 	private bool m_playerCrashed;
 
@@ -70,6 +73,8 @@ public class SceneController : MonoSingleton<SceneController>
 
 	private void GameplayEvents_GameStateChangedEvent(GameStates state)
 	{
+		m_approachingCarUI.SetActive(state == GameStates.APPROACHING_CAR);
+
 		if (state == GameStates.INVESTIGATION_SCENE)
 		{
 			// The laptop first: it puts the player at its pull-over point, which the investigation

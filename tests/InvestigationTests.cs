@@ -94,7 +94,10 @@ namespace Game.Tests
 			Assert.Equal(earned > 0 ? "robbery" : "traffic", LevelManager.Instance.GetCurrentStageData().clientID);
 		}
 
-		/// <summary>Job 12: search shows the saved item and the hint; drag pans within bounds; the tapped item flies up, then back to the laptop (same photo).</summary>
+		/// <summary>
+		/// Job 12: search shows the saved item and the hint; drag pans the view within bounds; the tapped item flies up
+		/// (the way back closed meanwhile), then back to the laptop (same photo).
+		/// </summary>
 		[Fact]
 		public void Search_ShowsItemPansAndReturnsToLaptop()
 		{
@@ -112,11 +115,15 @@ namespace Game.Tests
 			Assert.Equal(new Vector3(1f, 1.2f, 0.7f), lookAt.localPosition);
 			s.Input("drag 3000 -3000");
 			Assert.Equal(new Vector3(1f, 0.7f, -0.9f), lookAt.localPosition);
+			Transform camera = Camera.main.transform;
+			Assert.True(Vector3.Dot(camera.forward, (lookAt.position - camera.position).normalized) > 0.9999f);
 
 			Transform gun = s.FindObject("gun").transform;
 			Vector3 start = gun.position;
 			s.Input("tap gun", "wait 1");
 			Assert.True(Vector3.Distance(gun.position, Camera.main.transform.position) < 1.6f);
+			s.Input("click searchBack");
+			Assert.Equal("error: no button searchBack shown", s.Output.Last());
 			Assert.False(s.Printed("laptop shown", from));
 
 			s.Input("wait 3");
@@ -191,6 +198,8 @@ namespace Game.Tests
 			Assert.Equal(GameStates.COP_SCENE, s.State());
 			Assert.Equal("robbery", LevelManager.Instance.GetCurrentStageData().clientID);
 			Assert.Null(s.Find<CriminalController>());
+			s.Input("click approachArrest");
+			Assert.Equal("error: no button approachArrest shown", s.Output.Last());
 		}
 
 		/// <summary>
