@@ -9,7 +9,6 @@ namespace Host
 {
 	public sealed partial class SceneBuilder
 	{
-		public const int STARTING_MONEY = 500;
 		public const int STAGE_REWARD = 100;
 		public const string FLATBED_UPGRADE = "wheelsFlatbed";
 

@@ -8,6 +8,7 @@ using System.IO;
 using System.Reflection;
 using KWGameplay;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
 
@@ -39,9 +40,9 @@ namespace Host
 			EngineLoop.ResetWorld(seed);
 			ReloadDomain();
 			EngineLoop.Output = session.Print;
+			EngineLoop.SceneLoader = session.LoadScene;
 			EngineLoop.TextSet += session.OnTextSet;
 			session.SaveFolder = saveFolder ?? Path.Combine(Path.GetTempPath(), "highway-police-" + Guid.NewGuid().ToString("N"));
-			bool freshSave = !Directory.Exists(session.SaveFolder) || Directory.GetFiles(session.SaveFolder).Length == 0;
 			Directory.CreateDirectory(session.SaveFolder);
 			EngineLoop.SaveFolder = session.SaveFolder;
 			Ellavio.SetSaveFolder(session.SaveFolder);
@@ -50,14 +51,22 @@ namespace Host
 			session.Scene.BuildAssets();
 			EngineLoop.BeginLoad();
 			session.Scene.BuildScene();
-			if (freshSave)
-			{
-				SimpleBank.Instance.AddMoney(SceneBuilder.STARTING_MONEY);
-			}
 			beforeStart?.Invoke(session);
 			EngineLoop.EndLoad();
 			session.Frames(3);
 			return session;
+		}
+
+		/// <summary>A scene load, printed: the game scene is built again from the save (assets reused); a theme scene adds nothing here.</summary>
+		private void LoadScene(string name, LoadSceneMode mode)
+		{
+			Print("scene: " + name + (mode == LoadSceneMode.Additive ? " (additive)" : ""));
+			if (mode == LoadSceneMode.Single)
+			{
+				EngineLoop.BeginLoad();
+				Scene.BuildScene();
+				EngineLoop.EndLoad();
+			}
 		}
 
 		public void Print(string line)

@@ -1,13 +1,16 @@
 using KWCore.Utils;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 /// <summary>
 /// Opened by LevelManager once the level's progress is full. It shows the level's money and notes,
-/// and Continue banks the money and moves on to the next level's start screen.
+/// and Continue banks the money and starts the next level as a scene start.
 /// </summary>
 public class LevelCompleteScreen : KWUserInterface.Screen
 {
+	private const string GAME_SCENE = "Game";
+
 	[SerializeField] private Text m_toolText;
 	[SerializeField] private Text m_moneyText;
 	[SerializeField] private Text m_goodText;
@@ -27,21 +30,14 @@ public class LevelCompleteScreen : KWUserInterface.Screen
 	}
 
 	/// <summary>
-	/// The money is banked before ResetGame clears it. GameProgressManager is already on the next
-	/// level here, so UpdateLevel loads that level.
+	/// The money is banked and the level's completion sent, then the game scene is loaded again: its
+	/// start opens the next level, on which GameProgressManager already is.
 	/// </summary>
 	public void OnContinuePressed()
 	{
-		GameManager gameManager = GameManager.Instance;
-		MonoSingleton<SimpleBank>.Instance.AddMoney(gameManager.moneyEarnedThisLevel);
+		MonoSingleton<SimpleBank>.Instance.AddMoney(GameManager.Instance.moneyEarnedThisLevel);
 		GameplayEvents.SendLevelComplete();
 
-		LevelManager.Instance.UpdateLevel();
-		LevelManager.Instance.ResetProgress();
-		gameManager.ResetGame();
-
-		GameStateController.Instance.SetIntro();
-		GameScreenManager.ReplaceScreen(GameScreenManager.ScreenID.START_SCREEN);
-		GameplayEvents.SendShowStartScreen();
+		SceneManager.LoadScene(GAME_SCENE, LoadSceneMode.Single);
 	}
 }

@@ -52,14 +52,17 @@ public class SceneController : MonoSingleton<SceneController>
 	}
 
 	/// <summary>
-	/// As NextStageTransition, but the level starts over: money, notes, stages and progress are
-	/// cleared.
+	/// As NextStageTransition, but the level starts over: money, stages and progress are cleared,
+	/// and the level's notes stay for the level complete screen.
 	/// </summary>
 	public void ReloadLevelTransition()
 	{
 		PopUpBase.ShowPopup<PopUpFadeTransition>(FADE_POPUP).DoFade(() =>
 		{
-			GameManager.Instance.ResetGame();
+			GameManager gameManager = GameManager.Instance;
+			gameManager.IncrementMoneyEarned(-gameManager.moneyEarnedThisLevel);
+			gameManager.ResetScene();
+			LevelManager.Instance.ResetStages();
 			LevelManager.Instance.ResetProgress();
 			StartStage();
 		});

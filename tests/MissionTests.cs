@@ -13,7 +13,8 @@ namespace Game.Tests
 	{
 		/// <summary>
 		/// Job 8: mission intro, then the target and seven police cars in rows of two with sirens; the chase is marked
-		/// seen; the target passing the player fails the mission and the level reloads without the chase.
+		/// seen; the target passing the player fails the mission and the level reloads without the chase, keeping the
+		/// mission-failed note for the level complete screen.
 		/// </summary>
 		[Fact]
 		public void PoliceChase_TargetPassing_FailsAndReloadsWithoutChase()
@@ -40,6 +41,7 @@ namespace Game.Tests
 			Assert.True(s.WaitUntil(() => s.State() == GameStates.COP_SCENE, 2f));
 			Assert.False(s.Printed("state: MISSION_INTRO", reload));
 			Assert.Equal(0, GameManager.Instance.moneyEarnedThisLevel);
+			Assert.Equal(new[] { "Mission Failed/¥0" }, GameManager.Instance.levelCompleteDetailsBad);
 			Assert.Equal(0, GameProgressManager.CurrentStage);
 			s.Input("wait 1");
 			Assert.DoesNotContain(Cars(), c => c.name.StartsWith("getawayCar") || c.name.StartsWith("policeCar"));

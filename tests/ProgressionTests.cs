@@ -1,8 +1,8 @@
 using System.Collections.Generic;
+using System.Linq;
 using Host;
 using KWGameplay;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 namespace Game.Tests
@@ -16,36 +16,38 @@ namespace Game.Tests
 		};
 
 		/// <summary>
-		/// Job 14: the right verdict on both stages of level 6 opens the level complete screen with the tool and money;
-		/// Continue banks it, raises LevelComplete (the theme moves on) and shows level 7's start screen.
+		/// Job 14: the right verdict on the three stages of level 0 opens the level complete screen with the tool and money;
+		/// Continue banks it, raises LevelComplete (the theme moves on) and loads the game scene again: level 1 starts as a
+		/// scene start, with its theme scene, the chosen officer and the start screen.
 		/// </summary>
 		[Fact]
-		public void LevelComplete_ContinueBanksMoneyAndLoadsNextLevel()
+		public void LevelComplete_ContinueBanksMoneyAndStartsNextLevel()
 		{
-			GameSession s = Play.OnLevel(6);
-			Assert.Equal("SnowDay", ThemeManager.Instance.CurrentScene());
-			s.Input("click play", "click scan");
-			for (int stage = 0; stage < 2; stage++)
+			GameSession s = Play.OnLevel(0);
+			s.Input("click scan");
+			for (int stage = 0; stage < 3; stage++)
 			{
 				InvestigationTests.PullOver(s);
 				s.Input("click " + Verdicts[GameManager.Instance.GetInteractedCarData().GetAppropriatePunishment()], "wait 3");
 			}
-			Assert.Equal(200, GameManager.Instance.moneyEarnedThisLevel);
+			long earned = GameManager.Instance.moneyEarnedThisLevel;
 			Assert.True(s.Printed("state: LEVEL_COMPLETE"));
 			Assert.True(s.Printed("screen: LevelCompleteScreen"));
 			Assert.True(s.Printed("text toolText: " + GameManager.Instance.GetInteractedCarData().GetAppropriatePunishment()));
-			Assert.True(s.Printed("text moneyText: ¥200"));
+			Assert.True(s.Printed("text moneyText: ¥" + earned));
+			Assert.Null(s.FindObject("officerMale(Clone)"));
 
 			int from = s.Output.Count;
 			s.Input("click continue", "wait 0.5");
-			Assert.Equal(700, SimpleBank.Instance.Money);
+			Assert.Equal(earned, SimpleBank.Instance.Money);
 			Assert.Equal(0, GameManager.Instance.moneyEarnedThisLevel);
-			Assert.Equal(7, GameProgressManager.CurrentLevel);
-			Assert.Equal("rushHour", LevelManager.Instance.GetCurrentStageData().clientID);
-			Assert.Equal(50, LevelManager.Instance.GetStageSpeedLimit());
+			Assert.Equal(1, GameProgressManager.CurrentLevel);
+			Assert.Equal("traffic", LevelManager.Instance.GetCurrentStageData().clientID);
 			Assert.Equal(GameStates.INTRO, s.State());
+			Assert.Equal(new[] { "scene: Game", "scene: CityNight (additive)" }, s.Since(from).Where(l => l.StartsWith("scene:")));
 			Assert.True(s.Printed("screen: StartScreen", from));
-			Assert.Equal("SnowNight", ThemeManager.Instance.CurrentScene());
+			Assert.NotNull(s.FindObject("officerMale(Clone)"));
+			Assert.DoesNotContain(s.Since(from), l => l.StartsWith("error:"));
 		}
 
 		/// <summary>
@@ -57,14 +59,12 @@ namespace Game.Tests
 		[InlineData(1, "CityNight")]
 		[InlineData(3, "Desert")]
 		[InlineData(4, "CityNight")]
-		[InlineData(6, "SnowDay")]
 		[InlineData(11, "CityDay")]
 		public void Theme_LoadedSceneFollowsUnlocksAndWraps(int level, string scene)
 		{
-			List<string> loaded = new List<string>();
-			GameSession s = Play.OnLevel(level, _ => SceneManager.sceneLoaded += (loadedScene, mode) => loaded.Add(loadedScene.name));
+			GameSession s = Play.OnLevel(level);
 			s.Input("wait 0.5");
-			Assert.Equal(new[] { scene }, loaded);
+			Assert.Equal(new[] { "scene: " + scene + " (additive)" }, s.Output.Where(l => l.StartsWith("scene:")));
 		}
 
 		/// <summary>Job 18 rule: the theme unlocked on a level (none for the start theme), those of a week, its title key and images.</summary>

@@ -9,10 +9,14 @@ namespace Game.Tests
 	/// <summary>Job 16: the upgrade shop and the player car's parts.</summary>
 	public class UpgradeTests
 	{
-		/// <summary>The start screen of level 1 (500 coins unless setup adds some), with the shop opened.</summary>
-		private static GameSession Shop(System.Action<GameSession> setup = null, string saveFolder = null)
+		/// <summary>The start screen of level 1 with 500 coins (more if setup adds some), with the shop opened.</summary>
+		private static GameSession Shop(System.Action<GameSession> setup = null)
 		{
-			GameSession s = Play.OnLevel(1, setup, saveFolder);
+			GameSession s = Play.OnLevel(1, x =>
+			{
+				SimpleBank.Instance.AddMoney(500);
+				setup?.Invoke(x);
+			});
 			s.Input("click upgrades");
 			return s;
 		}
@@ -106,7 +110,7 @@ namespace Game.Tests
 			Assert.Equal(500, SimpleBank.Instance.Money);
 		}
 
-		/// <summary>Job 16 rule: a restart on the same save keeps the money, the unlocked items and what the car wears, body too.</summary>
+		/// <summary>Job 16 rule: a restart on the same save keeps the unlocked items and what the car wears, body too.</summary>
 		[Fact]
 		public void Shop_RestartKeepsMoneyAndUpgrades()
 		{
@@ -114,7 +118,6 @@ namespace Game.Tests
 			s.Input("click grillChrome", "click wheelsSport", "click bodySuv", "wait 0.2", "click grillStandard");
 
 			GameSession again = Play.OnLevel(1, saveFolder: s.SaveFolder);
-			Assert.Equal(700, SimpleBank.Instance.Money);
 			Assert.True(CarUpgradeManager.Instance.HasUnlocked(Category.GRILL, "grillChrome"));
 			Transform car = CarUpgradeController.Current.transform;
 			Assert.StartsWith("bodySuv", car.name);

@@ -30,6 +30,12 @@ namespace UnityEngine
 		/// <summary>Raised when a Text (or TMPro text) in the scene gets a new value (not during a scene load, not on prefabs).</summary>
 		public static event Action<Component, string> TextSet;
 
+		/// <summary>
+		/// Set by the host: finishes a scene load. For a Single load the scene's objects are already gone
+		/// (OnDisable/OnDestroy); the loader builds the scene between BeginLoad and EndLoad.
+		/// </summary>
+		public static Action<string, LoadSceneMode> SceneLoader;
+
 		/// <summary>Set by the host; Application.persistentDataPath returns it.</summary>
 		public static string SaveFolder;
 
@@ -158,7 +164,7 @@ namespace UnityEngine
 		{
 			Time.BeginFrame();
 			Input.BeginFrame();
-			SceneManager.RaiseLoaded();
+			LoadRequestedScenes();
 			if (Input.GetMouseButtonDown(0))
 			{
 				if (EventSystem.current != null)
@@ -187,6 +193,28 @@ namespace UnityEngine
 			Physics.Step(s_components.ToArray());
 			RunCoroutines(true);
 			ProcessDestroys();
+		}
+
+		private static void LoadRequestedScenes()
+		{
+			foreach (KeyValuePair<string, LoadSceneMode> request in SceneManager.TakeRequests())
+			{
+				if (request.Value == LoadSceneMode.Single)
+				{
+					// Newest first, so what was made later (cars, screens) goes before the managers it reports to.
+					List<GameObject> objects = new List<GameObject>(SceneObjects());
+					objects.Reverse();
+					foreach (GameObject go in objects)
+					{
+						if (go.transform.parent == null)
+						{
+							DestroyNow(go);
+						}
+					}
+					ProcessDestroys();
+				}
+				SceneLoader?.Invoke(request.Key, request.Value);
+			}
 		}
 
 		private static void Phase(Component[] all, string message)
