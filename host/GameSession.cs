@@ -43,7 +43,6 @@ namespace Host
 			session.SaveFolder = saveFolder ?? Path.Combine(Path.GetTempPath(), "highway-police-" + Guid.NewGuid().ToString("N"));
 			bool freshSave = !Directory.Exists(session.SaveFolder) || Directory.GetFiles(session.SaveFolder).Length == 0;
 			Directory.CreateDirectory(session.SaveFolder);
-			EngineLoop.SaveFolder = session.SaveFolder;
 			Ellavio.SetSaveFolder(session.SaveFolder);
 			session.Listen();
 			session.Scene = new SceneBuilder();

@@ -61,7 +61,7 @@ namespace Host
 			root.tag = "AICar";
 			root.layer = CARS_LAYER;
 			Box(root, new Vector3(2f, 1.5f, 4f), new Vector3(0f, 0.75f, 0f), true);
-			Add<Rigidbody>(root, "isKinematic", true, "useGravity", false);
+			Add<Rigidbody>(root, "isKinematic", true);
 			NavMeshAgent agent = Add<NavMeshAgent>(root, "speed", 12f, "stoppingDistance", 0.5f, "enabled", false);
 			UIAnimator body = Anim(root);
 			GameObject model = Mesh("model", root.transform, name).gameObject;
@@ -79,7 +79,6 @@ namespace Host
 			UIAnimator displayAnimator = Anim(display);
 			GameObject gauge = Img("speedGauge", display.transform).gameObject;
 			Image fill = Img("speedFill", gauge.transform);
-			fill.type = Image.Type.Filled;
 			fill.fillAmount = 0f;
 			Text speed = Txt("speedText", display.transform);
 			Add<Car>(root, "m_speedFillImage", fill, "m_scanningColour", Color.white, "m_medSpeedColour", Color.yellow, "m_badSpeedColour", Color.red,
@@ -319,7 +318,7 @@ namespace Host
 			Add<SpikesController>(strip, "m_animator", Anim(strip));
 
 			GameObject player = Go("playerCar", null, PlayerStart);
-			Add<Rigidbody>(player, "useGravity", false);
+			Add<Rigidbody>(player);
 			Box(player, new Vector3(2.4f, 2f, 5f), new Vector3(0f, 1f, 0f), false);
 			Add<Player>(player);
 			GameObject body = Go("policeCarBody", player.transform);

@@ -35,8 +35,7 @@ namespace KWUserInterface
 		}
 
 		/// <summary>
-		/// Loads the prefab at the resource path and opens it on top, or just under the current
-		/// screen when pushBehind is set.
+		/// Loads the prefab at the resource path and opens it on top. The game never sets pushBehind.
 		/// </summary>
 		public Screen PushScreen(string path, bool pushBehind)
 		{
@@ -45,14 +44,7 @@ namespace KWUserInterface
 			Screen screen = instance.GetComponent<Screen>();
 
 			m_screens.RemoveAll(s => s == null);
-			if (pushBehind && m_screens.Count > 0)
-			{
-				m_screens.Insert(m_screens.Count - 1, screen);
-			}
-			else
-			{
-				m_screens.Add(screen);
-			}
+			m_screens.Add(screen);
 
 			EngineLoop.Print("screen: " + prefab.name);
 			return screen;

@@ -4,23 +4,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum AnimatorUpdateMode
-	{
-		Normal = 0,
-		AnimatePhysics = 1,
-		UnscaledTime = 2
-	}
-
-	public struct AnimatorStateInfo
-	{
-		internal string m_name;
-		internal float m_normalizedTime;
-		internal float m_length;
-		internal float m_speed;
-
-		public float normalizedTime => m_normalizedTime;
-	}
-
 	/// <summary>
 	/// Plays named clips from a table the host fills (DefineClip): a clip has a length and may switch
 	/// objects under the animator on or off when it starts. Time runs on while the animator is enabled.
@@ -56,22 +39,17 @@ namespace UnityEngine
 		public string CurrentClip => m_clip;
 
 		public float speed { get; set; } = 1f;
-		public AnimatorUpdateMode updateMode { get; set; }
 
 		/// <summary>
-		/// Starts a clip and applies its effects. With no normalizedTime, the same clip still running goes on
-		/// where it is (a finished one starts over, as there are no transitions here).
+		/// Starts a clip and applies its effects. The same clip still running goes on where it is (a
+		/// finished one starts over, as there are no transitions here).
 		/// </summary>
-		public void Play(string stateName, int layer = -1, float normalizedTime = float.NegativeInfinity)
+		public void Play(string stateName)
 		{
-			if (float.IsNegativeInfinity(normalizedTime))
-			{
-				if (stateName == m_clip && GetCurrentAnimatorStateInfo(0).normalizedTime < 1f)
-					return;
-				normalizedTime = 0f;
-			}
+			if (stateName == m_clip && m_time < GetClipLength(stateName))
+				return;
 			m_clip = stateName;
-			m_time = normalizedTime * GetClipLength(stateName);
+			m_time = 0f;
 			if (!s_clips.TryGetValue(stateName, out Clip clip))
 				return;
 			foreach (string effect in clip.Effects)
@@ -84,22 +62,10 @@ namespace UnityEngine
 			}
 		}
 
-		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
-		{
-			float length = GetClipLength(m_clip ?? "");
-			return new AnimatorStateInfo
-			{
-				m_name = m_clip,
-				m_length = length,
-				m_speed = speed,
-				m_normalizedTime = length > 0f ? m_time / length : 1f
-			};
-		}
-
 		internal void Tick()
 		{
 			if (m_clip != null)
-				m_time += (updateMode == AnimatorUpdateMode.UnscaledTime ? Time.unscaledDeltaTime : Time.deltaTime) * speed;
+				m_time += Time.deltaTime * speed;
 		}
 
 		// A disabled or deactivated animator starts over from no clip, as Unity's returns to its default state.
@@ -110,14 +76,11 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>How a curve goes on past its last key: Default holds the last value.</summary>
 	public enum WrapMode
 	{
-		Default = 0,
-		Once = 1,
-		Clamp = 1,
-		Loop = 2,
-		PingPong = 4,
-		ClampForever = 8
+		Default,
+		PingPong
 	}
 
 	[Serializable]
@@ -166,7 +129,6 @@ namespace UnityEngine
 			}
 		}
 
-		public WrapMode preWrapMode { get; set; }
 		public WrapMode postWrapMode { get; set; }
 
 		public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd)
@@ -190,7 +152,7 @@ namespace UnityEngine
 			float end = m_keys[m_keys.Length - 1].time;
 			float span = end - start;
 			if (time < start)
-				time = Wrap(preWrapMode, time, start, span);
+				time = start;
 			else if (time > end)
 				time = Wrap(postWrapMode, time, start, span);
 			int i = 1;
@@ -198,7 +160,7 @@ namespace UnityEngine
 				i++;
 			Keyframe k0 = m_keys[i - 1], k1 = m_keys[i];
 			float dt = k1.time - k0.time;
-			if (dt <= 0f || float.IsInfinity(k0.outTangent) || float.IsInfinity(k1.inTangent))
+			if (dt <= 0f)
 				return time >= k1.time ? k1.value : k0.value;
 			float s = Mathf.Clamp01((time - k0.time) / dt);
 			float s2 = s * s, s3 = s2 * s;
@@ -209,8 +171,6 @@ namespace UnityEngine
 		{
 			if (span <= 0f)
 				return start;
-			if (mode == WrapMode.Loop)
-				return start + Mathf.Repeat(time - start, span);
 			if (mode == WrapMode.PingPong)
 				return start + Mathf.PingPong(time - start, span);
 			return Mathf.Clamp(time, start, start + span);

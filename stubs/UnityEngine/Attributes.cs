@@ -20,19 +20,12 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>AddComponent adds the required components first when they are missing.</summary>
+	/// <summary>A marker: AddComponent does not add the required component here.</summary>
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public sealed class RequireComponent : Attribute
 	{
-		public Type m_Type0;
-		public Type m_Type1;
-		public Type m_Type2;
-
-		public RequireComponent(Type requiredComponent, Type requiredComponent2 = null, Type requiredComponent3 = null)
+		public RequireComponent(Type requiredComponent)
 		{
-			m_Type0 = requiredComponent;
-			m_Type1 = requiredComponent2;
-			m_Type2 = requiredComponent3;
 		}
 	}
 

@@ -59,7 +59,6 @@ namespace UnityEngine
 		internal static bool s_held;
 		private static bool s_wasHeld;
 		private static bool s_down;
-		private static bool s_up;
 
 		public static Vector3 mousePosition => s_mousePosition;
 
@@ -69,14 +68,13 @@ namespace UnityEngine
 		internal static void BeginFrame()
 		{
 			s_down = s_held && !s_wasHeld;
-			s_up = !s_held && s_wasHeld;
 			s_wasHeld = s_held;
 		}
 
 		internal static void ResetState()
 		{
 			s_mousePosition = Vector3.zero;
-			s_held = s_wasHeld = s_down = s_up = false;
+			s_held = s_wasHeld = s_down = false;
 		}
 	}
 }

@@ -57,7 +57,7 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		/// <summary>Runs the routine at once up to its first yield; fails (null) on an inactive object.</summary>
-		public Coroutine StartCoroutine(IEnumerator routine) => EngineLoop.StartCoroutine(this, routine, false);
+		public Coroutine StartCoroutine(IEnumerator routine) => EngineLoop.StartCoroutine(this, routine);
 
 		public void StopCoroutine(Coroutine routine)
 		{

@@ -15,31 +15,23 @@ namespace UnityEngine
 	/// </summary>
 	public sealed class Coroutine : YieldInstruction
 	{
-		private enum Wait { None, Frame, Seconds, Routine, EndOfFrame }
+		private enum Wait { None, Frame, Seconds }
 
 		internal readonly MonoBehaviour m_owner;
-		internal readonly IEnumerator m_routine;
-		internal readonly bool m_isInvoke;
 		internal bool m_done;
 		private readonly List<IEnumerator> m_stack = new List<IEnumerator>();
 		private Wait m_wait;
 		private int m_frame;
 		private double m_until;
-		private Coroutine m_waitFor;
 
-		internal Coroutine(MonoBehaviour owner, IEnumerator routine, bool isInvoke)
+		internal Coroutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			m_owner = owner;
-			m_routine = routine;
-			m_isInvoke = isInvoke;
 			m_stack.Add(routine);
 		}
 
-		internal bool WaitsForEndOfFrame => m_wait == Wait.EndOfFrame;
-		internal bool WaitsForFinished => m_wait == Wait.Routine && m_waitFor.m_done;
-
 		/// <summary>Resumes the routine if what it waits for is over, until its next wait.</summary>
-		internal void Advance(bool endOfFrame)
+		internal void Advance()
 		{
 			while (!m_done)
 			{
@@ -48,7 +40,7 @@ namespace UnityEngine
 					m_done = true;
 					return;
 				}
-				if (!Ready(endOfFrame))
+				if (!Ready())
 					return;
 				IEnumerator top = m_stack[m_stack.Count - 1];
 				bool more;
@@ -84,23 +76,14 @@ namespace UnityEngine
 				m_wait = Wait.Seconds;
 				m_until = Time.s_time + s.m_seconds;
 			}
-			else if (y is Coroutine c)
-			{
-				m_wait = Wait.Routine;
-				m_waitFor = c;
-			}
 			else if (y is IEnumerator e)
 			{
 				m_wait = Wait.None;
 				m_stack.Add(e);
 			}
-			else if (y is WaitForEndOfFrame)
-			{
-				m_wait = Wait.EndOfFrame;
-			}
 		}
 
-		private bool Ready(bool endOfFrame)
+		private bool Ready()
 		{
 			switch (m_wait)
 			{
@@ -108,10 +91,6 @@ namespace UnityEngine
 					return Time.frameCount > m_frame;
 				case Wait.Seconds:
 					return Time.s_time + 1e-5 >= m_until;
-				case Wait.Routine:
-					return m_waitFor.m_done;
-				case Wait.EndOfFrame:
-					return endOfFrame || Time.frameCount > m_frame;
 				default:
 					return true;
 			}
@@ -127,10 +106,6 @@ namespace UnityEngine
 		{
 			m_seconds = seconds;
 		}
-	}
-
-	public sealed class WaitForEndOfFrame : YieldInstruction
-	{
 	}
 
 	/// <summary>A wait that is checked every frame: the routine resumes once keepWaiting is false.</summary>

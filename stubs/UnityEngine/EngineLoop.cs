@@ -30,9 +30,6 @@ namespace UnityEngine
 		/// <summary>Raised when a Text (or TMPro text) in the scene gets a new value (not during a scene load, not on prefabs).</summary>
 		public static event Action<Component, string> TextSet;
 
-		/// <summary>Set by the host; Application.persistentDataPath returns it.</summary>
-		public static string SaveFolder;
-
 		private static readonly List<GameObject> s_objects = new List<GameObject>();
 		private static readonly List<Component> s_components = new List<Component>();
 		private static readonly List<Coroutine> s_coroutines = new List<Coroutine>();
@@ -49,8 +46,8 @@ namespace UnityEngine
 				Output(line);
 		}
 
-		/// <summary>For text components (Text, TMPro): reports a new value unless it is asset or scene-load data.</summary>
-		public static void RaiseTextSet(Component text, string value)
+		/// <summary>For Text (and TextMeshProUGUI, which is one): reports a new value unless it is asset or scene-load data.</summary>
+		internal static void RaiseTextSet(Component text, string value)
 		{
 			if (TextSet != null && !s_loading && !text.gameObject.IsAsset)
 				TextSet(text, value);
@@ -58,8 +55,8 @@ namespace UnityEngine
 
 		/// <summary>
 		/// Ends the current scene (OnDisable/OnDestroy quietly) and empties every engine registry: objects,
-		/// prefabs, Resources, clips, time, input, EventSystem.current, the loaded scene. Output, TextSet and
-		/// SaveFolder are kept.
+		/// prefabs, Resources, clips, time, input, EventSystem.current, the loaded scene. Output and TextSet
+		/// are kept.
 		/// </summary>
 		public static void ResetWorld(int seed)
 		{
@@ -172,12 +169,12 @@ namespace UnityEngine
 				{
 					mb.m_started = true;
 					if (Send(mb, "Start") is IEnumerator routine)
-						StartCoroutine(mb, routine, false);
+						StartCoroutine(mb, routine);
 				}
 			}
 			all = s_components.ToArray();
 			Phase(all, "Update");
-			RunCoroutines(false);
+			RunCoroutines();
 			foreach (Component c in all)
 			{
 				if (c is Animator a && a.m_live && !a.m_destroyed)
@@ -185,7 +182,6 @@ namespace UnityEngine
 			}
 			Phase(all, "LateUpdate");
 			Physics.Step(s_components.ToArray());
-			RunCoroutines(true);
 			ProcessDestroys();
 		}
 
@@ -305,7 +301,7 @@ namespace UnityEngine
 				Refresh(c);
 			foreach (Coroutine co in s_coroutines)
 			{
-				if (!co.m_isInvoke && (co.m_owner == null || !co.m_owner.m_gameObject.activeInHierarchy))
+				if (co.m_owner == null || !co.m_owner.m_gameObject.activeInHierarchy)
 					co.m_done = true;
 			}
 		}
@@ -319,41 +315,25 @@ namespace UnityEngine
 				CollectTree(child, components, objects);
 		}
 
-		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, bool isInvoke)
+		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
-			if (routine == null)
-				throw new NullReferenceException("routine is null");
-			if (!isInvoke && !owner.m_gameObject.activeInHierarchy)
+			if (!owner.m_gameObject.activeInHierarchy)
 			{
 				Debug.LogError("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
 				return null;
 			}
-			Coroutine co = new Coroutine(owner, routine, isInvoke);
+			Coroutine co = new Coroutine(owner, routine);
 			s_coroutines.Add(co);
-			co.Advance(false);
+			co.Advance();
 			return co;
 		}
 
-		private static void RunCoroutines(bool endOfFrame)
+		private static void RunCoroutines()
 		{
 			foreach (Coroutine co in s_coroutines.ToArray())
 			{
-				if (!co.m_done && (!endOfFrame || co.WaitsForEndOfFrame))
-					co.Advance(endOfFrame);
-			}
-			// A routine waiting on another that just finished resumes in the same frame.
-			bool resumed = true;
-			while (resumed)
-			{
-				resumed = false;
-				foreach (Coroutine co in s_coroutines.ToArray())
-				{
-					if (!co.m_done && co.WaitsForFinished)
-					{
-						co.Advance(endOfFrame);
-						resumed = true;
-					}
-				}
+				if (!co.m_done)
+					co.Advance();
 			}
 			s_coroutines.RemoveAll(co => co.m_done);
 		}
@@ -400,12 +380,6 @@ namespace UnityEngine
 			List<GameObject> objects = new List<GameObject>();
 			if (obj is GameObject go)
 				CollectTree(go.transform, components, objects);
-			else if (obj is Transform)
-			{
-				obj.m_dying = false;
-				Debug.LogError("Destroying the transform component is not allowed; destroy the GameObject.");
-				return;
-			}
 			else if (obj is Component single)
 				components.Add(single);
 			foreach (Component c in components)
@@ -437,7 +411,7 @@ namespace UnityEngine
 		internal static object Send(Component c, string message, object argument = null)
 		{
 			Message m = FindMessage(c.GetType(), message);
-			if (m == null || (m.HasArgument && argument == null))
+			if (m == null)
 				return null;
 			try
 			{

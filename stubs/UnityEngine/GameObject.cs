@@ -11,7 +11,6 @@ namespace UnityEngine
 		internal bool m_activeSelf = true;
 		internal bool m_isAsset;
 		private string m_tag = "Untagged";
-		private int m_layer;
 
 		public GameObject() : this("New Game Object", false)
 		{
@@ -45,16 +44,7 @@ namespace UnityEngine
 			set { m_tag = string.IsNullOrEmpty(value) ? "Untagged" : value; }
 		}
 
-		public int layer
-		{
-			get { return m_layer; }
-			set
-			{
-				if (value < 0 || value > 31)
-					throw new ArgumentException("A game object can only be in one layer. The layer needs to be in the range [0...31]");
-				m_layer = value;
-			}
-		}
+		public int layer { get; set; }
 
 		public bool CompareTag(string tag) => m_tag == tag;
 
@@ -70,14 +60,6 @@ namespace UnityEngine
 
 		public Component AddComponent(Type componentType)
 		{
-			foreach (RequireComponent r in componentType.GetCustomAttributes(typeof(RequireComponent), true))
-			{
-				foreach (Type required in new[] { r.m_Type0, r.m_Type1, r.m_Type2 })
-				{
-					if (required != null && GetComponent(required) == null && !typeof(Transform).IsAssignableFrom(required))
-						AddComponent(required);
-				}
-			}
 			Component c = AddRaw(componentType);
 			EngineLoop.Refresh(c);
 			return c;
@@ -101,16 +83,6 @@ namespace UnityEngine
 					return t;
 			}
 			return default;
-		}
-
-		public Component GetComponent(Type type)
-		{
-			foreach (Component c in m_components)
-			{
-				if (type.IsInstanceOfType(c) && !c.m_destroyed)
-					return c;
-			}
-			return null;
 		}
 
 		public bool TryGetComponent<T>(out T component)

@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine: Mathf, Random and Color. Not Unity's code; written from the game's calls.
 using System;
-using System.Globalization;
 
 namespace UnityEngine
 {
@@ -98,11 +97,5 @@ namespace UnityEngine
 		public bool Equals(Color other) => r == other.r && g == other.g && b == other.b && a == other.a;
 		public override bool Equals(object other) => other is Color c && Equals(c);
 		public override int GetHashCode() => HashCode.Combine(r, g, b, a);
-
-		public override string ToString()
-		{
-			CultureInfo c = CultureInfo.InvariantCulture;
-			return "RGBA(" + r.ToString("F3", c) + ", " + g.ToString("F3", c) + ", " + b.ToString("F3", c) + ", " + a.ToString("F3", c) + ")";
-		}
 	}
 }

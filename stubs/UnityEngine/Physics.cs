@@ -1,17 +1,13 @@
 // Stand-in for the Unity engine: physics on axis-aligned boxes (queries, triggers, rigidbodies). Not Unity's code; written from the game's calls.
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using UnityEngine.AI;
 
 namespace UnityEngine
 {
 	public enum ForceMode
 	{
-		Force = 0,
-		Impulse = 1,
-		VelocityChange = 2,
-		Acceleration = 5
+		Impulse
 	}
 
 	public struct LayerMask
@@ -34,27 +30,14 @@ namespace UnityEngine
 			m_Direction = direction.normalized;
 		}
 
-		public Vector3 origin
-		{
-			get { return m_Origin; }
-			set { m_Origin = value; }
-		}
-
-		public Vector3 direction
-		{
-			get { return m_Direction; }
-			set { m_Direction = value.normalized; }
-		}
-
-		public override string ToString() => "Origin: " + m_Origin + ", Dir: " + m_Direction;
+		public Vector3 origin => m_Origin;
+		public Vector3 direction => m_Direction;
 	}
 
 	public struct RaycastHit
 	{
 		internal Collider m_Collider;
 
-		public Vector3 point { get; set; }
-		public Vector3 normal { get; set; }
 		public float distance { get; set; }
 		public Collider collider => m_Collider;
 	}
@@ -71,11 +54,7 @@ namespace UnityEngine
 			m_Extents = size * 0.5f;
 		}
 
-		public Vector3 center
-		{
-			get { return m_Center; }
-			set { m_Center = value; }
-		}
+		public Vector3 center => m_Center;
 
 		public Vector3 extents
 		{
@@ -91,8 +70,6 @@ namespace UnityEngine
 			Vector3 lo = min, hi = max, olo = other.min, ohi = other.max;
 			return lo.x <= ohi.x && hi.x >= olo.x && lo.y <= ohi.y && hi.y >= olo.y && lo.z <= ohi.z && hi.z >= olo.z;
 		}
-
-		public override string ToString() => "Center: " + m_Center + ", Extents: " + m_Extents;
 	}
 
 	/// <summary>A collider is an axis-aligned box in the world (its bounds); rotated shapes take the box around them.</summary>
@@ -132,55 +109,33 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// A body that moves by its velocity each frame unless kinematic; the velocity fades (x0.98 a 1/60 s
-	/// frame, plus drag) and stops below 0.05. No gravity and no collision response.
+	/// A body of mass 1 that moves by its velocity each frame unless kinematic; the velocity fades (x0.98
+	/// a 1/60 s frame) and stops below 0.05. No gravity and no collision response.
 	/// </summary>
 	public class Rigidbody : Component
 	{
-		private float m_mass = 1f;
-
 		public Vector3 velocity { get; set; }
 		public Vector3 angularVelocity { get; set; }
 		public bool isKinematic { get; set; }
-		public bool useGravity { get; set; } = true;
 
-		public float drag { get; set; }
-
-		public void AddForce(Vector3 force, ForceMode mode)
+		/// <summary>An impulse (the only mode): the velocity changes by force / mass at once; no spin.</summary>
+		public void AddForceAtPosition(Vector3 force, Vector3 position, ForceMode mode)
 		{
-			if (isKinematic)
-				return;
-			switch (mode)
+			if (!isKinematic)
 			{
-				case ForceMode.Force:
-					velocity += force / m_mass * Time.fixedDeltaTime;
-					break;
-				case ForceMode.Acceleration:
-					velocity += force * Time.fixedDeltaTime;
-					break;
-				case ForceMode.Impulse:
-					velocity += force / m_mass;
-					break;
-				default:
-					velocity += force;
-					break;
+				velocity += force;
 			}
 		}
-
-		public void AddForceAtPosition(Vector3 force, Vector3 position, ForceMode mode) => AddForce(force, mode);
 
 		internal void Tick(float dt)
 		{
 			if (isKinematic || dt <= 0f)
 				return;
 			transform.position += velocity * dt;
-			float fade = (float)Math.Pow(0.98, dt / EngineLoop.FrameTime) * Mathf.Clamp01(1f - drag * dt);
+			float fade = (float)Math.Pow(0.98, dt / EngineLoop.FrameTime);
 			velocity *= fade;
 			if (velocity.magnitude < 0.05f)
 				velocity = Vector3.zero;
-			angularVelocity *= fade;
-			if (angularVelocity.magnitude < 0.05f)
-				angularVelocity = Vector3.zero;
 		}
 	}
 
@@ -195,13 +150,13 @@ namespace UnityEngine
 
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
 		{
-			return Cast(ray.origin, ray.direction, Vector3.zero, maxDistance, layerMask, out hitInfo, null);
+			return Cast(ray.origin, ray.direction, Vector3.zero, maxDistance, layerMask, out hitInfo);
 		}
 
 		/// <summary>Sweeps an axis-aligned box (orientation ignored); boxes it overlaps at the start are not hit.</summary>
 		public static bool BoxCast(Vector3 center, Vector3 halfExtents, Vector3 direction, out RaycastHit hitInfo, Quaternion orientation, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
 		{
-			return Cast(center, direction, halfExtents, maxDistance, layerMask, out hitInfo, null);
+			return Cast(center, direction, halfExtents, maxDistance, layerMask, out hitInfo);
 		}
 
 		private static IEnumerable<Collider> Colliders(int layerMask)
@@ -214,7 +169,7 @@ namespace UnityEngine
 		}
 
 		// A ray (half = 0) or a swept box against each box grown by half: the slab test.
-		private static bool Cast(Vector3 origin, Vector3 direction, Vector3 half, float maxDistance, int layerMask, out RaycastHit hitInfo, List<RaycastHit> all)
+		private static bool Cast(Vector3 origin, Vector3 direction, Vector3 half, float maxDistance, int layerMask, out RaycastHit hitInfo)
 		{
 			hitInfo = default;
 			Vector3 dir = direction.normalized;
@@ -225,24 +180,20 @@ namespace UnityEngine
 			{
 				Bounds b = c.bounds;
 				b.extents += new Vector3(Math.Abs(half.x), Math.Abs(half.y), Math.Abs(half.z));
-				if (!Slab(origin, dir, b.min, b.max, out float distance, out Vector3 normal) || distance > maxDistance)
+				if (!Slab(origin, dir, b.min, b.max, out float distance) || distance > maxDistance)
 					continue;
-				RaycastHit h = new RaycastHit { m_Collider = c, distance = distance, normal = normal, point = origin + dir * distance - Vector3.Scale(normal, half) };
-				all?.Add(h);
 				if (!hit || distance < hitInfo.distance)
 				{
-					hitInfo = h;
+					hitInfo = new RaycastHit { m_Collider = c, distance = distance };
 					hit = true;
 				}
 			}
-			all?.Sort((a, b) => a.distance.CompareTo(b.distance));
 			return hit;
 		}
 
-		private static bool Slab(Vector3 o, Vector3 d, Vector3 min, Vector3 max, out float distance, out Vector3 normal)
+		private static bool Slab(Vector3 o, Vector3 d, Vector3 min, Vector3 max, out float distance)
 		{
 			float near = float.NegativeInfinity, far = float.PositiveInfinity;
-			normal = Vector3.zero;
 			distance = 0f;
 			for (int i = 0; i < 3; i++)
 			{
@@ -260,12 +211,7 @@ namespace UnityEngine
 					t1 = t2;
 					t2 = tmp;
 				}
-				if (t1 > near)
-				{
-					near = t1;
-					normal = Vector3.zero;
-					normal[i] = d[i] > 0f ? -1f : 1f;
-				}
+				near = Math.Max(near, t1);
 				far = Math.Min(far, t2);
 				if (near > far)
 					return false;
@@ -282,7 +228,7 @@ namespace UnityEngine
 			s_contacts = new List<(Collider, Collider)>();
 		}
 
-		/// <summary>The physics part of a frame: bodies, agents, then trigger enter/stay/exit on both objects.</summary>
+		/// <summary>The physics part of a frame: bodies, agents, then trigger enter/exit on both objects.</summary>
 		internal static void Step(Component[] all)
 		{
 			float dt = Time.deltaTime;
@@ -315,7 +261,10 @@ namespace UnityEngine
 			HashSet<(Collider, Collider)> current = new HashSet<(Collider, Collider)>(now);
 			s_contacts = now;
 			foreach ((Collider, Collider) pair in now)
-				Notify(pair, before.Contains(pair) ? "OnTriggerStay" : "OnTriggerEnter");
+			{
+				if (!before.Contains(pair))
+					Notify(pair, "OnTriggerEnter");
+			}
 			foreach ((Collider, Collider) pair in before)
 			{
 				// Only pairs whose colliders still exist and are enabled and active hear of the parting.
@@ -335,8 +284,6 @@ namespace UnityEngine
 		// Every script on the collider's object (enabled or not) hears it, and the rigidbody's object too.
 		private static void Deliver(Collider to, Collider other, string message)
 		{
-			if (to == null || other == null)
-				return;
 			List<GameObject> targets = new List<GameObject> { to.m_gameObject };
 			Rigidbody rb = to.attachedRigidbody;
 			if (rb != null && rb.m_gameObject != to.m_gameObject)

@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine: Quaternion rotations. Not Unity's code; written from the game's calls.
 using System;
-using System.Globalization;
 
 namespace UnityEngine
 {
@@ -81,44 +80,6 @@ namespace UnityEngine
 
 		public static float Dot(Quaternion a, Quaternion b) => a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
 
-		public static float Angle(Quaternion a, Quaternion b)
-		{
-			float d = Math.Min(Math.Abs(Dot(a, b)), 1f);
-			return d > 0.999999f ? 0f : (float)Math.Acos(d) * 2f * Mathf.Rad2Deg;
-		}
-
-		public static Quaternion SlerpUnclamped(Quaternion a, Quaternion b, float t)
-		{
-			float d = Dot(a, b);
-			if (d < 0f)
-			{
-				b = new Quaternion(-b.x, -b.y, -b.z, -b.w);
-				d = -d;
-			}
-			if (d > 0.9995f)
-				return LerpUnclamped(a, b, t);
-			double theta = Math.Acos(d);
-			double s = Math.Sin(theta);
-			float wa = (float)(Math.Sin((1 - t) * theta) / s);
-			float wb = (float)(Math.Sin(t * theta) / s);
-			return new Quaternion(a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb);
-		}
-
-		public static Quaternion LerpUnclamped(Quaternion a, Quaternion b, float t)
-		{
-			if (Dot(a, b) < 0f)
-				b = new Quaternion(-b.x, -b.y, -b.z, -b.w);
-			return Normalize(new Quaternion(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t, a.w + (b.w - a.w) * t));
-		}
-
-		public static Quaternion RotateTowards(Quaternion from, Quaternion to, float maxDegreesDelta)
-		{
-			float angle = Angle(from, to);
-			if (angle == 0f)
-				return to;
-			return SlerpUnclamped(from, to, Math.Min(1f, maxDegreesDelta / angle));
-		}
-
 		public static Quaternion operator *(Quaternion a, Quaternion b)
 		{
 			return new Quaternion(
@@ -138,12 +99,6 @@ namespace UnityEngine
 		public bool Equals(Quaternion other) => x == other.x && y == other.y && z == other.z && w == other.w;
 		public override bool Equals(object other) => other is Quaternion q && Equals(q);
 		public override int GetHashCode() => HashCode.Combine(x, y, z, w);
-
-		public override string ToString()
-		{
-			CultureInfo c = CultureInfo.InvariantCulture;
-			return "(" + x.ToString("F5", c) + ", " + y.ToString("F5", c) + ", " + z.ToString("F5", c) + ", " + w.ToString("F5", c) + ")";
-		}
 
 		// Rotation matrix columns r (x axis), u (y axis), f (z axis) to a quaternion.
 		private static Quaternion FromAxes(Vector3 r, Vector3 u, Vector3 f)

@@ -57,11 +57,7 @@ namespace UnityEngine
 		public void SetPosition(int index, Vector3 position) => m_positions[index] = position;
 	}
 
-	public class Shader : Object
-	{
-	}
-
-	/// <summary>Named values only: floats, colors and textures by property name.</summary>
+	/// <summary>Named float values only (SetFloat); nothing reads them.</summary>
 	public class Material : Object
 	{
 		private Dictionary<string, object> m_values = new Dictionary<string, object>();
@@ -73,20 +69,10 @@ namespace UnityEngine
 		public Material(Material source)
 		{
 			name = source.name;
-			shader = source.shader;
 			m_values = new Dictionary<string, object>(source.m_values);
 		}
 
-		public Shader shader { get; set; }
-
 		public void SetFloat(string name, float value) => m_values[name] = value;
-
-		internal override Object CloneAsset()
-		{
-			Material copy = (Material)base.CloneAsset();
-			copy.m_values = new Dictionary<string, object>(m_values);
-			return copy;
-		}
 	}
 
 	/// <summary>A placeholder image; the host makes blank ones with a name.</summary>

@@ -19,8 +19,6 @@ namespace UnityEngine
 		public static float unscaledDeltaTime => s_unscaledDeltaTime;
 		public static int frameCount => s_frameCount;
 
-		public static float fixedDeltaTime { get; set; } = 0.02f;
-
 		public static float timeScale
 		{
 			get { return s_timeScale; }
@@ -42,7 +40,6 @@ namespace UnityEngine
 			s_timeScale = 1f;
 			s_deltaTime = s_unscaledDeltaTime = 0f;
 			s_frameCount = 0;
-			fixedDeltaTime = 0.02f;
 		}
 	}
 

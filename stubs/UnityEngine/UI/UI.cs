@@ -22,7 +22,6 @@ namespace UnityEngine
 
 		public bool interactable { get; set; } = true;
 		public bool blocksRaycasts { get; set; } = true;
-		public bool ignoreParentGroups { get; set; }
 	}
 }
 
@@ -45,18 +44,9 @@ namespace UnityEngine.UI
 
 	public class Image : MaskableGraphic
 	{
-		public enum Type
-		{
-			Simple,
-			Sliced,
-			Tiled,
-			Filled
-		}
-
 		private float m_FillAmount = 1f;
 
 		public Sprite sprite { get; set; }
-		public Type type { get; set; }
 
 		public float fillAmount
 		{
@@ -88,7 +78,7 @@ namespace UnityEngine.UI
 	{
 		public bool interactable { get; set; } = true;
 
-		/// <summary>Interactable, and no enabled CanvasGroup above it (up to one that ignores its parents) says otherwise.</summary>
+		/// <summary>Interactable, and no enabled CanvasGroup above it says otherwise.</summary>
 		public virtual bool IsInteractable()
 		{
 			if (!interactable)
@@ -101,8 +91,6 @@ namespace UnityEngine.UI
 						continue;
 					if (!g.interactable)
 						return false;
-					if (g.ignoreParentGroups)
-						return true;
 				}
 			}
 			return true;
