@@ -319,7 +319,7 @@ namespace UnityEngine
 		{
 			if (!owner.m_gameObject.activeInHierarchy)
 			{
-				Debug.LogError("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
+				Debug.LogError("StartCoroutine: " + owner.name + " is inactive");
 				return null;
 			}
 			Coroutine co = new Coroutine(owner, routine);

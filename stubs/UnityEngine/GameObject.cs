@@ -12,10 +12,6 @@ namespace UnityEngine
 		internal bool m_isAsset;
 		private string m_tag = "Untagged";
 
-		public GameObject() : this("New Game Object", false)
-		{
-		}
-
 		public GameObject(string name) : this(name, false)
 		{
 		}

@@ -23,31 +23,27 @@ namespace UnityEngine
 		public static float Repeat(float t, float length) => Clamp(t - Floor(t / length) * length, 0f, length);
 		public static float PingPong(float t, float length) => length - Abs(Repeat(t, length * 2f) - length);
 
+		/// <summary>Equal within a millionth of the larger size (or of 1 near zero).</summary>
 		public static bool Approximately(float a, float b)
 		{
-			return Abs(b - a) < Max(1e-6f * Max(Abs(a), Abs(b)), Epsilon * 8f);
+			return Abs(a - b) <= 1e-6f * Max(1f, Max(Abs(a), Abs(b)));
 		}
 
-		/// <summary>A critically damped spring toward target, approximating exp(-omega*dt) by a cubic.</summary>
+		/// <summary>
+		/// One step of a critically damped spring toward target: the exact solution over deltaTime, with
+		/// the spring's rate 2 / smoothTime. The velocity is kept within maxSpeed, and so is the step.
+		/// </summary>
 		public static float SmoothDamp(float current, float target, ref float currentVelocity, float smoothTime, float maxSpeed, float deltaTime)
 		{
-			smoothTime = Max(0.0001f, smoothTime);
-			float omega = 2f / smoothTime;
-			float x = omega * deltaTime;
-			float decay = 1f / (1f + x + 0.48f * x * x + 0.235f * x * x * x);
-			float maxChange = maxSpeed * smoothTime;
-			float change = Clamp(current - target, -maxChange, maxChange);
-			float goal = current - change;
-			float temp = (currentVelocity + omega * change) * deltaTime;
-			currentVelocity = (currentVelocity - omega * temp) * decay;
-			float result = goal + (change + temp) * decay;
-			// Never pass the original target.
-			if ((target - current > 0f) == (result > target))
-			{
-				result = target;
-				currentVelocity = deltaTime > 0f ? (result - target) / deltaTime : 0f;
-			}
-			return result;
+			float rate = 2f / smoothTime;
+			float offset = current - target;
+			float decay = (float)Math.Exp(-rate * deltaTime);
+			float drift = currentVelocity + rate * offset;
+			float velocity = (currentVelocity - rate * drift * deltaTime) * decay;
+			float result = target + (offset + drift * deltaTime) * decay;
+			float maxStep = deltaTime > 0f ? maxSpeed * deltaTime : 0f;
+			currentVelocity = Clamp(velocity, -maxSpeed, maxSpeed);
+			return current + Clamp(result - current, -maxStep, maxStep);
 		}
 	}
 
@@ -92,7 +88,7 @@ namespace UnityEngine
 
 		public static Color white => new Color(1f, 1f, 1f, 1f);
 		public static Color red => new Color(1f, 0f, 0f, 1f);
-		public static Color yellow => new Color(1f, 0.92156863f, 0.015686275f, 1f);
+		public static Color yellow => new Color(1f, 1f, 0f, 1f);
 
 		public bool Equals(Color other) => r == other.r && g == other.g && b == other.b && a == other.a;
 		public override bool Equals(object other) => other is Color c && Equals(c);

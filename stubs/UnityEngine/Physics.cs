@@ -12,58 +12,58 @@ namespace UnityEngine
 
 	public struct LayerMask
 	{
-		private int m_Mask;
+		private int m_mask;
 
-		public static implicit operator int(LayerMask mask) => mask.m_Mask;
+		public static implicit operator int(LayerMask mask) => mask.m_mask;
 
-		public static implicit operator LayerMask(int intVal) => new LayerMask { m_Mask = intVal };
+		public static implicit operator LayerMask(int value) => new LayerMask { m_mask = value };
 	}
 
 	public struct Ray
 	{
-		private Vector3 m_Origin;
-		private Vector3 m_Direction;
+		private Vector3 m_origin;
+		private Vector3 m_direction;
 
 		public Ray(Vector3 origin, Vector3 direction)
 		{
-			m_Origin = origin;
-			m_Direction = direction.normalized;
+			m_origin = origin;
+			m_direction = direction.normalized;
 		}
 
-		public Vector3 origin => m_Origin;
-		public Vector3 direction => m_Direction;
+		public Vector3 origin => m_origin;
+		public Vector3 direction => m_direction;
 	}
 
 	public struct RaycastHit
 	{
-		internal Collider m_Collider;
+		internal Collider m_collider;
 
 		public float distance { get; set; }
-		public Collider collider => m_Collider;
+		public Collider collider => m_collider;
 	}
 
 	[Serializable]
 	public struct Bounds
 	{
-		private Vector3 m_Center;
-		private Vector3 m_Extents;
+		private Vector3 m_center;
+		private Vector3 m_extents;
 
 		public Bounds(Vector3 center, Vector3 size)
 		{
-			m_Center = center;
-			m_Extents = size * 0.5f;
+			m_center = center;
+			m_extents = size * 0.5f;
 		}
 
-		public Vector3 center => m_Center;
+		public Vector3 center => m_center;
 
 		public Vector3 extents
 		{
-			get { return m_Extents; }
-			set { m_Extents = value; }
+			get { return m_extents; }
+			set { m_extents = value; }
 		}
 
-		public Vector3 min => m_Center - m_Extents;
-		public Vector3 max => m_Center + m_Extents;
+		public Vector3 min => m_center - m_extents;
+		public Vector3 max => m_center + m_extents;
 
 		public bool Intersects(Bounds other)
 		{
@@ -184,7 +184,7 @@ namespace UnityEngine
 					continue;
 				if (!hit || distance < hitInfo.distance)
 				{
-					hitInfo = new RaycastHit { m_Collider = c, distance = distance };
+					hitInfo = new RaycastHit { m_collider = c, distance = distance };
 					hit = true;
 				}
 			}

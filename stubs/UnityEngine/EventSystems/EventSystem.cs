@@ -11,16 +11,16 @@ namespace UnityEngine.EventSystems
 	/// <summary>Holds the selected object: EngineLoop.Click selects a button, a fresh mouse press clears it.</summary>
 	public class EventSystem : UIBehaviour
 	{
-		private GameObject m_CurrentSelected;
+		private GameObject m_currentSelected;
 
 		/// <summary>The last EventSystem enabled.</summary>
 		public static EventSystem current { get; set; }
 
-		public GameObject currentSelectedGameObject => m_CurrentSelected;
+		public GameObject currentSelectedGameObject => m_currentSelected;
 
 		public void SetSelectedGameObject(GameObject selected)
 		{
-			m_CurrentSelected = selected;
+			m_currentSelected = selected;
 		}
 
 		private void OnEnable()

@@ -12,13 +12,13 @@ namespace UnityEngine.Events
 	[Serializable]
 	public class UnityEvent
 	{
-		private List<UnityAction> m_Calls = new List<UnityAction>();
+		private List<UnityAction> m_calls = new List<UnityAction>();
 
-		public void AddListener(UnityAction call) => m_Calls.Add(call);
+		public void AddListener(UnityAction call) => m_calls.Add(call);
 
 		public void Invoke()
 		{
-			foreach (UnityAction call in m_Calls.ToArray())
+			foreach (UnityAction call in m_calls.ToArray())
 				call();
 		}
 	}

@@ -29,12 +29,12 @@ namespace UnityEngine.UI
 {
 	public abstract class Graphic : UIBehaviour
 	{
-		private Color m_Color = Color.white;
+		private Color m_color = Color.white;
 
 		public virtual Color color
 		{
-			get { return m_Color; }
-			set { m_Color = value; }
+			get { return m_color; }
+			set { m_color = value; }
 		}
 	}
 
@@ -44,31 +44,31 @@ namespace UnityEngine.UI
 
 	public class Image : MaskableGraphic
 	{
-		private float m_FillAmount = 1f;
+		private float m_fillAmount = 1f;
 
 		public Sprite sprite { get; set; }
 
 		public float fillAmount
 		{
-			get { return m_FillAmount; }
-			set { m_FillAmount = Mathf.Clamp01(value); }
+			get { return m_fillAmount; }
+			set { m_fillAmount = Mathf.Clamp01(value); }
 		}
 	}
 
 	/// <summary>A new value raises EngineLoop.TextSet (the host prints it).</summary>
 	public class Text : MaskableGraphic
 	{
-		private string m_Text = "";
+		private string m_text = "";
 
 		public virtual string text
 		{
-			get { return m_Text; }
+			get { return m_text; }
 			set
 			{
 				value = value ?? "";
-				if (value == m_Text)
+				if (value == m_text)
 					return;
-				m_Text = value;
+				m_text = value;
 				EngineLoop.RaiseTextSet(this, value);
 			}
 		}
