@@ -47,25 +47,35 @@ namespace UnityEngine
 		public void Play(string stateName)
 		{
 			if (stateName == m_clip && m_time < GetClipLength(stateName))
+			{
 				return;
+			}
 			m_clip = stateName;
 			m_time = 0f;
 			if (!s_clips.TryGetValue(stateName, out Clip clip))
+			{
 				return;
+			}
 			foreach (string effect in clip.Effects)
 			{
 				if (string.IsNullOrEmpty(effect))
+				{
 					continue;
+				}
 				Transform target = effect.Length == 1 ? transform : transform.Find(effect.Substring(1));
 				if (target != null)
+				{
 					target.gameObject.SetActive(effect[0] == '+');
+				}
 			}
 		}
 
 		internal void Tick()
 		{
 			if (m_clip != null)
+			{
 				m_time += Time.deltaTime * speed;
+			}
 		}
 
 		// A disabled or deactivated animator starts over from no clip, as Unity's returns to its default state.
@@ -145,23 +155,35 @@ namespace UnityEngine
 		public float Evaluate(float time)
 		{
 			if (m_keys.Length == 0)
+			{
 				return 0f;
+			}
 			if (m_keys.Length == 1)
+			{
 				return m_keys[0].value;
+			}
 			float start = m_keys[0].time;
 			float end = m_keys[m_keys.Length - 1].time;
 			float span = end - start;
 			if (time < start)
+			{
 				time = start;
+			}
 			else if (time > end)
+			{
 				time = Wrap(postWrapMode, time, start, span);
+			}
 			int i = 1;
 			while (i < m_keys.Length - 1 && m_keys[i].time < time)
+			{
 				i++;
+			}
 			Keyframe k0 = m_keys[i - 1], k1 = m_keys[i];
 			float dt = k1.time - k0.time;
 			if (dt <= 0f)
+			{
 				return time >= k1.time ? k1.value : k0.value;
+			}
 			float s = Mathf.Clamp01((time - k0.time) / dt);
 			float s2 = s * s, s3 = s2 * s;
 			return (2f * s3 - 3f * s2 + 1f) * k0.value + (s3 - 2f * s2 + s) * k0.outTangent * dt + (-2f * s3 + 3f * s2) * k1.value + (s3 - s2) * k1.inTangent * dt;
@@ -170,9 +192,13 @@ namespace UnityEngine
 		private static float Wrap(WrapMode mode, float time, float start, float span)
 		{
 			if (span <= 0f)
+			{
 				return start;
+			}
 			if (mode == WrapMode.PingPong)
+			{
 				return start + Mathf.PingPong(time - start, span);
+			}
 			return Mathf.Clamp(time, start, start + span);
 		}
 	}

@@ -14,7 +14,9 @@ namespace UnityEngine
 				foreach (Component c in EngineLoop.SceneComponents())
 				{
 					if (c is Camera cam && cam.enabled && c.m_gameObject.CompareTag("MainCamera"))
+					{
 						return cam;
+					}
 				}
 				return null;
 			}

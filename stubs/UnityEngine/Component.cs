@@ -19,9 +19,13 @@ namespace UnityEngine
 		internal override void SetName(string value)
 		{
 			if (m_gameObject != null)
+			{
 				m_gameObject.name = value;
+			}
 			else
+			{
 				base.SetName(value);
+			}
 		}
 
 		public bool CompareTag(string tag) => m_gameObject.CompareTag(tag);
@@ -43,10 +47,14 @@ namespace UnityEngine
 			set
 			{
 				if (m_enabled == value)
+				{
 					return;
+				}
 				m_enabled = value;
 				if (m_gameObject != null)
+				{
 					EngineLoop.Refresh(this);
+				}
 			}
 		}
 
@@ -62,7 +70,9 @@ namespace UnityEngine
 		public void StopCoroutine(Coroutine routine)
 		{
 			if (routine != null)
+			{
 				routine.m_done = true;
+			}
 		}
 	}
 }

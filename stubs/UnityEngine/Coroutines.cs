@@ -41,7 +41,9 @@ namespace UnityEngine
 					return;
 				}
 				if (!Ready())
+				{
 					return;
+				}
 				IEnumerator top = m_stack[m_stack.Count - 1];
 				bool more;
 				try
@@ -55,7 +57,9 @@ namespace UnityEngine
 					return;
 				}
 				if (m_done)
+				{
 					return;
+				}
 				if (!more)
 				{
 					m_stack.RemoveAt(m_stack.Count - 1);
@@ -139,9 +143,13 @@ namespace UnityEngine
 			get
 			{
 				if (m_until < 0)
+				{
 					m_until = Time.s_unscaledTime + waitTime;
+				}
 				if (Time.s_unscaledTime + 1e-5 < m_until)
+				{
 					return true;
+				}
 				m_until = -1;
 				return false;
 			}

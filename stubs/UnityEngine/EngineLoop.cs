@@ -43,14 +43,18 @@ namespace UnityEngine
 		public static void Print(string line)
 		{
 			if (!s_quiet && Output != null)
+			{
 				Output(line);
+			}
 		}
 
 		/// <summary>For Text (and TextMeshProUGUI, which is one): reports a new value unless it is asset or scene-load data.</summary>
 		internal static void RaiseTextSet(Component text, string value)
 		{
 			if (TextSet != null && !s_loading && !text.gameObject.IsAsset)
+			{
 				TextSet(text, value);
+			}
 		}
 
 		/// <summary>
@@ -68,7 +72,9 @@ namespace UnityEngine
 				foreach (GameObject go in s_objects.ToArray())
 				{
 					if (!go.m_destroyed && !go.IsAsset && go.transform.parent == null)
+					{
 						DestroyNow(go);
+					}
 				}
 			}
 			finally
@@ -76,9 +82,13 @@ namespace UnityEngine
 				s_quiet = false;
 			}
 			foreach (GameObject go in s_objects)
+			{
 				go.m_destroyed = true;
+			}
 			foreach (Component c in s_components)
+			{
 				c.m_destroyed = true;
+			}
 			s_objects.Clear();
 			s_components.Clear();
 			s_coroutines.Clear();
@@ -133,9 +143,13 @@ namespace UnityEngine
 		public static bool Click(Button button)
 		{
 			if (button == null || !button.IsActive() || !button.IsInteractable())
+			{
 				return false;
+			}
 			if (EventSystem.current != null)
+			{
 				EventSystem.current.SetSelectedGameObject(button.gameObject);
+			}
 			try
 			{
 				button.onClick.Invoke();
@@ -159,7 +173,9 @@ namespace UnityEngine
 			if (Input.GetMouseButtonDown(0))
 			{
 				if (EventSystem.current != null)
+				{
 					EventSystem.current.SetSelectedGameObject(null);
+				}
 				MouseDown();
 			}
 			Component[] all = s_components.ToArray();
@@ -169,7 +185,9 @@ namespace UnityEngine
 				{
 					mb.m_started = true;
 					if (Send(mb, "Start") is IEnumerator routine)
+					{
 						StartCoroutine(mb, routine);
+					}
 				}
 			}
 			all = s_components.ToArray();
@@ -178,7 +196,9 @@ namespace UnityEngine
 			foreach (Component c in all)
 			{
 				if (c is Animator a && a.m_live && !a.m_destroyed)
+				{
 					a.Tick();
+				}
 			}
 			Phase(all, "LateUpdate");
 			Physics.Step(s_components.ToArray());
@@ -190,7 +210,9 @@ namespace UnityEngine
 			foreach (Component c in all)
 			{
 				if (c is MonoBehaviour && c.m_live && c.m_started && !c.m_destroyed)
+				{
 					Send(c, message);
+				}
 			}
 		}
 
@@ -198,11 +220,15 @@ namespace UnityEngine
 		{
 			Camera cam = Camera.main;
 			if (cam == null || !Physics.Raycast(cam.ScreenPointToRay(Input.mousePosition), out RaycastHit hit, cam.farClipPlane))
+			{
 				return;
+			}
 			foreach (MonoBehaviour mb in hit.collider.gameObject.GetComponents<MonoBehaviour>())
 			{
 				if (mb.m_live)
+				{
 					Send(mb, "OnMouseDown");
+				}
 			}
 		}
 
@@ -215,7 +241,9 @@ namespace UnityEngine
 			foreach (GameObject go in s_objects.ToArray())
 			{
 				if (!go.m_destroyed && !go.IsAsset)
+				{
 					yield return go;
+				}
 			}
 		}
 
@@ -224,7 +252,9 @@ namespace UnityEngine
 			foreach (Component c in s_components.ToArray())
 			{
 				if (!c.m_destroyed && !c.m_gameObject.IsAsset && c.m_gameObject.activeInHierarchy)
+				{
 					yield return c;
+				}
 			}
 		}
 
@@ -236,7 +266,9 @@ namespace UnityEngine
 				foreach (GameObject go in SceneObjects())
 				{
 					if (includeInactive || go.activeInHierarchy)
+					{
 						found.Add(go);
+					}
 				}
 				return found;
 			}
@@ -246,7 +278,9 @@ namespace UnityEngine
 				{
 					found.Add(c);
 					if (firstOnly)
+					{
 						break;
+					}
 				}
 			}
 			return found;
@@ -256,7 +290,9 @@ namespace UnityEngine
 		internal static void Refresh(Component c)
 		{
 			if (c.m_destroyed || c.m_dying)
+			{
 				return;
+			}
 			GameObject go = c.m_gameObject;
 			if (go.IsAsset)
 			{
@@ -270,7 +306,9 @@ namespace UnityEngine
 			if (!c.m_awoken)
 			{
 				if (!go.activeInHierarchy)
+				{
 					return;
+				}
 				if (s_loading)
 				{
 					if (!c.m_deferred)
@@ -283,11 +321,15 @@ namespace UnityEngine
 				c.m_awoken = true;
 				Send(c, "Awake");
 				if (c.m_destroyed || c.m_dying)
+				{
 					return;
+				}
 			}
 			bool live = go.activeInHierarchy && (!(c is Behaviour b) || b.enabled);
 			if (live == c.m_live)
+			{
 				return;
+			}
 			c.m_live = live;
 			Send(c, live ? "OnEnable" : "OnDisable");
 		}
@@ -298,11 +340,15 @@ namespace UnityEngine
 			List<Component> list = new List<Component>();
 			CollectTree(go.transform, list, null);
 			foreach (Component c in list)
+			{
 				Refresh(c);
+			}
 			foreach (Coroutine co in s_coroutines)
 			{
 				if (co.m_owner == null || !co.m_owner.m_gameObject.activeInHierarchy)
+				{
 					co.m_done = true;
+				}
 			}
 		}
 
@@ -310,9 +356,13 @@ namespace UnityEngine
 		{
 			components.AddRange(t.m_gameObject.m_components);
 			if (objects != null)
+			{
 				objects.Add(t.m_gameObject);
+			}
 			foreach (Transform child in t.m_children.ToArray())
+			{
 				CollectTree(child, components, objects);
+			}
 		}
 
 		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
@@ -333,7 +383,9 @@ namespace UnityEngine
 			foreach (Coroutine co in s_coroutines.ToArray())
 			{
 				if (!co.m_done)
+				{
 					co.Advance();
+				}
 			}
 			s_coroutines.RemoveAll(co => co.m_done);
 		}
@@ -341,14 +393,18 @@ namespace UnityEngine
 		internal static void Destroy(Object obj, float t)
 		{
 			if ((object)obj == null || obj.m_destroyed)
+			{
 				return;
+			}
 			if (t > 0f)
 			{
 				s_timedDestroy.Add(new KeyValuePair<Object, double>(obj, Time.s_time + t));
 				return;
 			}
 			if (obj.m_pendingDestroy)
+			{
 				return;
+			}
 			obj.m_pendingDestroy = true;
 			s_pendingDestroy.Add(obj);
 		}
@@ -364,7 +420,9 @@ namespace UnityEngine
 				}
 			}
 			for (int i = 0; i < s_pendingDestroy.Count; i++)
+			{
 				DestroyNow(s_pendingDestroy[i]);
+			}
 			s_pendingDestroy.Clear();
 			s_objects.RemoveAll(o => o.m_destroyed);
 			s_components.RemoveAll(c => c.m_destroyed);
@@ -374,14 +432,20 @@ namespace UnityEngine
 		internal static void DestroyNow(Object obj)
 		{
 			if ((object)obj == null || obj.m_destroyed || obj.m_dying)
+			{
 				return;
+			}
 			obj.m_dying = true;
 			List<Component> components = new List<Component>();
 			List<GameObject> objects = new List<GameObject>();
 			if (obj is GameObject go)
+			{
 				CollectTree(go.transform, components, objects);
+			}
 			else if (obj is Component single)
+			{
 				components.Add(single);
+			}
 			foreach (Component c in components)
 			{
 				c.m_dying = true;
@@ -394,16 +458,26 @@ namespace UnityEngine
 			foreach (Component c in components)
 			{
 				if (c.m_awoken)
+				{
 					Send(c, "OnDestroy");
+				}
 			}
 			if (obj is GameObject root)
+			{
 				root.transform.Attach(null);
+			}
 			else if (obj is Component comp)
+			{
 				comp.m_gameObject.m_components.Remove(comp);
+			}
 			foreach (Component c in components)
+			{
 				c.m_destroyed = true;
+			}
 			foreach (GameObject g in objects)
+			{
 				g.m_destroyed = true;
+			}
 			obj.m_destroyed = true;
 		}
 
@@ -412,7 +486,9 @@ namespace UnityEngine
 		{
 			Message m = FindMessage(c.GetType(), message);
 			if (m == null)
+			{
 				return null;
+			}
 			try
 			{
 				return m.Method.Invoke(c, m.HasArgument ? new[] { argument } : null);
@@ -432,17 +508,23 @@ namespace UnityEngine
 				s_messages[type] = byName;
 			}
 			if (byName.TryGetValue(name, out Message found))
+			{
 				return found;
+			}
 			for (Type t = type; t != null && t != typeof(Object) && found == null; t = t.BaseType)
 			{
 				foreach (MethodInfo mi in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					if (mi.Name != name || mi.IsGenericMethodDefinition)
+					{
 						continue;
+					}
 					ParameterInfo[] ps = mi.GetParameters();
 					bool usable = ps.Length == 0 || (ps.Length == 1 && ps[0].ParameterType.IsAssignableFrom(typeof(Collider)));
 					if (usable && (found == null || ps.Length == 0))
+					{
 						found = new Message { Method = mi, HasArgument = ps.Length == 1 };
+					}
 				}
 			}
 			byName[name] = found;

@@ -47,7 +47,9 @@ namespace UnityEngine
 		public void SetActive(bool value)
 		{
 			if (m_activeSelf == value)
+			{
 				return;
+			}
 			m_activeSelf = value;
 			EngineLoop.RefreshTree(this);
 		}
@@ -76,7 +78,9 @@ namespace UnityEngine
 			foreach (Component c in m_components)
 			{
 				if (c is T t && !c.m_destroyed)
+				{
 					return t;
+				}
 			}
 			return default;
 		}
@@ -93,7 +97,9 @@ namespace UnityEngine
 			foreach (Component c in m_components)
 			{
 				if (c is T t && !c.m_destroyed)
+				{
 					list.Add(t);
+				}
 			}
 			return list.ToArray();
 		}
@@ -115,10 +121,14 @@ namespace UnityEngine
 		private static void Collect<T>(Transform t, bool includeInactive, List<T> list)
 		{
 			if (!includeInactive && !t.m_gameObject.activeInHierarchy)
+			{
 				return;
+			}
 			list.AddRange(t.m_gameObject.GetComponents<T>());
 			foreach (Transform child in t.m_children)
+			{
 				Collect(child, includeInactive, list);
+			}
 		}
 
 		public T GetComponentInParent<T>(bool includeInactive)
@@ -126,10 +136,14 @@ namespace UnityEngine
 			for (Transform t = m_transform; t != null; t = t.m_parent)
 			{
 				if (!includeInactive && !t.m_gameObject.activeInHierarchy)
+				{
 					continue;
+				}
 				T c = t.m_gameObject.GetComponent<T>();
 				if (c != null)
+				{
 					return c;
+				}
 			}
 			return default;
 		}

@@ -130,12 +130,16 @@ namespace UnityEngine
 		internal void Tick(float dt)
 		{
 			if (isKinematic || dt <= 0f)
+			{
 				return;
+			}
 			transform.position += velocity * dt;
 			float fade = (float)Math.Pow(0.98, dt / EngineLoop.FrameTime);
 			velocity *= fade;
 			if (velocity.magnitude < 0.05f)
+			{
 				velocity = Vector3.zero;
+			}
 		}
 	}
 
@@ -164,7 +168,9 @@ namespace UnityEngine
 			foreach (Component c in EngineLoop.SceneComponents())
 			{
 				if (c is Collider col && col.enabled && (layerMask & (1 << c.m_gameObject.layer)) != 0)
+				{
 					yield return col;
+				}
 			}
 		}
 
@@ -174,14 +180,18 @@ namespace UnityEngine
 			hitInfo = default;
 			Vector3 dir = direction.normalized;
 			if (dir == Vector3.zero)
+			{
 				return false;
+			}
 			bool hit = false;
 			foreach (Collider c in Colliders(layerMask))
 			{
 				Bounds b = c.bounds;
 				b.extents += new Vector3(Math.Abs(half.x), Math.Abs(half.y), Math.Abs(half.z));
 				if (!Slab(origin, dir, b.min, b.max, out float distance) || distance > maxDistance)
+				{
 					continue;
+				}
 				if (!hit || distance < hitInfo.distance)
 				{
 					hitInfo = new RaycastHit { m_collider = c, distance = distance };
@@ -200,7 +210,9 @@ namespace UnityEngine
 				if (Math.Abs(d[i]) < 1e-9f)
 				{
 					if (o[i] < min[i] || o[i] > max[i])
+					{
 						return false;
+					}
 					continue;
 				}
 				float t1 = (min[i] - o[i]) / d[i];
@@ -214,11 +226,15 @@ namespace UnityEngine
 				near = Math.Max(near, t1);
 				far = Math.Min(far, t2);
 				if (near > far)
+				{
 					return false;
+				}
 			}
 			// An origin inside the box does not hit it.
 			if (near < 0f)
+			{
 				return false;
+			}
 			distance = near;
 			return true;
 		}
@@ -235,11 +251,17 @@ namespace UnityEngine
 			foreach (Component c in all)
 			{
 				if (c.m_destroyed || !c.m_gameObject.activeInHierarchy || c.m_gameObject.IsAsset)
+				{
 					continue;
+				}
 				if (c is Rigidbody rb)
+				{
 					rb.Tick(dt);
+				}
 				else if (c is NavMeshAgent agent && agent.m_live)
+				{
 					agent.Tick(dt);
+				}
 			}
 			List<Collider> colliders = new List<Collider>(Colliders(AllLayers));
 			Bounds[] bounds = colliders.ConvertAll(c => c.bounds).ToArray();
@@ -250,10 +272,14 @@ namespace UnityEngine
 				{
 					Collider a = colliders[i], b = colliders[j];
 					if ((!a.isTrigger && !b.isTrigger) || a.m_gameObject == b.m_gameObject || !bounds[i].Intersects(bounds[j]))
+					{
 						continue;
+					}
 					Rigidbody ra = a.attachedRigidbody;
 					if (ra != null && ra == b.attachedRigidbody)
+					{
 						continue;
+					}
 					now.Add(a.GetInstanceID() < b.GetInstanceID() ? (a, b) : (b, a));
 				}
 			}
@@ -263,13 +289,17 @@ namespace UnityEngine
 			foreach ((Collider, Collider) pair in now)
 			{
 				if (!before.Contains(pair))
+				{
 					Notify(pair, "OnTriggerEnter");
+				}
 			}
 			foreach ((Collider, Collider) pair in before)
 			{
 				// Only pairs whose colliders still exist and are enabled and active hear of the parting.
 				if (!current.Contains(pair) && Live(pair.Item1) && Live(pair.Item2))
+				{
 					Notify(pair, "OnTriggerExit");
+				}
 			}
 		}
 
@@ -287,11 +317,15 @@ namespace UnityEngine
 			List<GameObject> targets = new List<GameObject> { to.m_gameObject };
 			Rigidbody rb = to.attachedRigidbody;
 			if (rb != null && rb.m_gameObject != to.m_gameObject)
+			{
 				targets.Add(rb.m_gameObject);
+			}
 			foreach (GameObject go in targets)
 			{
 				foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
+				{
 					EngineLoop.Send(mb, message, other);
+				}
 			}
 		}
 	}

@@ -3,7 +3,7 @@ using System;
 
 namespace UnityEngine
 {
-	/// <summary>A unit quaternion. Euler angles are applied Z, then X, then Y (degrees).</summary>
+	/// <summary>A unit quaternion; angles are in degrees.</summary>
 	[Serializable]
 	public struct Quaternion : IEquatable<Quaternion>
 	{
@@ -26,7 +26,9 @@ namespace UnityEngine
 		{
 			Vector3 n = axis.normalized;
 			if (n.sqrMagnitude == 0f)
+			{
 				return identity;
+			}
 			double half = angle * Mathf.Deg2Rad * 0.5;
 			float s = (float)Math.Sin(half);
 			return new Quaternion(n.x * s, n.y * s, n.z * s, (float)Math.Cos(half));
@@ -38,10 +40,14 @@ namespace UnityEngine
 		{
 			Vector3 f = forward.normalized;
 			if (f.sqrMagnitude == 0f)
+			{
 				return identity;
+			}
 			Vector3 r = Vector3.Cross(upwards, f);
 			if (r.sqrMagnitude < 1e-10f)
+			{
 				return FromToRotation(Vector3.forward, f);
+			}
 			r = r.normalized;
 			Vector3 u = Vector3.Cross(f, r);
 			return FromAxes(r, u, f);
@@ -53,12 +59,16 @@ namespace UnityEngine
 			Vector3 b = toDirection.normalized;
 			float d = Vector3.Dot(a, b);
 			if (d > 0.999999f)
+			{
 				return identity;
+			}
 			if (d < -0.999999f)
 			{
 				Vector3 axis = Vector3.Cross(Vector3.right, a);
 				if (axis.sqrMagnitude < 1e-6f)
+				{
 					axis = Vector3.Cross(Vector3.up, a);
+				}
 				return AngleAxis(180f, axis);
 			}
 			return AngleAxis((float)Math.Acos(d) * Mathf.Rad2Deg, Vector3.Cross(a, b));
@@ -68,7 +78,9 @@ namespace UnityEngine
 		{
 			float n = Dot(q, q);
 			if (n == 0f)
+			{
 				return identity;
+			}
 			return new Quaternion(-q.x / n, -q.y / n, -q.z / n, q.w / n);
 		}
 

@@ -15,7 +15,9 @@ namespace UnityEngine
 			set
 			{
 				if (m_materials.Length == 0)
+				{
 					m_materials = new Material[1];
+				}
 				m_materials[0] = value;
 				m_ownsMaterial = false;
 			}

@@ -43,7 +43,7 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>Prints through EngineLoop.Output: messages as they are, warnings and errors with a prefix.</summary>
+	/// <summary>Prints through EngineLoop.Output: messages as they are, errors with a prefix.</summary>
 	public static class Debug
 	{
 		public static void Log(object message) => EngineLoop.Print(Text(message));
@@ -85,9 +85,13 @@ namespace UnityEngine
 		{
 			Object asset = Load(path);
 			if (asset is T t)
+			{
 				return t;
+			}
 			if (asset is GameObject go && typeof(Component).IsAssignableFrom(typeof(T)))
+			{
 				return go.GetComponent<T>();
+			}
 			return null;
 		}
 

@@ -63,7 +63,9 @@ namespace UnityEngine
 			{
 				Transform t = this;
 				while (t.m_parent != null)
+				{
 					t = t.m_parent;
+				}
 				return t;
 			}
 		}
@@ -90,7 +92,9 @@ namespace UnityEngine
 					}
 				}
 				if (next == null)
+				{
 					return null;
+				}
 				t = next;
 			}
 			return t;
@@ -115,16 +119,22 @@ namespace UnityEngine
 				m_localScale = new Vector3(Div(s.x, ps.x), Div(s.y, ps.y), Div(s.z, ps.z));
 			}
 			if (wasActive != go.activeInHierarchy || wasAsset != go.IsAsset)
+			{
 				EngineLoop.RefreshTree(go);
+			}
 		}
 
 		internal void Attach(Transform parent)
 		{
 			if (m_parent != null)
+			{
 				m_parent.m_children.Remove(this);
+			}
 			m_parent = parent;
 			if (parent != null)
+			{
 				parent.m_children.Add(this);
+			}
 		}
 
 		public Vector3 TransformPoint(Vector3 p)
@@ -148,7 +158,9 @@ namespace UnityEngine
 		{
 			Vector3 d = worldPosition - position;
 			if (d.sqrMagnitude > 1e-12f)
+			{
 				rotation = Quaternion.LookRotation(d, worldUp);
+			}
 		}
 
 		/// <summary>Turns about an axis given in this transform's own space.</summary>
@@ -166,7 +178,6 @@ namespace UnityEngine
 		private static float Div(float a, float b) => b > 1e-12f || b < -1e-12f ? a / b : 0f;
 	}
 
-	/// <summary>A UI transform: anchoredPosition is the local x/y, the rest is plain data.</summary>
 	public class RectTransform : Transform
 	{
 	}

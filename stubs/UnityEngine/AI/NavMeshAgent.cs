@@ -28,11 +28,15 @@ namespace UnityEngine.AI
 		internal void Tick(float dt)
 		{
 			if (!m_hasPath || isStopped || dt <= 0f)
+			{
 				return;
+			}
 			Vector3 to = m_destination - transform.position;
 			float distance = to.magnitude;
 			if (distance <= stoppingDistance || distance < 1e-5f)
+			{
 				return;
+			}
 			transform.position = distance <= speed * dt ? m_destination : transform.position + to / distance * (speed * dt);
 		}
 

@@ -31,7 +31,9 @@ namespace UnityEngine.EventSystems
 		private void OnDisable()
 		{
 			if (current == this)
+			{
 				current = null;
+			}
 		}
 	}
 }

@@ -19,7 +19,9 @@ namespace UnityEngine.Events
 		public void Invoke()
 		{
 			foreach (UnityAction call in m_calls.ToArray())
+			{
 				call();
+			}
 		}
 	}
 }

@@ -67,7 +67,9 @@ namespace UnityEngine.UI
 			{
 				value = value ?? "";
 				if (value == m_text)
+				{
 					return;
+				}
 				m_text = value;
 				EngineLoop.RaiseTextSet(this, value);
 			}
@@ -82,15 +84,21 @@ namespace UnityEngine.UI
 		public virtual bool IsInteractable()
 		{
 			if (!interactable)
+			{
 				return false;
+			}
 			for (Transform t = transform; t != null; t = t.parent)
 			{
 				foreach (CanvasGroup g in t.GetComponents<CanvasGroup>())
 				{
 					if (!g.enabled)
+					{
 						continue;
+					}
 					if (!g.interactable)
+					{
 						return false;
+					}
 				}
 			}
 			return true;
