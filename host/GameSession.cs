@@ -44,7 +44,6 @@ namespace Host
 			EngineLoop.TextSet += session.OnTextSet;
 			session.SaveFolder = saveFolder ?? Path.Combine(Path.GetTempPath(), "highway-police-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(session.SaveFolder);
-			EngineLoop.SaveFolder = session.SaveFolder;
 			Ellavio.SetSaveFolder(session.SaveFolder);
 			session.Listen();
 			session.Scene = new SceneBuilder();

@@ -36,9 +36,6 @@ namespace UnityEngine
 		/// </summary>
 		public static Action<string, LoadSceneMode> SceneLoader;
 
-		/// <summary>Set by the host; Application.persistentDataPath returns it.</summary>
-		public static string SaveFolder;
-
 		private static readonly List<GameObject> s_objects = new List<GameObject>();
 		private static readonly List<Component> s_components = new List<Component>();
 		private static readonly List<Coroutine> s_coroutines = new List<Coroutine>();
@@ -52,20 +49,24 @@ namespace UnityEngine
 		public static void Print(string line)
 		{
 			if (!s_quiet && Output != null)
+			{
 				Output(line);
+			}
 		}
 
-		/// <summary>For text components (Text, TMPro): reports a new value unless it is asset or scene-load data.</summary>
-		public static void RaiseTextSet(Component text, string value)
+		/// <summary>For Text (and TextMeshProUGUI, which is one): reports a new value unless it is asset or scene-load data.</summary>
+		internal static void RaiseTextSet(Component text, string value)
 		{
 			if (TextSet != null && !s_loading && !text.gameObject.IsAsset)
+			{
 				TextSet(text, value);
+			}
 		}
 
 		/// <summary>
 		/// Ends the current scene (OnDisable/OnDestroy quietly) and empties every engine registry: objects,
-		/// prefabs, Resources, clips, time, input, EventSystem.current, the loaded scene. Output, TextSet and
-		/// SaveFolder are kept.
+		/// prefabs, Resources, clips, time, input, EventSystem.current, the loaded scene. Output and TextSet
+		/// are kept.
 		/// </summary>
 		public static void ResetWorld(int seed)
 		{
@@ -77,7 +78,9 @@ namespace UnityEngine
 				foreach (GameObject go in s_objects.ToArray())
 				{
 					if (!go.m_destroyed && !go.IsAsset && go.transform.parent == null)
+					{
 						DestroyNow(go);
+					}
 				}
 			}
 			finally
@@ -85,9 +88,13 @@ namespace UnityEngine
 				s_quiet = false;
 			}
 			foreach (GameObject go in s_objects)
+			{
 				go.m_destroyed = true;
+			}
 			foreach (Component c in s_components)
+			{
 				c.m_destroyed = true;
+			}
 			s_objects.Clear();
 			s_components.Clear();
 			s_coroutines.Clear();
@@ -142,9 +149,13 @@ namespace UnityEngine
 		public static bool Click(Button button)
 		{
 			if (button == null || !button.IsActive() || !button.IsInteractable())
+			{
 				return false;
+			}
 			if (EventSystem.current != null)
+			{
 				EventSystem.current.SetSelectedGameObject(button.gameObject);
+			}
 			try
 			{
 				button.onClick.Invoke();
@@ -168,7 +179,9 @@ namespace UnityEngine
 			if (Input.GetMouseButtonDown(0))
 			{
 				if (EventSystem.current != null)
+				{
 					EventSystem.current.SetSelectedGameObject(null);
+				}
 				MouseDown();
 			}
 			Component[] all = s_components.ToArray();
@@ -178,20 +191,23 @@ namespace UnityEngine
 				{
 					mb.m_started = true;
 					if (Send(mb, "Start") is IEnumerator routine)
-						StartCoroutine(mb, routine, false);
+					{
+						StartCoroutine(mb, routine);
+					}
 				}
 			}
 			all = s_components.ToArray();
 			Phase(all, "Update");
-			RunCoroutines(false);
+			RunCoroutines();
 			foreach (Component c in all)
 			{
 				if (c is Animator a && a.m_live && !a.m_destroyed)
+				{
 					a.Tick();
+				}
 			}
 			Phase(all, "LateUpdate");
 			Physics.Step(s_components.ToArray());
-			RunCoroutines(true);
 			ProcessDestroys();
 		}
 
@@ -222,7 +238,9 @@ namespace UnityEngine
 			foreach (Component c in all)
 			{
 				if (c is MonoBehaviour && c.m_live && c.m_started && !c.m_destroyed)
+				{
 					Send(c, message);
+				}
 			}
 		}
 
@@ -230,11 +248,15 @@ namespace UnityEngine
 		{
 			Camera cam = Camera.main;
 			if (cam == null || !Physics.Raycast(cam.ScreenPointToRay(Input.mousePosition), out RaycastHit hit, cam.farClipPlane))
+			{
 				return;
+			}
 			foreach (MonoBehaviour mb in hit.collider.gameObject.GetComponents<MonoBehaviour>())
 			{
 				if (mb.m_live)
+				{
 					Send(mb, "OnMouseDown");
+				}
 			}
 		}
 
@@ -247,7 +269,9 @@ namespace UnityEngine
 			foreach (GameObject go in s_objects.ToArray())
 			{
 				if (!go.m_destroyed && !go.IsAsset)
+				{
 					yield return go;
+				}
 			}
 		}
 
@@ -256,7 +280,9 @@ namespace UnityEngine
 			foreach (Component c in s_components.ToArray())
 			{
 				if (!c.m_destroyed && !c.m_gameObject.IsAsset && c.m_gameObject.activeInHierarchy)
+				{
 					yield return c;
+				}
 			}
 		}
 
@@ -268,7 +294,9 @@ namespace UnityEngine
 				foreach (GameObject go in SceneObjects())
 				{
 					if (includeInactive || go.activeInHierarchy)
+					{
 						found.Add(go);
+					}
 				}
 				return found;
 			}
@@ -278,7 +306,9 @@ namespace UnityEngine
 				{
 					found.Add(c);
 					if (firstOnly)
+					{
 						break;
+					}
 				}
 			}
 			return found;
@@ -288,7 +318,9 @@ namespace UnityEngine
 		internal static void Refresh(Component c)
 		{
 			if (c.m_destroyed || c.m_dying)
+			{
 				return;
+			}
 			GameObject go = c.m_gameObject;
 			if (go.IsAsset)
 			{
@@ -302,7 +334,9 @@ namespace UnityEngine
 			if (!c.m_awoken)
 			{
 				if (!go.activeInHierarchy)
+				{
 					return;
+				}
 				if (s_loading)
 				{
 					if (!c.m_deferred)
@@ -315,11 +349,15 @@ namespace UnityEngine
 				c.m_awoken = true;
 				Send(c, "Awake");
 				if (c.m_destroyed || c.m_dying)
+				{
 					return;
+				}
 			}
 			bool live = go.activeInHierarchy && (!(c is Behaviour b) || b.enabled);
 			if (live == c.m_live)
+			{
 				return;
+			}
 			c.m_live = live;
 			Send(c, live ? "OnEnable" : "OnDisable");
 		}
@@ -330,11 +368,15 @@ namespace UnityEngine
 			List<Component> list = new List<Component>();
 			CollectTree(go.transform, list, null);
 			foreach (Component c in list)
+			{
 				Refresh(c);
+			}
 			foreach (Coroutine co in s_coroutines)
 			{
-				if (!co.m_isInvoke && (co.m_owner == null || !co.m_owner.m_gameObject.activeInHierarchy))
+				if (co.m_owner == null || !co.m_owner.m_gameObject.activeInHierarchy)
+				{
 					co.m_done = true;
+				}
 			}
 		}
 
@@ -342,45 +384,35 @@ namespace UnityEngine
 		{
 			components.AddRange(t.m_gameObject.m_components);
 			if (objects != null)
+			{
 				objects.Add(t.m_gameObject);
+			}
 			foreach (Transform child in t.m_children.ToArray())
+			{
 				CollectTree(child, components, objects);
+			}
 		}
 
-		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, bool isInvoke)
+		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
-			if (routine == null)
-				throw new NullReferenceException("routine is null");
-			if (!isInvoke && !owner.m_gameObject.activeInHierarchy)
+			if (!owner.m_gameObject.activeInHierarchy)
 			{
-				Debug.LogError("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
+				Debug.LogError("StartCoroutine: " + owner.name + " is inactive");
 				return null;
 			}
-			Coroutine co = new Coroutine(owner, routine, isInvoke);
+			Coroutine co = new Coroutine(owner, routine);
 			s_coroutines.Add(co);
-			co.Advance(false);
+			co.Advance();
 			return co;
 		}
 
-		private static void RunCoroutines(bool endOfFrame)
+		private static void RunCoroutines()
 		{
 			foreach (Coroutine co in s_coroutines.ToArray())
 			{
-				if (!co.m_done && (!endOfFrame || co.WaitsForEndOfFrame))
-					co.Advance(endOfFrame);
-			}
-			// A routine waiting on another that just finished resumes in the same frame.
-			bool resumed = true;
-			while (resumed)
-			{
-				resumed = false;
-				foreach (Coroutine co in s_coroutines.ToArray())
+				if (!co.m_done)
 				{
-					if (!co.m_done && co.WaitsForFinished)
-					{
-						co.Advance(endOfFrame);
-						resumed = true;
-					}
+					co.Advance();
 				}
 			}
 			s_coroutines.RemoveAll(co => co.m_done);
@@ -389,14 +421,18 @@ namespace UnityEngine
 		internal static void Destroy(Object obj, float t)
 		{
 			if ((object)obj == null || obj.m_destroyed)
+			{
 				return;
+			}
 			if (t > 0f)
 			{
 				s_timedDestroy.Add(new KeyValuePair<Object, double>(obj, Time.s_time + t));
 				return;
 			}
 			if (obj.m_pendingDestroy)
+			{
 				return;
+			}
 			obj.m_pendingDestroy = true;
 			s_pendingDestroy.Add(obj);
 		}
@@ -412,7 +448,9 @@ namespace UnityEngine
 				}
 			}
 			for (int i = 0; i < s_pendingDestroy.Count; i++)
+			{
 				DestroyNow(s_pendingDestroy[i]);
+			}
 			s_pendingDestroy.Clear();
 			s_objects.RemoveAll(o => o.m_destroyed);
 			s_components.RemoveAll(c => c.m_destroyed);
@@ -422,20 +460,20 @@ namespace UnityEngine
 		internal static void DestroyNow(Object obj)
 		{
 			if ((object)obj == null || obj.m_destroyed || obj.m_dying)
+			{
 				return;
+			}
 			obj.m_dying = true;
 			List<Component> components = new List<Component>();
 			List<GameObject> objects = new List<GameObject>();
 			if (obj is GameObject go)
-				CollectTree(go.transform, components, objects);
-			else if (obj is Transform)
 			{
-				obj.m_dying = false;
-				Debug.LogError("Destroying the transform component is not allowed; destroy the GameObject.");
-				return;
+				CollectTree(go.transform, components, objects);
 			}
 			else if (obj is Component single)
+			{
 				components.Add(single);
+			}
 			foreach (Component c in components)
 			{
 				c.m_dying = true;
@@ -448,16 +486,26 @@ namespace UnityEngine
 			foreach (Component c in components)
 			{
 				if (c.m_awoken)
+				{
 					Send(c, "OnDestroy");
+				}
 			}
 			if (obj is GameObject root)
+			{
 				root.transform.Attach(null);
+			}
 			else if (obj is Component comp)
+			{
 				comp.m_gameObject.m_components.Remove(comp);
+			}
 			foreach (Component c in components)
+			{
 				c.m_destroyed = true;
+			}
 			foreach (GameObject g in objects)
+			{
 				g.m_destroyed = true;
+			}
 			obj.m_destroyed = true;
 		}
 
@@ -465,8 +513,10 @@ namespace UnityEngine
 		internal static object Send(Component c, string message, object argument = null)
 		{
 			Message m = FindMessage(c.GetType(), message);
-			if (m == null || (m.HasArgument && argument == null))
+			if (m == null)
+			{
 				return null;
+			}
 			try
 			{
 				return m.Method.Invoke(c, m.HasArgument ? new[] { argument } : null);
@@ -486,17 +536,23 @@ namespace UnityEngine
 				s_messages[type] = byName;
 			}
 			if (byName.TryGetValue(name, out Message found))
+			{
 				return found;
+			}
 			for (Type t = type; t != null && t != typeof(Object) && found == null; t = t.BaseType)
 			{
 				foreach (MethodInfo mi in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					if (mi.Name != name || mi.IsGenericMethodDefinition)
+					{
 						continue;
+					}
 					ParameterInfo[] ps = mi.GetParameters();
 					bool usable = ps.Length == 0 || (ps.Length == 1 && ps[0].ParameterType.IsAssignableFrom(typeof(Collider)));
 					if (usable && (found == null || ps.Length == 0))
+					{
 						found = new Message { Method = mi, HasArgument = ps.Length == 1 };
+					}
 				}
 			}
 			byName[name] = found;

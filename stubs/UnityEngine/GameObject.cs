@@ -11,11 +11,6 @@ namespace UnityEngine
 		internal bool m_activeSelf = true;
 		internal bool m_isAsset;
 		private string m_tag = "Untagged";
-		private int m_layer;
-
-		public GameObject() : this("New Game Object", false)
-		{
-		}
 
 		public GameObject(string name) : this(name, false)
 		{
@@ -45,23 +40,16 @@ namespace UnityEngine
 			set { m_tag = string.IsNullOrEmpty(value) ? "Untagged" : value; }
 		}
 
-		public int layer
-		{
-			get { return m_layer; }
-			set
-			{
-				if (value < 0 || value > 31)
-					throw new ArgumentException("A game object can only be in one layer. The layer needs to be in the range [0...31]");
-				m_layer = value;
-			}
-		}
+		public int layer { get; set; }
 
 		public bool CompareTag(string tag) => m_tag == tag;
 
 		public void SetActive(bool value)
 		{
 			if (m_activeSelf == value)
+			{
 				return;
+			}
 			m_activeSelf = value;
 			EngineLoop.RefreshTree(this);
 		}
@@ -70,14 +58,6 @@ namespace UnityEngine
 
 		public Component AddComponent(Type componentType)
 		{
-			foreach (RequireComponent r in componentType.GetCustomAttributes(typeof(RequireComponent), true))
-			{
-				foreach (Type required in new[] { r.m_Type0, r.m_Type1, r.m_Type2 })
-				{
-					if (required != null && GetComponent(required) == null && !typeof(Transform).IsAssignableFrom(required))
-						AddComponent(required);
-				}
-			}
 			Component c = AddRaw(componentType);
 			EngineLoop.Refresh(c);
 			return c;
@@ -98,19 +78,11 @@ namespace UnityEngine
 			foreach (Component c in m_components)
 			{
 				if (c is T t && !c.m_destroyed)
+				{
 					return t;
+				}
 			}
 			return default;
-		}
-
-		public Component GetComponent(Type type)
-		{
-			foreach (Component c in m_components)
-			{
-				if (type.IsInstanceOfType(c) && !c.m_destroyed)
-					return c;
-			}
-			return null;
 		}
 
 		public bool TryGetComponent<T>(out T component)
@@ -125,7 +97,9 @@ namespace UnityEngine
 			foreach (Component c in m_components)
 			{
 				if (c is T t && !c.m_destroyed)
+				{
 					list.Add(t);
+				}
 			}
 			return list.ToArray();
 		}
@@ -147,10 +121,14 @@ namespace UnityEngine
 		private static void Collect<T>(Transform t, bool includeInactive, List<T> list)
 		{
 			if (!includeInactive && !t.m_gameObject.activeInHierarchy)
+			{
 				return;
+			}
 			list.AddRange(t.m_gameObject.GetComponents<T>());
 			foreach (Transform child in t.m_children)
+			{
 				Collect(child, includeInactive, list);
+			}
 		}
 
 		public T GetComponentInParent<T>(bool includeInactive)
@@ -158,10 +136,14 @@ namespace UnityEngine
 			for (Transform t = m_transform; t != null; t = t.m_parent)
 			{
 				if (!includeInactive && !t.m_gameObject.activeInHierarchy)
+				{
 					continue;
+				}
 				T c = t.m_gameObject.GetComponent<T>();
 				if (c != null)
+				{
 					return c;
+				}
 			}
 			return default;
 		}

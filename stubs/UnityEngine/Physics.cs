@@ -1,98 +1,75 @@
 // Stand-in for the Unity engine: physics on axis-aligned boxes (queries, triggers, rigidbodies). Not Unity's code; written from the game's calls.
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using UnityEngine.AI;
 
 namespace UnityEngine
 {
 	public enum ForceMode
 	{
-		Force = 0,
-		Impulse = 1,
-		VelocityChange = 2,
-		Acceleration = 5
+		Impulse
 	}
 
 	public struct LayerMask
 	{
-		private int m_Mask;
+		private int m_mask;
 
-		public static implicit operator int(LayerMask mask) => mask.m_Mask;
+		public static implicit operator int(LayerMask mask) => mask.m_mask;
 
-		public static implicit operator LayerMask(int intVal) => new LayerMask { m_Mask = intVal };
+		public static implicit operator LayerMask(int value) => new LayerMask { m_mask = value };
 	}
 
 	public struct Ray
 	{
-		private Vector3 m_Origin;
-		private Vector3 m_Direction;
+		private Vector3 m_origin;
+		private Vector3 m_direction;
 
 		public Ray(Vector3 origin, Vector3 direction)
 		{
-			m_Origin = origin;
-			m_Direction = direction.normalized;
+			m_origin = origin;
+			m_direction = direction.normalized;
 		}
 
-		public Vector3 origin
-		{
-			get { return m_Origin; }
-			set { m_Origin = value; }
-		}
-
-		public Vector3 direction
-		{
-			get { return m_Direction; }
-			set { m_Direction = value.normalized; }
-		}
-
-		public override string ToString() => "Origin: " + m_Origin + ", Dir: " + m_Direction;
+		public Vector3 origin => m_origin;
+		public Vector3 direction => m_direction;
 	}
 
 	public struct RaycastHit
 	{
-		internal Collider m_Collider;
+		internal Collider m_collider;
 
-		public Vector3 point { get; set; }
-		public Vector3 normal { get; set; }
 		public float distance { get; set; }
-		public Collider collider => m_Collider;
+		public Collider collider => m_collider;
 	}
 
 	[Serializable]
 	public struct Bounds
 	{
-		private Vector3 m_Center;
-		private Vector3 m_Extents;
+		private Vector3 m_center;
+		private Vector3 m_extents;
 
 		public Bounds(Vector3 center, Vector3 size)
 		{
-			m_Center = center;
-			m_Extents = size * 0.5f;
+			m_center = center;
+			m_extents = size * 0.5f;
 		}
 
-		public Vector3 center
-		{
-			get { return m_Center; }
-			set { m_Center = value; }
-		}
+		public Vector3 center => m_center;
 
 		public Vector3 extents
 		{
-			get { return m_Extents; }
-			set { m_Extents = value; }
+			get { return m_extents; }
+			set { m_extents = value; }
 		}
 
-		public Vector3 min => m_Center - m_Extents;
-		public Vector3 max => m_Center + m_Extents;
+		public Vector3 min => m_center - m_extents;
+		public Vector3 max => m_center + m_extents;
 
 		public bool Intersects(Bounds other)
 		{
 			Vector3 lo = min, hi = max, olo = other.min, ohi = other.max;
 			return lo.x <= ohi.x && hi.x >= olo.x && lo.y <= ohi.y && hi.y >= olo.y && lo.z <= ohi.z && hi.z >= olo.z;
 		}
-
-		public override string ToString() => "Center: " + m_Center + ", Extents: " + m_Extents;
 	}
 
 	/// <summary>A collider is an axis-aligned box in the world (its bounds); rotated shapes take the box around them.</summary>
@@ -132,55 +109,37 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// A body that moves by its velocity each frame unless kinematic; the velocity fades (x0.98 a 1/60 s
-	/// frame, plus drag) and stops below 0.05. No gravity and no collision response.
+	/// A body of mass 1 that moves by its velocity each frame unless kinematic; the velocity fades (x0.98
+	/// a 1/60 s frame) and stops below 0.05. No gravity and no collision response.
 	/// </summary>
 	public class Rigidbody : Component
 	{
-		private float m_mass = 1f;
-
 		public Vector3 velocity { get; set; }
 		public Vector3 angularVelocity { get; set; }
 		public bool isKinematic { get; set; }
-		public bool useGravity { get; set; } = true;
 
-		public float drag { get; set; }
-
-		public void AddForce(Vector3 force, ForceMode mode)
+		/// <summary>An impulse (the only mode): the velocity changes by force / mass at once; no spin.</summary>
+		public void AddForceAtPosition(Vector3 force, Vector3 position, ForceMode mode)
 		{
-			if (isKinematic)
-				return;
-			switch (mode)
+			if (!isKinematic)
 			{
-				case ForceMode.Force:
-					velocity += force / m_mass * Time.fixedDeltaTime;
-					break;
-				case ForceMode.Acceleration:
-					velocity += force * Time.fixedDeltaTime;
-					break;
-				case ForceMode.Impulse:
-					velocity += force / m_mass;
-					break;
-				default:
-					velocity += force;
-					break;
+				velocity += force;
 			}
 		}
-
-		public void AddForceAtPosition(Vector3 force, Vector3 position, ForceMode mode) => AddForce(force, mode);
 
 		internal void Tick(float dt)
 		{
 			if (isKinematic || dt <= 0f)
+			{
 				return;
+			}
 			transform.position += velocity * dt;
-			float fade = (float)Math.Pow(0.98, dt / EngineLoop.FrameTime) * Mathf.Clamp01(1f - drag * dt);
+			float fade = (float)Math.Pow(0.98, dt / EngineLoop.FrameTime);
 			velocity *= fade;
 			if (velocity.magnitude < 0.05f)
+			{
 				velocity = Vector3.zero;
-			angularVelocity *= fade;
-			if (angularVelocity.magnitude < 0.05f)
-				angularVelocity = Vector3.zero;
+			}
 		}
 	}
 
@@ -195,13 +154,13 @@ namespace UnityEngine
 
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
 		{
-			return Cast(ray.origin, ray.direction, Vector3.zero, maxDistance, layerMask, out hitInfo, null);
+			return Cast(ray.origin, ray.direction, Vector3.zero, maxDistance, layerMask, out hitInfo);
 		}
 
 		/// <summary>Sweeps an axis-aligned box (orientation ignored); boxes it overlaps at the start are not hit.</summary>
 		public static bool BoxCast(Vector3 center, Vector3 halfExtents, Vector3 direction, out RaycastHit hitInfo, Quaternion orientation, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
 		{
-			return Cast(center, direction, halfExtents, maxDistance, layerMask, out hitInfo, null);
+			return Cast(center, direction, halfExtents, maxDistance, layerMask, out hitInfo);
 		}
 
 		private static IEnumerable<Collider> Colliders(int layerMask)
@@ -209,47 +168,51 @@ namespace UnityEngine
 			foreach (Component c in EngineLoop.SceneComponents())
 			{
 				if (c is Collider col && col.enabled && (layerMask & (1 << c.m_gameObject.layer)) != 0)
+				{
 					yield return col;
+				}
 			}
 		}
 
 		// A ray (half = 0) or a swept box against each box grown by half: the slab test.
-		private static bool Cast(Vector3 origin, Vector3 direction, Vector3 half, float maxDistance, int layerMask, out RaycastHit hitInfo, List<RaycastHit> all)
+		private static bool Cast(Vector3 origin, Vector3 direction, Vector3 half, float maxDistance, int layerMask, out RaycastHit hitInfo)
 		{
 			hitInfo = default;
 			Vector3 dir = direction.normalized;
 			if (dir == Vector3.zero)
+			{
 				return false;
+			}
 			bool hit = false;
 			foreach (Collider c in Colliders(layerMask))
 			{
 				Bounds b = c.bounds;
 				b.extents += new Vector3(Math.Abs(half.x), Math.Abs(half.y), Math.Abs(half.z));
-				if (!Slab(origin, dir, b.min, b.max, out float distance, out Vector3 normal) || distance > maxDistance)
+				if (!Slab(origin, dir, b.min, b.max, out float distance) || distance > maxDistance)
+				{
 					continue;
-				RaycastHit h = new RaycastHit { m_Collider = c, distance = distance, normal = normal, point = origin + dir * distance - Vector3.Scale(normal, half) };
-				all?.Add(h);
+				}
 				if (!hit || distance < hitInfo.distance)
 				{
-					hitInfo = h;
+					hitInfo = new RaycastHit { m_collider = c, distance = distance };
 					hit = true;
 				}
 			}
-			all?.Sort((a, b) => a.distance.CompareTo(b.distance));
 			return hit;
 		}
 
-		private static bool Slab(Vector3 o, Vector3 d, Vector3 min, Vector3 max, out float distance, out Vector3 normal)
+		private static bool Slab(Vector3 o, Vector3 d, Vector3 min, Vector3 max, out float distance)
 		{
 			float near = float.NegativeInfinity, far = float.PositiveInfinity;
-			normal = Vector3.zero;
 			distance = 0f;
 			for (int i = 0; i < 3; i++)
 			{
 				if (Math.Abs(d[i]) < 1e-9f)
 				{
 					if (o[i] < min[i] || o[i] > max[i])
+					{
 						return false;
+					}
 					continue;
 				}
 				float t1 = (min[i] - o[i]) / d[i];
@@ -260,19 +223,18 @@ namespace UnityEngine
 					t1 = t2;
 					t2 = tmp;
 				}
-				if (t1 > near)
-				{
-					near = t1;
-					normal = Vector3.zero;
-					normal[i] = d[i] > 0f ? -1f : 1f;
-				}
+				near = Math.Max(near, t1);
 				far = Math.Min(far, t2);
 				if (near > far)
+				{
 					return false;
+				}
 			}
 			// An origin inside the box does not hit it.
 			if (near < 0f)
+			{
 				return false;
+			}
 			distance = near;
 			return true;
 		}
@@ -282,18 +244,24 @@ namespace UnityEngine
 			s_contacts = new List<(Collider, Collider)>();
 		}
 
-		/// <summary>The physics part of a frame: bodies, agents, then trigger enter/stay/exit on both objects.</summary>
+		/// <summary>The physics part of a frame: bodies, agents, then trigger enter/exit on both objects.</summary>
 		internal static void Step(Component[] all)
 		{
 			float dt = Time.deltaTime;
 			foreach (Component c in all)
 			{
 				if (c.m_destroyed || !c.m_gameObject.activeInHierarchy || c.m_gameObject.IsAsset)
+				{
 					continue;
+				}
 				if (c is Rigidbody rb)
+				{
 					rb.Tick(dt);
+				}
 				else if (c is NavMeshAgent agent && agent.m_live)
+				{
 					agent.Tick(dt);
+				}
 			}
 			List<Collider> colliders = new List<Collider>(Colliders(AllLayers));
 			Bounds[] bounds = colliders.ConvertAll(c => c.bounds).ToArray();
@@ -304,10 +272,14 @@ namespace UnityEngine
 				{
 					Collider a = colliders[i], b = colliders[j];
 					if ((!a.isTrigger && !b.isTrigger) || a.m_gameObject == b.m_gameObject || !bounds[i].Intersects(bounds[j]))
+					{
 						continue;
+					}
 					Rigidbody ra = a.attachedRigidbody;
 					if (ra != null && ra == b.attachedRigidbody)
+					{
 						continue;
+					}
 					now.Add(a.GetInstanceID() < b.GetInstanceID() ? (a, b) : (b, a));
 				}
 			}
@@ -315,12 +287,19 @@ namespace UnityEngine
 			HashSet<(Collider, Collider)> current = new HashSet<(Collider, Collider)>(now);
 			s_contacts = now;
 			foreach ((Collider, Collider) pair in now)
-				Notify(pair, before.Contains(pair) ? "OnTriggerStay" : "OnTriggerEnter");
+			{
+				if (!before.Contains(pair))
+				{
+					Notify(pair, "OnTriggerEnter");
+				}
+			}
 			foreach ((Collider, Collider) pair in before)
 			{
 				// Only pairs whose colliders still exist and are enabled and active hear of the parting.
 				if (!current.Contains(pair) && Live(pair.Item1) && Live(pair.Item2))
+				{
 					Notify(pair, "OnTriggerExit");
+				}
 			}
 		}
 
@@ -335,16 +314,18 @@ namespace UnityEngine
 		// Every script on the collider's object (enabled or not) hears it, and the rigidbody's object too.
 		private static void Deliver(Collider to, Collider other, string message)
 		{
-			if (to == null || other == null)
-				return;
 			List<GameObject> targets = new List<GameObject> { to.m_gameObject };
 			Rigidbody rb = to.attachedRigidbody;
 			if (rb != null && rb.m_gameObject != to.m_gameObject)
+			{
 				targets.Add(rb.m_gameObject);
+			}
 			foreach (GameObject go in targets)
 			{
 				foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
+				{
 					EngineLoop.Send(mb, message, other);
+				}
 			}
 		}
 	}

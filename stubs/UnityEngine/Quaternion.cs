@@ -1,10 +1,9 @@
 // Stand-in for the Unity engine: Quaternion rotations. Not Unity's code; written from the game's calls.
 using System;
-using System.Globalization;
 
 namespace UnityEngine
 {
-	/// <summary>A unit quaternion. Euler angles are applied Z, then X, then Y (degrees).</summary>
+	/// <summary>A unit quaternion; angles are in degrees.</summary>
 	[Serializable]
 	public struct Quaternion : IEquatable<Quaternion>
 	{
@@ -27,7 +26,9 @@ namespace UnityEngine
 		{
 			Vector3 n = axis.normalized;
 			if (n.sqrMagnitude == 0f)
+			{
 				return identity;
+			}
 			double half = angle * Mathf.Deg2Rad * 0.5;
 			float s = (float)Math.Sin(half);
 			return new Quaternion(n.x * s, n.y * s, n.z * s, (float)Math.Cos(half));
@@ -39,10 +40,14 @@ namespace UnityEngine
 		{
 			Vector3 f = forward.normalized;
 			if (f.sqrMagnitude == 0f)
+			{
 				return identity;
+			}
 			Vector3 r = Vector3.Cross(upwards, f);
 			if (r.sqrMagnitude < 1e-10f)
+			{
 				return FromToRotation(Vector3.forward, f);
+			}
 			r = r.normalized;
 			Vector3 u = Vector3.Cross(f, r);
 			return FromAxes(r, u, f);
@@ -54,12 +59,16 @@ namespace UnityEngine
 			Vector3 b = toDirection.normalized;
 			float d = Vector3.Dot(a, b);
 			if (d > 0.999999f)
+			{
 				return identity;
+			}
 			if (d < -0.999999f)
 			{
 				Vector3 axis = Vector3.Cross(Vector3.right, a);
 				if (axis.sqrMagnitude < 1e-6f)
+				{
 					axis = Vector3.Cross(Vector3.up, a);
+				}
 				return AngleAxis(180f, axis);
 			}
 			return AngleAxis((float)Math.Acos(d) * Mathf.Rad2Deg, Vector3.Cross(a, b));
@@ -69,7 +78,9 @@ namespace UnityEngine
 		{
 			float n = Dot(q, q);
 			if (n == 0f)
+			{
 				return identity;
+			}
 			return new Quaternion(-q.x / n, -q.y / n, -q.z / n, q.w / n);
 		}
 
@@ -80,44 +91,6 @@ namespace UnityEngine
 		}
 
 		public static float Dot(Quaternion a, Quaternion b) => a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
-
-		public static float Angle(Quaternion a, Quaternion b)
-		{
-			float d = Math.Min(Math.Abs(Dot(a, b)), 1f);
-			return d > 0.999999f ? 0f : (float)Math.Acos(d) * 2f * Mathf.Rad2Deg;
-		}
-
-		public static Quaternion SlerpUnclamped(Quaternion a, Quaternion b, float t)
-		{
-			float d = Dot(a, b);
-			if (d < 0f)
-			{
-				b = new Quaternion(-b.x, -b.y, -b.z, -b.w);
-				d = -d;
-			}
-			if (d > 0.9995f)
-				return LerpUnclamped(a, b, t);
-			double theta = Math.Acos(d);
-			double s = Math.Sin(theta);
-			float wa = (float)(Math.Sin((1 - t) * theta) / s);
-			float wb = (float)(Math.Sin(t * theta) / s);
-			return new Quaternion(a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb);
-		}
-
-		public static Quaternion LerpUnclamped(Quaternion a, Quaternion b, float t)
-		{
-			if (Dot(a, b) < 0f)
-				b = new Quaternion(-b.x, -b.y, -b.z, -b.w);
-			return Normalize(new Quaternion(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t, a.w + (b.w - a.w) * t));
-		}
-
-		public static Quaternion RotateTowards(Quaternion from, Quaternion to, float maxDegreesDelta)
-		{
-			float angle = Angle(from, to);
-			if (angle == 0f)
-				return to;
-			return SlerpUnclamped(from, to, Math.Min(1f, maxDegreesDelta / angle));
-		}
 
 		public static Quaternion operator *(Quaternion a, Quaternion b)
 		{
@@ -138,12 +111,6 @@ namespace UnityEngine
 		public bool Equals(Quaternion other) => x == other.x && y == other.y && z == other.z && w == other.w;
 		public override bool Equals(object other) => other is Quaternion q && Equals(q);
 		public override int GetHashCode() => HashCode.Combine(x, y, z, w);
-
-		public override string ToString()
-		{
-			CultureInfo c = CultureInfo.InvariantCulture;
-			return "(" + x.ToString("F5", c) + ", " + y.ToString("F5", c) + ", " + z.ToString("F5", c) + ", " + w.ToString("F5", c) + ")";
-		}
 
 		// Rotation matrix columns r (x axis), u (y axis), f (z axis) to a quaternion.
 		private static Quaternion FromAxes(Vector3 r, Vector3 u, Vector3 f)

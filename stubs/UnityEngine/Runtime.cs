@@ -19,8 +19,6 @@ namespace UnityEngine
 		public static float unscaledDeltaTime => s_unscaledDeltaTime;
 		public static int frameCount => s_frameCount;
 
-		public static float fixedDeltaTime { get; set; } = 0.02f;
-
 		public static float timeScale
 		{
 			get { return s_timeScale; }
@@ -42,11 +40,10 @@ namespace UnityEngine
 			s_timeScale = 1f;
 			s_deltaTime = s_unscaledDeltaTime = 0f;
 			s_frameCount = 0;
-			fixedDeltaTime = 0.02f;
 		}
 	}
 
-	/// <summary>Prints through EngineLoop.Output: messages as they are, warnings and errors with a prefix.</summary>
+	/// <summary>Prints through EngineLoop.Output: messages as they are, errors with a prefix.</summary>
 	public static class Debug
 	{
 		public static void Log(object message) => EngineLoop.Print(Text(message));
@@ -88,9 +85,13 @@ namespace UnityEngine
 		{
 			Object asset = Load(path);
 			if (asset is T t)
+			{
 				return t;
+			}
 			if (asset is GameObject go && typeof(Component).IsAssignableFrom(typeof(T)))
+			{
 				return go.GetComponent<T>();
+			}
 			return null;
 		}
 

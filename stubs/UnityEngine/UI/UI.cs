@@ -22,7 +22,6 @@ namespace UnityEngine
 
 		public bool interactable { get; set; } = true;
 		public bool blocksRaycasts { get; set; } = true;
-		public bool ignoreParentGroups { get; set; }
 	}
 }
 
@@ -30,12 +29,12 @@ namespace UnityEngine.UI
 {
 	public abstract class Graphic : UIBehaviour
 	{
-		private Color m_Color = Color.white;
+		private Color m_color = Color.white;
 
 		public virtual Color color
 		{
-			get { return m_Color; }
-			set { m_Color = value; }
+			get { return m_color; }
+			set { m_color = value; }
 		}
 	}
 
@@ -45,40 +44,33 @@ namespace UnityEngine.UI
 
 	public class Image : MaskableGraphic
 	{
-		public enum Type
-		{
-			Simple,
-			Sliced,
-			Tiled,
-			Filled
-		}
-
-		private float m_FillAmount = 1f;
+		private float m_fillAmount = 1f;
 
 		public Sprite sprite { get; set; }
-		public Type type { get; set; }
 
 		public float fillAmount
 		{
-			get { return m_FillAmount; }
-			set { m_FillAmount = Mathf.Clamp01(value); }
+			get { return m_fillAmount; }
+			set { m_fillAmount = Mathf.Clamp01(value); }
 		}
 	}
 
 	/// <summary>A new value raises EngineLoop.TextSet (the host prints it).</summary>
 	public class Text : MaskableGraphic
 	{
-		private string m_Text = "";
+		private string m_text = "";
 
 		public virtual string text
 		{
-			get { return m_Text; }
+			get { return m_text; }
 			set
 			{
 				value = value ?? "";
-				if (value == m_Text)
+				if (value == m_text)
+				{
 					return;
-				m_Text = value;
+				}
+				m_text = value;
 				EngineLoop.RaiseTextSet(this, value);
 			}
 		}
@@ -88,21 +80,25 @@ namespace UnityEngine.UI
 	{
 		public bool interactable { get; set; } = true;
 
-		/// <summary>Interactable, and no enabled CanvasGroup above it (up to one that ignores its parents) says otherwise.</summary>
+		/// <summary>Interactable, and no enabled CanvasGroup above it says otherwise.</summary>
 		public virtual bool IsInteractable()
 		{
 			if (!interactable)
+			{
 				return false;
+			}
 			for (Transform t = transform; t != null; t = t.parent)
 			{
 				foreach (CanvasGroup g in t.GetComponents<CanvasGroup>())
 				{
 					if (!g.enabled)
+					{
 						continue;
+					}
 					if (!g.interactable)
+					{
 						return false;
-					if (g.ignoreParentGroups)
-						return true;
+					}
 				}
 			}
 			return true;
