@@ -74,16 +74,12 @@ namespace Host
 		{
 			// Car body and its speed display.
 			Animator.DefineClip("CarSkid", 1f);
-			Animator.DefineClip("CarIdle", 0f);
 			Animator.DefineClip("SwitchLaneLeft", 1f);
 			Animator.DefineClip("SwitchLaneRight", 1f);
 			Animator.DefineClip("SpeedTextIntro", 0.3f);
 			Animator.DefineClip("SpeedTextOutro", 0.3f);
-			Animator.DefineClip("SpeedTextIdle", 0f);
-			Animator.DefineClip("SpeedTextActiveIdle", 0f);
 			// Sirens: the lights under the animator come on; Stop switches them off again.
 			Animator.DefineClip("Lights", 1f, "+lightRed", "+lightBlue");
-			Animator.DefineClip("Lights_Idle", 0f);
 			// The spike strip's trigger is out while deployed.
 			Animator.DefineClip("SpikeStrip", 0.5f, "+spikes");
 			Animator.DefineClip("SpikesIdle", 0f, "-spikes");
@@ -95,19 +91,11 @@ namespace Host
 			Animator.DefineClip("GuardTasered", 2f);
 			Animator.DefineClip("Character_Arrested_Guilty", 2f);
 			Animator.DefineClip("Character_HandsUp", 1f);
-			Animator.DefineClip("ThiefTaserIdle", 0f);
 			Animator.DefineClip("TaserGun-Fires", 0.3f);
 			// Approach feedback panel.
 			Animator.DefineClip("Feedback", 1.5f);
-			Animator.DefineClip("Idle", 0f);
 			// Upgrade shop tiles.
 			Animator.DefineClip("Purchase", 0.5f);
-			Animator.DefineClip("LockedNoPrice", 0f);
-			Animator.DefineClip("RVLocked", 0f);
-			Animator.DefineClip("Locked", 0f);
-			Animator.DefineClip("CantAfford", 0f);
-			Animator.DefineClip("Equipped", 0f);
-			Animator.DefineClip("Equip", 0f);
 		}
 
 		private static DisplayText[] Lines(params string[] keys)
@@ -242,8 +230,7 @@ namespace Host
 			{
 				["GameScreen.Monday"] = "Monday", ["GameScreen.Tuesday"] = "Tuesday", ["GameScreen.Wednesday"] = "Wednesday",
 				["GameScreen.Thursday"] = "Thursday", ["GameScreen.Friday"] = "Friday", ["GameScreen.Saturday"] = "Saturday", ["GameScreen.Sunday"] = "Sunday",
-				["StartSceen.Day"] = "Day", ["StartSceen.Title"] = "Highway Police", ["LevelCompleteScreen.Title"] = "Shift over!",
-				["LevelCompleteScreen.Week"] = "Week", ["LevelCompleteScreen.YouEarned"] = "You earned",
+				["LevelCompleteScreen.Week"] = "Week",
 				["ApproachingMinigame.GoodFeedback"] = "Great job, officer!", ["ApproachingMinigame.MediumFeedback"] = "That was a bit much.",
 				["ApproachingMinigame.BadFeedback"] = "They got the better of you!",
 				["Player.CarEscaped"] = "They got away!", ["Player.Crashed01"] = "Ouch!", ["Player.Crashed02"] = "Watch where you're going!",
@@ -284,12 +271,7 @@ namespace Host
 				["SpeechPool.CopYellSurrender5"] = "Turn around!", ["SpeechPool.CopYellSurrender6"] = "Surrender now!",
 				["SpeechPool.CriminalYell1"] = "Leave me alone!", ["SpeechPool.CriminalYell2"] = "I didn't do anything!",
 				["SpeechPool.CriminalYell3"] = "You'll never take me!", ["SpeechPool.CriminalYell4"] = "Back off, pig!",
-				["SpeechPool.CriminalYell5"] = "I want my lawyer!", ["SpeechPool.CriminalYell6"] = "Not today, officer!",
-				["InvestigationScene.Arrest"] = "Arrest", ["InvestigationScene.Fine"] = "Fine", ["InvestigationScene.LetGo"] = "Let go",
-				["InvestigationScene.Search"] = "Search", ["LaptopCanvas.Title"] = "Driver record", ["SearchCar.IllegalItem"] = "Illegal item found!",
-				["PoliceScene.Scan"] = "Scan", ["PoliceScene.PullOver"] = "Pull over", ["PoliceScene.Spike"] = "Spikes",
-				["StartScreen.UpgradeButton"] = "Upgrades", ["Upgrades.Title"] = "Upgrades", ["Upgrades.Done"] = "Done",
-				["CityTheme"] = "City", ["DesertTheme"] = "Desert", ["SnowTheme"] = "Snow"
+				["SpeechPool.CriminalYell5"] = "I want my lawyer!", ["SpeechPool.CriminalYell6"] = "Not today, officer!"
 			};
 		}
 	}

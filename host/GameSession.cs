@@ -18,8 +18,11 @@ namespace Host
 	{
 		private const int DRAG_FRAMES = 10;
 
+		private static GameSession s_last;
+
 		private readonly List<KeyValuePair<Component, string>> m_pendingTexts = new List<KeyValuePair<Component, string>>();
 		private Action<string> m_echo;
+		private bool m_ownsSaveFolder;
 
 		/// <summary>Every line printed since the start, in order.</summary>
 		public List<string> Output { get; } = new List<string>();
@@ -29,7 +32,7 @@ namespace Host
 		public bool HasQuit { get; private set; }
 
 		/// <summary>
-		/// A fresh world: statics of the last session cleared (as a domain reload), saves from the folder (a new
+		/// A fresh world: the last session ended, statics cleared (as a domain reload), saves from the folder (a new
 		/// temp folder when null), settings, texts, clips, assets and the scene, then the first frames.
 		/// beforeStart runs once the scene is built, before its Awake: saves and scene data may be changed there.
 		/// </summary>
@@ -37,6 +40,13 @@ namespace Host
 		{
 			GameSession session = new GameSession();
 			session.m_echo = echo;
+			// A temp save folder stays with the session that plays on from it.
+			session.m_ownsSaveFolder = saveFolder == null || (s_last != null && s_last.m_ownsSaveFolder && s_last.SaveFolder == saveFolder);
+			if (s_last != null && s_last.SaveFolder != saveFolder)
+			{
+				s_last.End();
+			}
+			s_last = session;
 			EngineLoop.ResetWorld(seed);
 			ReloadDomain();
 			EngineLoop.Output = session.Print;
@@ -54,6 +64,15 @@ namespace Host
 			EngineLoop.EndLoad();
 			session.Frames(3);
 			return session;
+		}
+
+		/// <summary>Ends the play: a save folder the session made itself is removed.</summary>
+		public void End()
+		{
+			if (m_ownsSaveFolder && Directory.Exists(SaveFolder))
+			{
+				Directory.Delete(SaveFolder, true);
+			}
 		}
 
 		/// <summary>A scene load, printed: the game scene is built again from the save (assets reused); a theme scene adds nothing here.</summary>
@@ -78,11 +97,6 @@ namespace Host
 		public void Wait(float seconds)
 		{
 			Frames((int)Math.Ceiling(seconds / EngineLoop.FrameTime - 1e-3));
-		}
-
-		public T Find<T>(bool includeInactive = false) where T : Object
-		{
-			return Object.FindObjectOfType<T>(includeInactive);
 		}
 
 		/// <summary>A scene object by name (any case), active ones only unless asked (the last made wins, as the newest copy).</summary>

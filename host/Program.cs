@@ -35,6 +35,7 @@ namespace Host
 			{
 				session.Run(line);
 			}
+			session.End();
 			return 0;
 		}
 	}

@@ -285,8 +285,7 @@ namespace Host
 			Add<DriverAttributeOverrideManager>(Go("DriverAttributeOverrideManager"), "m_overrides", Overrides);
 			CameraManager cameraManager = Add<CameraManager>(Go("CameraManager"), "m_rotatedCameraPose", cameraPose);
 			Add<AssetsConfig>(Go("AssetsConfig"), "m_policeDriver", Drivers["police"], "m_policeCar", Prefabs["policeCar"], "m_carsLayer", (LayerMask)(1 << CARS_LAYER));
-			Add<GameplayConfig>(Go("GameplayConfig"), "m_scanDuration", 1f, "m_displayScanUIDuration", 2f, "m_crashForce", 10f,
-				"m_letGoTexts", new List<string> { "Off you go, drive safely." }, "m_finedTexts", new List<string> { "A fine it is." },
+			Add<GameplayConfig>(Go("GameplayConfig"), "m_letGoTexts", new List<string> { "Off you go, drive safely." }, "m_finedTexts", new List<string> { "A fine it is." },
 				"m_arrestedTexts", new List<string> { "You're under arrest!" });
 			Add<CarPool>(Go("CarPool"), "m_cars", new List<GameObject> { Prefabs["sedan"], Prefabs["hatchback"], Prefabs["van"] },
 				"m_targetCars", new List<GameObject> { Prefabs["sportsCar"], Prefabs["truck"] }, "m_policeChaseCar", Prefabs["getawayCar"],
@@ -358,8 +357,7 @@ namespace Host
 			Add<ToolsManager>(Go("ToolsManager"), "m_unlockLevels", new List<ToolsManager.ToolUnlock>
 			{
 				new ToolsManager.ToolUnlock { tool = ToolsManager.Tool.TIRES, level = 2 },
-				new ToolsManager.ToolUnlock { tool = ToolsManager.Tool.APPROACHING, level = 1 },
-				new ToolsManager.ToolUnlock { tool = ToolsManager.Tool.TIMED_BUFF, level = 1 }
+				new ToolsManager.ToolUnlock { tool = ToolsManager.Tool.APPROACHING, level = 1 }
 			});
 			List<CarUpgradeManager.CarUpgradeData> upgrades = new List<CarUpgradeManager.CarUpgradeData>();
 			foreach (UpgradeInfo upgrade in Upgrades)

@@ -82,20 +82,6 @@ namespace Host
 			throw new MissingMemberException(target.GetType().Name, member);
 		}
 
-		public static object Get(object target, string member)
-		{
-			const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
-			for (Type t = target.GetType(); t != null; t = t.BaseType)
-			{
-				FieldInfo field = t.GetField(member, flags);
-				if (field != null)
-				{
-					return field.GetValue(target);
-				}
-			}
-			throw new MissingMemberException(target.GetType().Name, member);
-		}
-
 		private static object Convert(object value, Type type)
 		{
 			if (value == null || type.IsInstanceOfType(value))

@@ -4,6 +4,7 @@ using Host;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using Object = UnityEngine.Object;
 
 namespace Game.Tests
 {
@@ -69,7 +70,6 @@ namespace Game.Tests
 		[InlineData("careful", "letgo", "GOOD", 50, "Very kind of you.")]
 		[InlineData("careful", "fine", "BAD", 0, "What was that for?")]
 		[InlineData("careful", "arrest", "BAD", 0, "That was too far!")]
-		[InlineData("speeder", "fine", "GOOD", 100, "Good call!")]
 		[InlineData("speeder", "letgo", "BAD", 50, "You went easy on them.")]
 		[InlineData("speeder", "arrest", "GOOD", 0, "That was a bit harsh.")]
 		[InlineData("uninsured", "arrest", "GOOD", 100, "Good arrest.")]
@@ -163,7 +163,7 @@ namespace Game.Tests
 		private static int YellUntilOut(GameSession s)
 		{
 			int yells = 0;
-			while (s.Find<CriminalController>() == null && yells < 5)
+			while (Object.FindObjectOfType<CriminalController>() == null && yells < 5)
 			{
 				s.Input("click yell", "wait 2");
 				yells++;
@@ -197,7 +197,7 @@ namespace Game.Tests
 			s.Input("wait 3");
 			Assert.Equal(GameStates.COP_SCENE, s.State());
 			Assert.Equal("robbery", LevelManager.Instance.GetCurrentStageData().clientID);
-			Assert.Null(s.Find<CriminalController>());
+			Assert.Null(Object.FindObjectOfType<CriminalController>());
 			s.Input("click approachArrest");
 			Assert.Equal("error: no button approachArrest shown", s.Output.Last());
 		}

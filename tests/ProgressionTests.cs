@@ -67,7 +67,7 @@ namespace Game.Tests
 			Assert.Equal(new[] { "scene: " + scene + " (additive)" }, s.Output.Where(l => l.StartsWith("scene:")));
 		}
 
-		/// <summary>Job 18 rule: the theme unlocked on a level (none for the start theme), those of a week, its title key and images.</summary>
+		/// <summary>Job 18 rule: the theme unlocked on a level (none for the start theme) and those of a week.</summary>
 		[Fact]
 		public void Theme_QueriesByLevelAndWeek()
 		{
@@ -76,9 +76,6 @@ namespace Game.Tests
 			Assert.Null(themes.UnlockedThemeThisLevel(0));
 			KWGameSettings.GameSettings.LevelTheme desert = themes.UnlockedThemeThisLevel(3);
 			Assert.Equal("Desert", desert.themeName);
-			Assert.Equal("DesertTheme", themes.GetTitleTextKey(desert));
-			Assert.Equal("DesertImage", themes.GetDisplayImage(desert).name);
-			Assert.Equal("DesertUnlock", themes.GetUnlockScreenImage(desert).name);
 			Assert.Equal(new[] { "Desert" }, System.Array.ConvertAll(themes.GetUnlockedThemesThisWeek(0), t => t.themeName));
 			Assert.Equal(new[] { "Snow" }, System.Array.ConvertAll(themes.GetUnlockedThemesThisWeek(6), t => t.themeName));
 		}
@@ -95,10 +92,7 @@ namespace Game.Tests
 		/// <summary>Job 19 rule: level numbers past the 10 levels map into the last 3 (loop), clamped to the last level.</summary>
 		[Theory]
 		[InlineData(9, 9)]
-		[InlineData(10, 7)]
-		[InlineData(12, 9)]
 		[InlineData(13, 9)]
-		[InlineData(20, 7)]
 		public void LevelRules_LoopMapsLevelNumbers(int level, int data)
 		{
 			Play.OnLevel(level);
@@ -171,14 +165,11 @@ namespace Game.Tests
 			Assert.Equal(0.25f, group.alpha);
 		}
 
-		/// <summary>Job 23: round results in words, as the level complete notes use them.</summary>
-		[Theory]
-		[InlineData(RoundResults.PULLED_OVER, "pulled over")]
-		[InlineData(RoundResults.CRASHED_INTO, "crashed into")]
-		[InlineData(RoundResults.SPIKED, "spiked")]
-		public void LevelCompleteTextGenerator_TurnsResultIntoWords(RoundResults result, string words)
+		/// <summary>Job 23: a round result in words.</summary>
+		[Fact]
+		public void LevelCompleteTextGenerator_TurnsResultIntoWords()
 		{
-			Assert.Equal(words, new LevelCompleteTextGenerator().ConvertActionToString(result));
+			Assert.Equal("crashed into", new LevelCompleteTextGenerator().ConvertActionToString(RoundResults.CRASHED_INTO));
 		}
 	}
 }

@@ -1,7 +1,9 @@
 using System.Linq;
+using System.Reflection;
 using Host;
 using UnityEngine;
 using Xunit;
+using Object = UnityEngine.Object;
 
 namespace Game.Tests
 {
@@ -121,7 +123,8 @@ namespace Game.Tests
 			Assert.True(officer.Find("sheriffHat").gameObject.activeSelf);
 			Assert.False(officer.Find("helmet").gameObject.activeSelf);
 
-			ProjectCosmeticData[] cosmetics = (ProjectCosmeticData[])SceneBuilder.Get(s.Find<CosmeticImageAssigner>(), "m_cosmetic");
+			ProjectCosmeticData[] cosmetics = (ProjectCosmeticData[])typeof(CosmeticImageAssigner).GetField("m_cosmetic", BindingFlags.Instance | BindingFlags.NonPublic)
+				.GetValue(Object.FindObjectOfType<CosmeticImageAssigner>());
 			Assert.Equal("helmetFemale", cosmetics[1].displayImage.name);
 		}
 	}

@@ -13,10 +13,19 @@ namespace Game.Tests
 	/// </summary>
 	internal static class Play
 	{
+		private static GameSession s_last;
+
+		/// <summary>The last session ends with the test run (the next one ends it otherwise).</summary>
+		static Play()
+		{
+			AppDomain.CurrentDomain.ProcessExit += (sender, e) => s_last?.End();
+		}
+
 		/// <summary>A fresh game; setup runs before the scene wakes (saved values, scene data).</summary>
 		public static GameSession Start(Action<GameSession> setup = null, string saveFolder = null)
 		{
-			return GameSession.Start(1, saveFolder, setup);
+			s_last = GameSession.Start(1, saveFolder, setup);
+			return s_last;
 		}
 
 		/// <summary>A save where the officer was chosen and the player is on that level.</summary>
