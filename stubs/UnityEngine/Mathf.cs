@@ -28,23 +28,6 @@ namespace UnityEngine
 		{
 			return Abs(a - b) <= 1e-6f * Max(1f, Max(Abs(a), Abs(b)));
 		}
-
-		/// <summary>
-		/// One step of a critically damped spring toward target: the exact solution over deltaTime, with
-		/// the spring's rate 2 / smoothTime. The velocity is kept within maxSpeed, and so is the step.
-		/// </summary>
-		public static float SmoothDamp(float current, float target, ref float currentVelocity, float smoothTime, float maxSpeed, float deltaTime)
-		{
-			float rate = 2f / smoothTime;
-			float offset = current - target;
-			float decay = (float)Math.Exp(-rate * deltaTime);
-			float drift = currentVelocity + rate * offset;
-			float velocity = (currentVelocity - rate * drift * deltaTime) * decay;
-			float result = target + (offset + drift * deltaTime) * decay;
-			float maxStep = deltaTime > 0f ? maxSpeed * deltaTime : 0f;
-			currentVelocity = Clamp(velocity, -maxSpeed, maxSpeed);
-			return current + Clamp(result - current, -maxStep, maxStep);
-		}
 	}
 
 	/// <summary>Seedable random numbers (System.Random inside).</summary>

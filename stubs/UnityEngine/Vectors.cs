@@ -53,16 +53,19 @@ namespace UnityEngine
 		public static Vector3 Scale(Vector3 a, Vector3 b) => new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => a + (b - a) * Mathf.Clamp01(t);
 
-		/// <summary>The critically damped spring of Mathf.SmoothDamp on each axis, over this frame's deltaTime, with no speed limit.</summary>
+		/// <summary>
+		/// One step of a critically damped spring toward target over this frame's deltaTime: the exact solution,
+		/// with the spring's rate 2 / smoothTime.
+		/// </summary>
 		public static Vector3 SmoothDamp(Vector3 current, Vector3 target, ref Vector3 currentVelocity, float smoothTime)
 		{
-			float vx = currentVelocity.x, vy = currentVelocity.y, vz = currentVelocity.z;
-			Vector3 r = new Vector3(
-				Mathf.SmoothDamp(current.x, target.x, ref vx, smoothTime, Mathf.Infinity, Time.deltaTime),
-				Mathf.SmoothDamp(current.y, target.y, ref vy, smoothTime, Mathf.Infinity, Time.deltaTime),
-				Mathf.SmoothDamp(current.z, target.z, ref vz, smoothTime, Mathf.Infinity, Time.deltaTime));
-			currentVelocity = new Vector3(vx, vy, vz);
-			return r;
+			float rate = 2f / smoothTime;
+			float deltaTime = Time.deltaTime;
+			float decay = (float)Math.Exp(-rate * deltaTime);
+			Vector3 offset = current - target;
+			Vector3 drift = currentVelocity + offset * rate;
+			currentVelocity = (currentVelocity - drift * (rate * deltaTime)) * decay;
+			return target + (offset + drift * deltaTime) * decay;
 		}
 
 		public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
