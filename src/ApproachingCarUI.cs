@@ -78,6 +78,8 @@ public class ApproachingCarUI : MonoBehaviour
             m_yellButton.gameObject.SetActive(true);
             m_yellButton.interactable = true;
             m_yellTimesLeft = Random.Range(MIN_YELLS_TO_NEXT_PHASE, MAX_YELLS_TO_NEXT_PHASE + 1);
+            m_tazerUsed = false;
+            m_arrestButton.interactable = true;
             m_correctAnswer.SetActive(false);
             m_badAnswer.SetActive(false);
             CarUpgradeController.Current.gameObject.SetActive(false);
@@ -146,7 +148,7 @@ public class ApproachingCarUI : MonoBehaviour
         // the callback chain.
         m_tasser.Attack(m_criminal.transform, () => m_criminal.PlayStunt(DoTaserResolution));
 
-        // Makes DoResolution complete the round with TIMED_BUFF instead of APPROACHING.
+        // Makes DoResolution complete this round with TIMED_BUFF instead of APPROACHING.
         m_tazerUsed = true;
     }
     
@@ -168,6 +170,7 @@ public class ApproachingCarUI : MonoBehaviour
     public void ArrestButtonPressed()
     {
         Ellavio.PlaySFX(KWCore.Umbrella.Audio.AudioSoundList.Detention, 0, true);
+        m_arrestButton.interactable = false;
         m_criminal.PlayArrest();
         Ellavio.GetLocalisedText("ApproachingMinigame.GoodFeedback");
         DoResolution(RatingTypes.GOOD);

@@ -89,6 +89,8 @@ public class CanvasGroupController : MonoBehaviour
     public void Deactive()
     {
         gameObject.SetActive(false);
+        // Deactivating stops a running fade, so its handle is cleared for the next SetAlpha.
+        m_alphaFadeRoutine = null;
         m_canvasGroup.alpha = 0f;
         m_canvasGroup.blocksRaycasts = false;
         m_canvasGroup.interactable = false;

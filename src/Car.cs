@@ -189,6 +189,7 @@ public class Car : MonoBehaviour
         CarsManager.Instance.UnRegisterCar(this);
 
         GameplayEvents.CopSceneFinishedEvent -= Gameplay_CopSceneOver;
+        GameplayEvents.FlatbedTruckRVFlowClosed -= GameplayEvents_FlatbedTruckRVFlowClosed;
         CoreEvents.PopupClosed  -= CoreEventsPopupClosed;
     }
 
@@ -276,7 +277,7 @@ public class Car : MonoBehaviour
 
     public Car CheckCarOnSide()
     {
-        Vector3 halfExtents = m_collider.size;
+        Vector3 halfExtents = m_collider.size / 2f;
         
         if(Physics.BoxCast(
                 transform.position - Vector3.left * 2,

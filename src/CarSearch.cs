@@ -64,12 +64,12 @@ public class CarSearch : MonoBehaviour
 
 		CameraManager.Instance.UseVehicleSearchCamera(m_cameraTransform.position, m_cameraTransform.rotation);
 
+		// Dragging is switched on for every search, with contraband or without.
+		m_canLookAround = true;
+
 		if (hasContraband)
 		{
 			ToggleContraband();
-
-			// Dragging is only switched on for searches that have contraband.
-			m_canLookAround = true;
 
 			if (!m_ftueShown)
 			{

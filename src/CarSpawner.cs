@@ -223,8 +223,6 @@ public class CarSpawner : MonoBehaviour
 
 				driver = AssetsConfig.Instance.PoliceDriver;
 				prefab = AssetsConfig.Instance.PoliceCar;
-
-				prefab.GetComponent<CopCar>().DelayedPlay();
 			}
 
 			// -Vector3.back is forward, so police rows sit further toward +z than the spawn point.
@@ -252,6 +250,11 @@ public class CarSpawner : MonoBehaviour
 
 		GameObject spawnedCar = Instantiate(prefab);
 		Car spawnedCarInstance = spawnedCar.GetComponent<Car>();
+
+		if (prefab == AssetsConfig.Instance.PoliceCar)
+		{
+			spawnedCar.GetComponent<CopCar>().DelayedPlay();
+		}
 
 		spawnedCarInstance.transform.position = CarSpawnPoints.Instance.GetSpawnPointPosition(laneIdx);
 

@@ -89,9 +89,14 @@ public class CarUpgradeController : MonoBehaviour
             case CarUpgradeManager.UpgradeCategory.HEAD_LIGHTS:
                 ChangeBodyBodyPartInternal(m_headLightsParent, index);
                 // The +1 matches the offset in ChangeBodyBodyPartInternal, so the sirens come from
-                // the headlight object just made active.
-                m_sirens = m_headLightsParent.GetChild(index + 1).GetComponentInChildren<SirensController>();
-                m_sirens.Play();
+                // the headlight object just made active. The empty child 0 has none, so the last
+                // sirens are kept.
+                SirensController sirens = m_headLightsParent.GetChild(index + 1).GetComponentInChildren<SirensController>();
+                if (sirens != null)
+                {
+                    m_sirens = sirens;
+                    m_sirens.Play();
+                }
                 break;
             case CarUpgradeManager.UpgradeCategory.WHEELS:
                 ChangeBodyBodyPartInternal(m_wheelsParent, index);

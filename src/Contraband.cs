@@ -56,6 +56,15 @@ public class Contraband : MonoBehaviour
 		}
 	}
 
+	void OnDestroy()
+	{
+		// The instances made by renderer.material go with the item.
+		foreach (Material mat in m_mat)
+		{
+			Destroy(mat);
+		}
+	}
+
 	void OnMouseDown()
 	{
 		if (s_focused) 

@@ -22,6 +22,9 @@ public class DriverAttributeOverrideManager : MonoSingleton<DriverAttributeOverr
 
 	[SerializeField] private AtrributeOverride[] m_overrides;
 
+	private StageScriptable m_pickedStage;
+	private TargetDriverAttributeOverrides m_picked;
+
 	#region Init
 
 	protected override void Init()
@@ -49,10 +52,18 @@ public class DriverAttributeOverrideManager : MonoSingleton<DriverAttributeOverr
 		return m_overrides[0].overrides.GetRandom();
 	}
 
+	/// <summary>
+	/// One set is drawn per stage and kept, so every getter below agrees for the stage's target.
+	/// </summary>
 	public TargetDriverAttributeOverrides GetOverrides()
 	{
 		StageScriptable data = LevelManager.Instance.GetCurrentStageData();
-		return GetOverrides(data.targetVehicleType);
+		if (m_pickedStage != data)
+		{
+			m_pickedStage = data;
+			m_picked = GetOverrides(data.targetVehicleType);
+		}
+		return m_picked;
 	}
 
 	public string GetOperatorTextOverride()
@@ -81,9 +92,6 @@ public class DriverAttributeOverrideManager : MonoSingleton<DriverAttributeOverr
 		return m_overrides[0].operatorImage;
 	}
 
-	/// <summary>
-	/// Each getter below makes its own GetOverrides call rather than sharing one picked set.
-	/// </summary>
 	public int GetSpeedOverride()
 	{
 		return GetOverrides().speed;

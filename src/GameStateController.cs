@@ -103,8 +103,10 @@ public class GameStateController : MonoSingleton<GameStateController>
     {
 		ProjectAnalyticsHandler.CarPulledOver();
 
-		MonoSingleton<GameManager>.Instance.GetInteractedCarData();
-		ProjectAnalyticsHandler.CorrectlyPulledOver();
+		if (MonoSingleton<GameManager>.Instance.GetInteractedCarData().GetAppropriatePunishment() != AppropriatePunishment.LET_GO)
+		{
+			ProjectAnalyticsHandler.CorrectlyPulledOver();
+		}
 
 		var fade = PopUpBase.ShowPopup<PopUpFadeTransition>("Prefabs/Popups/PopUpFadeTransition");
 

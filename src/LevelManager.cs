@@ -189,8 +189,7 @@ public class LevelManager : MonoSingleton<LevelManager>, LevelServer.IDelegate
 
     /// <summary>
     /// Levels past the end replay the last loopXLevels entries. For example, with 10 levels and a
-    /// loop of 3, level 10 maps to 7 and level 12 to 9. Level 13 gives 10, which the clamp turns
-    /// into 9.
+    /// loop of 3, level 10 maps to 7, level 12 to 9 and level 13 to 7 again.
     /// </summary>
     public int GetLevel()
     {
@@ -203,7 +202,7 @@ public class LevelManager : MonoSingleton<LevelManager>, LevelServer.IDelegate
         if (GameProgressManager.CurrentLevel >= levelsCount)
         {
             int startLoop = levelsCount - loop;
-            level = Mathf.Clamp((GameProgressManager.CurrentLevel % levelsCount) + startLoop, 0, levelsCount - 1);
+            level = Mathf.Clamp(((GameProgressManager.CurrentLevel - levelsCount) % loop) + startLoop, 0, levelsCount - 1);
         }
         return level;
     }
@@ -220,7 +219,7 @@ public class LevelManager : MonoSingleton<LevelManager>, LevelServer.IDelegate
         if (level >= levelsCount)
         {
             int startLoop = levelsCount - loop;
-            level = Mathf.Clamp((level % levelsCount) + startLoop, 0, levelsCount - 1);
+            level = Mathf.Clamp(((level - levelsCount) % loop) + startLoop, 0, levelsCount - 1);
         }
 
         return level;

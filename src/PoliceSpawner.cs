@@ -16,6 +16,11 @@ public class PoliceSpawner : MonoBehaviour
         GameplayEvents.GameStateChangedEvent += GameplayEvents_GameStateChangedEvent;
     }
 
+    private void OnDestroy()
+    {
+        GameplayEvents.GameStateChangedEvent -= GameplayEvents_GameStateChangedEvent;
+    }
+
     /// <summary>
     /// The null check stops a second officer being created each time the main menu returns.
     /// </summary>

@@ -1,18 +1,20 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 public class PullOverBox : MonoBehaviour
 {
     /// <summary>
     /// Orders cars fastest first, so loops and GetCar reach the quickest car before slower ones.
-    /// SortedSet treats cars that compare equal as one entry.
+    /// SortedSet treats cars that compare equal as one entry, so cars of equal speed are told apart.
     /// </summary>
     public class SortBySpeed : IComparer<Car>
     {
         public int Compare(Car x, Car y)
         {
-            return y.currentSpeed.CompareTo(x.currentSpeed);
+            int bySpeed = y.currentSpeed.CompareTo(x.currentSpeed);
+            return bySpeed != 0 ? bySpeed : x.GetInstanceID().CompareTo(y.GetInstanceID());
         }
     }
 
@@ -140,7 +142,9 @@ public class PullOverBox : MonoBehaviour
     {
         if (other.gameObject.TryGetComponent(out Car car))
         {
-            m_carsInVolume.Remove(car);
+            // Speeds change inside the volume, so the set is sorted again without the car rather
+            // than searched by its current speed.
+            m_carsInVolume = new SortedSet<Car>(m_carsInVolume.Where(inVolume => inVolume != car), new SortBySpeed());
         }
     }
 }

@@ -116,22 +116,22 @@ public class ThemeManager : MonoSingleton<ThemeManager>
     }
 
     /// <summary>
-    /// levelTheme.themeName must match a ThemeData name, ignoring case. Find returns null
-    /// otherwise.
+    /// levelTheme.themeName is matched to a ThemeData name, ignoring case. With no match these
+    /// return null.
     /// </summary>
     public string GetTitleTextKey(LevelTheme levelTheme)
     {
-        return m_themes.Find(theme => theme.name.Equals(levelTheme.themeName, StringComparison.InvariantCultureIgnoreCase)).localisationKey;
+        return m_themes.Find(theme => theme.name.Equals(levelTheme.themeName, StringComparison.InvariantCultureIgnoreCase))?.localisationKey;
     }
 
     public Sprite GetDisplayImage(LevelTheme levelTheme)
     {
-        return m_themes.Find(theme => theme.name.Equals(levelTheme.themeName, StringComparison.InvariantCultureIgnoreCase)).displayImage;
+        return m_themes.Find(theme => theme.name.Equals(levelTheme.themeName, StringComparison.InvariantCultureIgnoreCase))?.displayImage;
     }
 
     public Sprite GetUnlockScreenImage(LevelTheme levelTheme)
     {
-        return m_themes.Find(theme => theme.name.Equals(levelTheme.themeName, StringComparison.InvariantCultureIgnoreCase)).unlockScreenImage;
+        return m_themes.Find(theme => theme.name.Equals(levelTheme.themeName, StringComparison.InvariantCultureIgnoreCase))?.unlockScreenImage;
     }
 
     public LevelTheme[] GetUnlockedThemesThisWeek(int firstDayOfWeek)

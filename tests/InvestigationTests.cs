@@ -133,7 +133,7 @@ namespace Game.Tests
 			Assert.Equal(1, Ellavio.GetInt("CURRENT_DISPLAY_IMAGE"));
 		}
 
-		/// <summary>Job 12 rule: each search with contraband shows the next saved item, wrapping; without contraband nothing shows nor pans.</summary>
+		/// <summary>Job 12 rule: each search with contraband shows the next saved item, wrapping; without contraband nothing shows, and the view still pans.</summary>
 		[Fact]
 		public void Search_CyclesSavedContrabandAndShowsNoneForCleanCar()
 		{
@@ -152,9 +152,8 @@ namespace Game.Tests
 			Assert.True(s.Printed("search: contraband=no"));
 			Assert.DoesNotContain(new[] { "gun", "drugs", "cash" }, item => s.FindObject(item) != null);
 			Transform lookAt = s.FindObject("searchLookAt").transform;
-			Vector3 before = lookAt.localPosition;
 			s.Input("drag -3000 3000");
-			Assert.Equal(before, lookAt.localPosition);
+			Assert.Equal(new Vector3(1f, 1.2f, 0.7f), lookAt.localPosition);
 			s.Input("click searchBack");
 			Assert.NotNull(s.FindButton("fine"));
 		}
@@ -189,7 +188,8 @@ namespace Game.Tests
 			{
 				s.Input("click yell", "wait 1.5");
 			}
-			s.Input("click approachArrest");
+			s.Input("click approachArrest", "click approachArrest");
+			Assert.Equal(100, GameManager.Instance.moneyEarnedThisLevel);
 			Assert.True(s.Printed("text approachScore: ¥100", from));
 			Assert.True(s.Printed("text goodAnswerText: Great job, officer!", from));
 			Assert.True(s.Printed("progress: 0.50", from));
@@ -228,6 +228,24 @@ namespace Game.Tests
 			s.Input("wait 3");
 			Assert.Equal(GameStates.COP_SCENE, s.State());
 			Assert.Equal(earned > 0 ? "robbery" : "traffic", LevelManager.Instance.GetCurrentStageData().clientID);
+		}
+
+		/// <summary>Job 13 rule: the taser counts for its own round only; the next approach completes as APPROACHING.</summary>
+		[Fact]
+		public void Approach_TaserCountsForItsRoundOnly()
+		{
+			GameSession s = Investigate("gunman", x => SceneBuilder.Set(x.Scene.Stages.Find(stage => stage.clientID == "robbery"), "drivers", new[] { x.Scene.Drivers["gunman"] }));
+			s.Input("click approach", "wait 1");
+			YellUntilOut(s);
+			s.Input("click stun", "wait 9");
+			Assert.Contains(s.Output, l => l.StartsWith("analytics: StageOver rewardChoice=NULL tool=TIMED_BUFF completed=True"));
+
+			PullOver(s);
+			int from = s.Output.Count;
+			s.Input("click approach", "wait 1");
+			YellUntilOut(s);
+			s.Input("wait 9");
+			Assert.Contains(s.Since(from), l => l.StartsWith("analytics: StageOver rewardChoice=NULL tool=APPROACHING completed=False"));
 		}
 	}
 }

@@ -63,7 +63,7 @@ namespace Game.Tests
 		/// <summary>Job 8 rule: a chase seen under this level number does not replay; one seen under another number does.</summary>
 		[Theory]
 		[InlineData(4, 4, GameStates.COP_SCENE)]
-		[InlineData(9, 14, GameStates.MISSION_INTRO)]
+		[InlineData(9, 12, GameStates.MISSION_INTRO)]
 		public void PoliceChase_SeenByLevelNumber(int seenLevel, int level, GameStates expected)
 		{
 			GameSession s = Play.OnLevel(level, _ => Ellavio.SetList("POLICE_CHASE_SEEN_LEVELS", new List<int> { seenLevel }));
@@ -98,6 +98,24 @@ namespace Game.Tests
 			s.Input("click fine");
 			Assert.True(s.Printed("rating: GOOD ¥200 Good call!"));
 			Assert.Equal(200, GameManager.Instance.moneyEarnedThisLevel);
+		}
+
+		/// <summary>Job 9 rule: with two override sets for the type, one is drawn for the target and every getter keeps to it.</summary>
+		[Fact]
+		public void TargetVehicle_KeepsOneOverrideSet()
+		{
+			GameSession s = Play.OnLevel(5, x => x.Scene.Overrides[1].overrides = new[] { x.Scene.Overrides[1].overrides[0], x.Scene.Overrides[2].overrides[0] });
+			s.Input("click play", "click continue");
+			Assert.True(s.WaitUntil(() => Cars().Any(c => c.GetDriverDetails().targetVehicle), 10f));
+			DriverAttribute target = Cars().Single(c => c.GetDriverDetails().targetVehicle).GetDriverDetails();
+
+			TargetDriverAttributeOverrides set = target.GetSpeed() == 25 ? s.Scene.Overrides[1].overrides[0] : s.Scene.Overrides[1].overrides[1];
+			for (int i = 0; i < 8; i++)
+			{
+				Assert.Equal(set.speed, target.GetSpeed());
+				Assert.Equal(set.highwayFlavourTextPullover, target.GetPullOverFlavourText());
+				Assert.Equal(set.appropriatePunishment, target.GetAppropriatePunishment());
+			}
 		}
 	}
 }

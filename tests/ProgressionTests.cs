@@ -67,7 +67,7 @@ namespace Game.Tests
 			Assert.Equal(new[] { "scene: " + scene + " (additive)" }, s.Output.Where(l => l.StartsWith("scene:")));
 		}
 
-		/// <summary>Job 18 rule: the theme unlocked on a level (none for the start theme) and those of a week.</summary>
+		/// <summary>Job 18 rule: the theme unlocked on a level (none for the start theme), those of a week, no title for an unknown theme.</summary>
 		[Fact]
 		public void Theme_QueriesByLevelAndWeek()
 		{
@@ -78,6 +78,7 @@ namespace Game.Tests
 			Assert.Equal("Desert", desert.themeName);
 			Assert.Equal(new[] { "Desert" }, System.Array.ConvertAll(themes.GetUnlockedThemesThisWeek(0), t => t.themeName));
 			Assert.Equal(new[] { "Snow" }, System.Array.ConvertAll(themes.GetUnlockedThemesThisWeek(6), t => t.themeName));
+			Assert.Null(themes.GetTitleTextKey(new KWGameSettings.GameSettings.LevelTheme { themeName = "Jungle" }));
 		}
 
 		/// <summary>Job 19: past the last level the last three loop; the looped level's stages and limit are in use.</summary>
@@ -89,10 +90,10 @@ namespace Game.Tests
 			Assert.Contains(s.Output, l => l.StartsWith("state: COP_SCENE level 10 (data 7) stage 0/3 (rushHour) progress 0.00 limit 50 "));
 		}
 
-		/// <summary>Job 19 rule: level numbers past the 10 levels map into the last 3 (loop), clamped to the last level.</summary>
+		/// <summary>Job 19 rule: level numbers past the 10 levels cycle through the last 3.</summary>
 		[Theory]
 		[InlineData(9, 9)]
-		[InlineData(13, 9)]
+		[InlineData(13, 7)]
 		public void LevelRules_LoopMapsLevelNumbers(int level, int data)
 		{
 			Play.OnLevel(level);
@@ -141,7 +142,7 @@ namespace Game.Tests
 			Assert.NotNull(s.FindObject("spikes"));
 		}
 
-		/// <summary>Job 23: a fade runs on unscaled time (time scale 0), and a fade asked mid-fade is ignored; once done a new one runs.</summary>
+		/// <summary>Job 23: a fade runs on unscaled time (time scale 0), and a fade asked mid-fade is ignored; once done, or cut by Deactive, a new one runs.</summary>
 		[Fact]
 		public void CanvasGroupController_FadesUnscaledAndIgnoresMidFadeCalls()
 		{
@@ -163,6 +164,14 @@ namespace Game.Tests
 			fader.SetAlpha(0.25f, 0.1f);
 			s.Input("wait 0.3");
 			Assert.Equal(0.25f, group.alpha);
+
+			fader.SetAlpha(1f, 1f);
+			s.Input("wait 0.2");
+			fader.Deactive();
+			fader.Activate();
+			fader.SetAlpha(0.5f, 0.1f);
+			s.Input("wait 0.3");
+			Assert.Equal(0.5f, group.alpha);
 		}
 
 		/// <summary>Job 23: a round result in words.</summary>

@@ -147,5 +147,20 @@ namespace Game.Tests
 			Assert.Equal(s.FindObject("investigationPlayerCar").transform.position, s.FindObject("playerCar").transform.position);
 			Assert.Equal(s.FindObject("investigationHitCar").transform.position, car.transform.position);
 		}
+
+		/// <summary>Job 5 rule: a car entering the pull-over box at the speed of one inside is tracked too, and is the closest once the first passes.</summary>
+		[Fact]
+		public void PullOverBox_TracksCarsOfEqualSpeed()
+		{
+			GameSession s = Play.OnLevel(1);
+			Car first = Place(s, "speeder", 0, 20f);
+			s.Input("wait 0.1");
+			Car second = Place(s, "speeder", 1, 40f);
+			s.Input("wait 0.1");
+			Assert.Equal(first, CarsManager.Instance.GetClosestCar());
+
+			s.Input("wait 0.3");
+			Assert.Equal(second, CarsManager.Instance.GetClosestCar());
+		}
 	}
 }
