@@ -148,7 +148,7 @@ public class ApproachingCarUI : MonoBehaviour
         // the callback chain.
         m_tasser.Attack(m_criminal.transform, () => m_criminal.PlayStunt(DoTaserResolution));
 
-        // Makes DoResolution complete this round with TIMED_BUFF instead of APPROACHING.
+        // Makes DoResolution complete the round with TIMED_BUFF instead of APPROACHING.
         m_tazerUsed = true;
     }
     
