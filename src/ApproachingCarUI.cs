@@ -146,7 +146,7 @@ public class ApproachingCarUI : MonoBehaviour
         m_tasser.gameObject.SetActive(true);
         // Resolution waits until the taser hit and the stun animation have both finished, through
         // the callback chain.
-        m_tasser.Attack(m_criminal.transform, () => m_criminal.PlayStunt(DoTaserResolution));
+        m_tasser.Attack(m_criminal.transform, () => m_criminal.PlayStun(DoTaserResolution));
 
         // Makes DoResolution complete the round with TIMED_BUFF instead of APPROACHING.
         m_tazerUsed = true;
@@ -225,12 +225,12 @@ public class ApproachingCarUI : MonoBehaviour
     private void DoResolution(RatingTypes resolution)
     {
         string resolutionKey = "<undefined>";
-        bool targetVehicle = false;
+        bool reducedReward = false;
         switch (resolution)
         {
             case RatingTypes.BAD: resolutionKey = "ApproachingMinigame.BadFeedback"; break;
             // MEDIUM is the only rating that passes true as Economy's second argument.
-            case RatingTypes.MEDIUM: resolutionKey = "ApproachingMinigame.MediumFeedback";targetVehicle = true; break;
+            case RatingTypes.MEDIUM: resolutionKey = "ApproachingMinigame.MediumFeedback";reducedReward = true; break;
             case RatingTypes.GOOD: resolutionKey = "ApproachingMinigame.GoodFeedback"; break;
         }
 
@@ -241,7 +241,7 @@ public class ApproachingCarUI : MonoBehaviour
         // The car counts as wanted only when the stage names a non-generic target type and this
         // driver is the target.
         bool carWanted = stageScriptable.targetVehicleType != CarType.GENERIC && driverAttribute.targetVehicle;
-        long moneyEarned = Economy.GetMoneyEarnedPerStage(carWanted, targetVehicle);
+        long moneyEarned = Economy.GetMoneyEarnedPerStage(carWanted, reducedReward);
 
         // A BAD rating earns no money and adds no progress.
         if (resolution != RatingTypes.BAD)
@@ -250,8 +250,8 @@ public class ApproachingCarUI : MonoBehaviour
             KWCore.Utils.MonoSingleton<GameManager>.Instance.IncrementMoneyEarned(moneyEarned);
             // This is a fraction of level progress, 1 / stage count. With 4 stages, each non-bad
             // stop adds 0.25.
-            float totalMoneyEarned = 1f / KWCore.Utils.MonoSingleton<LevelManager>.Instance.GetCurrentLevel().stages.Length;
-            KWCore.Utils.MonoSingleton<LevelManager>.Instance.IncrementProgress(totalMoneyEarned);    
+            float progressAmount = 1f / KWCore.Utils.MonoSingleton<LevelManager>.Instance.GetCurrentLevel().stages.Length;
+            KWCore.Utils.MonoSingleton<LevelManager>.Instance.IncrementProgress(progressAmount);    
         }
 
         // The round completes only after the feedback animation ends. The panels set below are

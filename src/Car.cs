@@ -733,9 +733,9 @@ public class Car : MonoBehaviour
         m_currentSpeed = 10090f;
         m_agent.enabled = true;
 
-        Vector3 posit = transform.position;
-        posit.z = -100f;
-        m_agent.SetDestination(posit);
+        Vector3 target = transform.position;
+        target.z = -100f;
+        m_agent.SetDestination(target);
     }
 
     public void Stop()

@@ -27,7 +27,7 @@ public class CarSpawner : MonoBehaviour
 	/// <summary>
 	/// Police cars that follow the chase target. The target itself is not counted.
 	/// </summary>
-	private int m_policeCarsSpawned = 7;
+	private int m_policeCarsToSpawn = 7;
 	private int m_carSpawnCounter;
 
 	/// <summary>
@@ -138,11 +138,11 @@ public class CarSpawner : MonoBehaviour
 
 		if (m_timeToSpawnCar <= 0)
 		{
-			if (m_policeChase && m_policeCarsSpawned > 0)
+			if (m_policeChase && m_policeCarsToSpawn > 0)
 			{
 				// SpawnCar decrements only for police cars, so the target and the whole convoy
 				// spawn in one frame. Rows are spaced by position, not time.
-				while (m_policeCarsSpawned > 0)
+				while (m_policeCarsToSpawn > 0)
 				{
 					SpawnCar();
 				}
@@ -153,7 +153,7 @@ public class CarSpawner : MonoBehaviour
 			}
 
 			// During a chase the timer is reset only once the convoy is done.
-			if (!m_policeChase || m_policeCarsSpawned == 0)
+			if (!m_policeChase || m_policeCarsToSpawn == 0)
 			{
 				ResetTime();
 			}
@@ -183,7 +183,7 @@ public class CarSpawner : MonoBehaviour
 		GameObject prefab;
 		bool isFlatbedTruck = false;
 
-		if (m_policeChase && m_policeCarsSpawned > 0)
+		if (m_policeChase && m_policeCarsToSpawn > 0)
 		{
 			if (!m_targetCarSpawned)
 			{
@@ -205,14 +205,14 @@ public class CarSpawner : MonoBehaviour
 				laneIdx = m_leftLane ? 0 : 1;
 
 				//check if time for next row
-				if ((m_policeCarsSpawned - 1) % 2 == 0)
+				if ((m_policeCarsToSpawn - 1) % 2 == 0)
 				{
 					m_policeCarOffset += SPACE_BETWEEN_POLICE_ROWS;
 				}
 
-				m_policeCarsSpawned--;
+				m_policeCarsToSpawn--;
 
-				if (m_policeCarsSpawned <= 0)
+				if (m_policeCarsToSpawn <= 0)
 				{
 					m_policeChase = false;
 					ResetTime();

@@ -83,12 +83,12 @@ public class CarUpgradeController : MonoBehaviour
         switch (upgradeCategory)
         {
             case CarUpgradeManager.UpgradeCategory.GRILL:
-                ChangeBodyBodyPartInternal(m_grillParent, index);
+                ChangeBodyPartInternal(m_grillParent, index);
 
                 break;
             case CarUpgradeManager.UpgradeCategory.HEAD_LIGHTS:
-                ChangeBodyBodyPartInternal(m_headLightsParent, index);
-                // The +1 matches the offset in ChangeBodyBodyPartInternal, so the sirens come from
+                ChangeBodyPartInternal(m_headLightsParent, index);
+                // The +1 matches the offset in ChangeBodyPartInternal, so the sirens come from
                 // the headlight object just made active. The empty child 0 has none, so the last
                 // sirens are kept.
                 SirensController sirens = m_headLightsParent.GetChild(index + 1).GetComponentInChildren<SirensController>();
@@ -99,7 +99,7 @@ public class CarUpgradeController : MonoBehaviour
                 }
                 break;
             case CarUpgradeManager.UpgradeCategory.WHEELS:
-                ChangeBodyBodyPartInternal(m_wheelsParent, index);
+                ChangeBodyPartInternal(m_wheelsParent, index);
                 break;
             case CarUpgradeManager.UpgradeCategory.BODY:
                 ChangeCarModel(index);
@@ -144,7 +144,7 @@ public class CarUpgradeController : MonoBehaviour
         
     }
 
-    private void ChangeBodyBodyPartInternal(Transform parent, int index)
+    private void ChangeBodyPartInternal(Transform parent, int index)
     {
         // bodyPart objects have and empty where there is no body part equipped so offset index to account for it.
         index = index + 1;

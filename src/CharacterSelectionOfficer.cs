@@ -24,13 +24,13 @@ public class CharacterSelectionOfficer : MonoBehaviour
 
 	void Awake()
 	{
-		GameplayEvents.OfficerSelected += GameplayEvents_TeacherSelected;
+		GameplayEvents.OfficerSelected += GameplayEvents_OfficerSelected;
 		GameplayEvents.CharacterSelectConfirmed += GameplayEvents_CharacterSelectConfirmed;
 	}
 
 	void OnDestroy()
 	{
-		GameplayEvents.OfficerSelected -= GameplayEvents_TeacherSelected;
+		GameplayEvents.OfficerSelected -= GameplayEvents_OfficerSelected;
 		GameplayEvents.CharacterSelectConfirmed -= GameplayEvents_CharacterSelectConfirmed;
 	}
 
@@ -45,7 +45,7 @@ public class CharacterSelectionOfficer : MonoBehaviour
 		}
 	}
 
-	private void GameplayEvents_TeacherSelected(OfficerType type, bool active)
+	private void GameplayEvents_OfficerSelected(OfficerType type, bool active)
 	{
 		// Steps back only when the other officer became active while this one was selected.
 		if ((type != m_teacherType) && active && m_selectedPrev && m_selected)

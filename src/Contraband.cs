@@ -93,11 +93,11 @@ public class Contraband : MonoBehaviour
 		{
 			m_fresnelLerp += m_lerpSpeed * Time.deltaTime;
 			
-			float a = Mathf.Lerp(m_minMax.x, m_minMax.y, m_curve.Evaluate(m_fresnelLerp));
+			float fresnelExponent = Mathf.Lerp(m_minMax.x, m_minMax.y, m_curve.Evaluate(m_fresnelLerp));
 
 			foreach (Material mat in m_mat)
 			{
-				mat.SetFloat(MATERIAL_PARAM_NAME, a);
+				mat.SetFloat(MATERIAL_PARAM_NAME, fresnelExponent);
 			}
 		}
 

@@ -27,12 +27,12 @@ public class CriminalController : MonoBehaviour
     public void PlayWalkTo(Vector3 position, float duration, Action finishedCallback)
     {
         m_uiAnimator.PlayAnimation("Walk");
-        // The walk coroutine is kept so PlayStunt can stop it through CoroutineHelper.
+        // The walk coroutine is kept so PlayStun can stop it through CoroutineHelper.
         m_walkCo = transform.AutoMoveTo(transform.position, position, duration,
                                         KWGameplay.KWEase.Type.LINEAR, finishedCallback, true);
     }
 
-    public void PlayStunt(Action finishedCallback)
+    public void PlayStun(Action finishedCallback)
     {
         // The walk is stopped first so the tasered animation does not play while still moving.
         if (m_walkCo != null)

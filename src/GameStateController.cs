@@ -47,9 +47,9 @@ public class GameStateController : MonoSingleton<GameStateController>
 		var currentStageData = level.GetCurrentStageData();
 		// A stage opens with the mission intro when the level's chase has not yet been seen, or
 		// when the stage names a target vehicle. Otherwise it goes straight to the cop scene.
-		bool isPoliceChase = level.IsLevelPoliceChase() || currentStageData.targetVehicleType != CarType.GENERIC;
+		bool showMissionIntro = level.IsLevelPoliceChase() || currentStageData.targetVehicleType != CarType.GENERIC;
 
-		if (isPoliceChase)
+		if (showMissionIntro)
 		{
 			SetState(GameStates.MISSION_INTRO);
 		}
@@ -261,7 +261,7 @@ public class GameStateController : MonoSingleton<GameStateController>
 		m_incrementStage = canProgress.Item1;
 		m_reward = canProgress.Item2;
         // Marks an AVERAGE answer, as opposed to a PERFECT one, for the payout calculation.
-        bool isBadnessRating = canProgress.Item2 == Reward.AVERAGE;
+        bool reducedReward = canProgress.Item2 == Reward.AVERAGE;
 
         RatingTypes rating = RatingTypes.BAD;
 		string commentaryText = "";
@@ -297,7 +297,7 @@ public class GameStateController : MonoSingleton<GameStateController>
 		// The target bonus applies only when the stage has a target vehicle type and this car is
 		// the target. Money is computed even when not awarded, so the rating event always carries
 		// an amount.
-		moneyEarned = Economy.GetMoneyEarnedPerStage(MonoSingleton<LevelManager>.Instance.GetCurrentStageData().targetVehicleType != CarType.GENERIC && car.targetVehicle, isBadnessRating);
+		moneyEarned = Economy.GetMoneyEarnedPerStage(MonoSingleton<LevelManager>.Instance.GetCurrentStageData().targetVehicleType != CarType.GENERIC && car.targetVehicle, reducedReward);
 		if (m_incrementStage)
         {
 			MonoSingleton<GameManager>.Instance.IncrementMoneyEarned(moneyEarned);
@@ -333,7 +333,7 @@ public class GameStateController : MonoSingleton<GameStateController>
     {
 		DriverAttribute car = MonoSingleton<GameManager>.Instance.GetInteractedCarData();
 		var canProgress = CanPlayerMoveForward(car.GetAppropriatePunishment(), AppropriatePunishment.FINE);
-        bool isBadnessRating = canProgress.Item2 == Reward.AVERAGE;
+        bool reducedReward = canProgress.Item2 == Reward.AVERAGE;
 
 
 		m_incrementStage = canProgress.Item1;
@@ -370,7 +370,7 @@ public class GameStateController : MonoSingleton<GameStateController>
 			commentaryText = GameplayConfig.Instance.finedTexts[rng];
 		}
 
-		moneyEarned = Economy.GetMoneyEarnedPerStage(MonoSingleton<LevelManager>.Instance.GetCurrentStageData().targetVehicleType != CarType.GENERIC && car.targetVehicle, isBadnessRating);
+		moneyEarned = Economy.GetMoneyEarnedPerStage(MonoSingleton<LevelManager>.Instance.GetCurrentStageData().targetVehicleType != CarType.GENERIC && car.targetVehicle, reducedReward);
 		if (m_incrementStage)
 		{
 			MonoSingleton<GameManager>.Instance.IncrementMoneyEarned(moneyEarned);
@@ -390,7 +390,7 @@ public class GameStateController : MonoSingleton<GameStateController>
 
 		m_incrementStage = canProgress.Item1;
 		m_reward = canProgress.Item2;
-        bool isBadnessRating = canProgress.Item2 == Reward.AVERAGE;
+        bool reducedReward = canProgress.Item2 == Reward.AVERAGE;
 
         RatingTypes rating = RatingTypes.BAD;
 		string commentaryText = "";
@@ -424,7 +424,7 @@ public class GameStateController : MonoSingleton<GameStateController>
             commentaryText = GameplayConfig.Instance.arrestedTexts[rng];
         }
 
-		moneyEarned = Economy.GetMoneyEarnedPerStage(MonoSingleton<LevelManager>.Instance.GetCurrentStageData().targetVehicleType != CarType.GENERIC && car.targetVehicle, isBadnessRating);
+		moneyEarned = Economy.GetMoneyEarnedPerStage(MonoSingleton<LevelManager>.Instance.GetCurrentStageData().targetVehicleType != CarType.GENERIC && car.targetVehicle, reducedReward);
 		if (m_incrementStage)
         {
 			MonoSingleton<GameManager>.Instance.IncrementMoneyEarned(moneyEarned);

@@ -14,6 +14,6 @@ namespace welvabex
         internal static extern bool Welvabex_Account_isSupportLogin(string loginType);
 
         [DllImport("welvabex", EntryPoint = "Welvabex_Account_login")]
-        internal static extern void Welvabex_Account_login(string reason, COnLoginFinishListener onLoginFinishListener);
+        internal static extern void Welvabex_Account_login(string loginType, COnLoginFinishListener onLoginFinishListener);
     }
 }
