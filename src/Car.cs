@@ -264,7 +264,7 @@ public class Car : MonoBehaviour
                 new Ray(m_carFront.position, transform.forward),
                 out RaycastHit hitInfo,
                 MATCH_SPEED_DISTANCE,
-                (int) AssetsConfig.Instance.CarsLayer))
+                AssetsConfig.Instance.CarsLayer))
         {
             if(hitInfo.collider.gameObject.CompareTag("AICar"))
             {
@@ -286,7 +286,7 @@ public class Car : MonoBehaviour
                 out RaycastHit hitInfo,
                 Quaternion.identity,
                 MATCH_SPEED_DISTANCE,
-                (int)AssetsConfig.Instance.CarsLayer)
+                AssetsConfig.Instance.CarsLayer)
                 && hitInfo.collider != null)
         {
             return hitInfo.collider.gameObject.GetComponent<Car>();
@@ -531,7 +531,6 @@ public class Car : MonoBehaviour
         // changes during the escape.
         m_isSwitchingLanes = true;
         m_currentSpeed = 90f;
-        DriverAttribute data = GameManager.Instance.GetInteractedCarData();
         string flavour = "Player.CarEscaped";
 
         GameplayEvents.SendEscapedEvent();

@@ -113,8 +113,7 @@ public class Contraband : MonoBehaviour
 			{
 				transform.LookAt(m_camera);
 			}
-			Vector3 dest = Vector3.SmoothDamp(transform.position, m_destination, ref m_velRef, 0.1f);
-			transform.position = dest;
+			transform.position = Vector3.SmoothDamp(transform.position, m_destination, ref m_velRef, 0.1f);
 			m_inspectTime += Time.deltaTime;
 			if (m_inspectTime > m_inspectDuration)
 			{

@@ -54,7 +54,6 @@ public static class GameScreenManager
 	/// </summary>
 	private static string GetScreenDir(ScreenID screen)
 	{
-		int index = (int)screen;
-		return ScreenDir[index];
+		return ScreenDir[(int)screen];
 	}
 }

@@ -271,15 +271,6 @@ public class GameStateController : MonoSingleton<GameStateController>
 		if (car.GetAppropriatePunishment() == AppropriatePunishment.LET_GO) 
 		{
 			rating = RatingTypes.GOOD;
-			var letGoSettings = GameplayConfig.Instance.letGoSettings;
-		}
-		else if (car.GetAppropriatePunishment() == AppropriatePunishment.ARREST) 
-		{
-			var arrestSettings = GameplayConfig.Instance.arrestSettings;
-		}
-		else if (car.GetAppropriatePunishment() == AppropriatePunishment.FINE) 
-		{
-			var finedSettings = GameplayConfig.Instance.finedSettings;
 		}
 
 		long moneyEarned;
@@ -349,19 +340,6 @@ public class GameStateController : MonoSingleton<GameStateController>
 			rating = RatingTypes.GOOD;
 		}
 
-		if (car.GetAppropriatePunishment() == AppropriatePunishment.LET_GO) 
-		{
-            var letGoSettings = GameplayConfig.Instance.letGoSettings;
-        }
-		else if (car.GetAppropriatePunishment() == AppropriatePunishment.ARREST)
-		{
-			var arrestSettings = GameplayConfig.Instance.arrestSettings;
-		}
-		else if (car.GetAppropriatePunishment() == AppropriatePunishment.FINE) 
-		{
-			var finedSettings = GameplayConfig.Instance.finedSettings;
-		}
-
 		long moneyEarned;
 		if (!string.IsNullOrEmpty(car.GetFinedText())) commentaryText = Ellavio.GetLocalisedText(car.GetFinedText());
 		else if (GameplayConfig.Instance.finedTexts.Count > 0)
@@ -400,19 +378,6 @@ public class GameStateController : MonoSingleton<GameStateController>
 		if (car.GetAppropriatePunishment() == AppropriatePunishment.FINE || car.GetAppropriatePunishment() == AppropriatePunishment.ARREST) 
 		{
 			rating = RatingTypes.GOOD;
-		}
-
-		if (car.GetAppropriatePunishment() == AppropriatePunishment.LET_GO) 
-		{
-			var letGoSettings = GameplayConfig.Instance.letGoSettings;
-		} 
-		else if (car.GetAppropriatePunishment() == AppropriatePunishment.ARREST) 
-		{
-			var arrestSettings = GameplayConfig.Instance.arrestSettings;
-		} 
-		else if (car.GetAppropriatePunishment() == AppropriatePunishment.FINE) 
-		{
-			var finedSettings = GameplayConfig.Instance.finedSettings;
 		}
 
 		long moneyEarned;
@@ -473,7 +438,7 @@ public class GameStateController : MonoSingleton<GameStateController>
 	private IEnumerator DelayedMissionFailedReload()
 	{
 		yield return new WaitForSeconds(1f);
-		string missionResult = "Mission Failed/¥" + ((int)0);
+		string missionResult = "Mission Failed/¥" + 0;
 		MonoSingleton<GameManager>.Instance.AddLevelCompleteDetailsBad(missionResult);
 		MonoSingleton<SceneController>.Instance.ReloadLevelTransition();
 	}

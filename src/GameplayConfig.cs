@@ -20,11 +20,6 @@ public class GameplayConfig : MonoSingleton<GameplayConfig>
 	[SerializeField] private List<string> m_finedTexts = new List<string>();
 	[SerializeField] private List<string> m_arrestedTexts = new List<string>();
 
-	[Header("Verdict Settings")]
-	[SerializeField] private float m_letGoSettings;
-	[SerializeField] private float m_finedSettings;
-	[SerializeField] private float m_arrestSettings;
-
 	/// <summary>
 	/// Seconds of unscaled time a car must be scanned before its verdict.
 	/// </summary>
@@ -38,10 +33,6 @@ public class GameplayConfig : MonoSingleton<GameplayConfig>
 	public List<string> letGoTexts => m_letGoTexts;
 	public List<string> finedTexts => m_finedTexts;
 	public List<string> arrestedTexts => m_arrestedTexts;
-
-	public float letGoSettings => m_letGoSettings;
-	public float finedSettings => m_finedSettings;
-	public float arrestSettings => m_arrestSettings;
 
 	protected override void Init()
 	{

@@ -242,7 +242,6 @@ public class LevelManager : MonoSingleton<LevelManager>, LevelServer.IDelegate
 
     public int GetDriverCount()
     {
-        bool isTargetCar = (m_currentStageData.GetDrivers().Length > 0);
         return m_currentStageData.GetDrivers().Length;
     }
 

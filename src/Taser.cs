@@ -97,9 +97,6 @@ public class Taser : MonoBehaviour
             yield return null;
         }
 
-        Vector3 dir = m_currentTarget.transform.position - transform.position;
-        dir += Vector3.down;
-        dir.Normalize();
         hitCallback.Invoke();
 
         yield return new WaitForSeconds(TASERED_ANIM_LENGTH);
