@@ -266,7 +266,7 @@ public class Car : MonoBehaviour
                 MATCH_SPEED_DISTANCE,
                 AssetsConfig.Instance.CarsLayer))
         {
-            if(hitInfo.collider.gameObject.CompareTag("AICar"))
+            if(hitInfo.collider.gameObject.CompareTag(Consts.TAG_CAR))
             {
                 return hitInfo.collider.GetComponent<Car>();
             }
@@ -596,9 +596,9 @@ public class Car : MonoBehaviour
         {
             int speedLimit = LevelManager.Instance.GetStageSpeedLimit();
 
-            // MATCH_SPEED_DISTANCE doubles as the bad-speed margin. For example, with a limit of
-            // 50, 60 or more is bad, 51 to 59 is medium, and 50 or less passes.
-            if (m_currentSpeed >= speedLimit + MATCH_SPEED_DISTANCE)
+            // For example, with a limit of 50, 60 or more is bad, 51 to 59 is medium, and 50 or less
+            // passes.
+            if (m_currentSpeed >= speedLimit + MAX_SPEED_THRESHOLD)
             {
                 Ellavio.PlaySFX(AudioSoundList.Error);
                 

@@ -147,7 +147,7 @@ public class Player : MonoBehaviour
 	/// </summary>
 	private void OnTriggerEnter(Collider other)
 	{
-		if (!m_crashed && other.CompareTag("AICar"))
+		if (!m_crashed && other.CompareTag(Consts.TAG_CAR))
 		{
 			m_crashed = true;
 			Car car = other.GetComponent<Car>();

@@ -136,8 +136,7 @@ public class ThemeManager : MonoSingleton<ThemeManager>
 
     public LevelTheme[] GetUnlockedThemesThisWeek(int firstDayOfWeek)
     {
-        // make sure this method is updated if we update the days
-        return GetUnlockedThemes(firstDayOfWeek, 5);
+        return GetUnlockedThemes(firstDayOfWeek, GameManager.DAYS_OF_THE_WEEK);
     }
 
     /// <summary>
