@@ -74,38 +74,32 @@ public class DriverAttribute : ScriptableObject
 
     public string GetArrestText()
     {
+        if (targetVehicle)
         {
-            if (targetVehicle)
-            {
-                return MonoSingleton<DriverAttributeOverrideManager>.Instance.GetArrestOverride();
-            }
-
-            return arrestedText;
+            return MonoSingleton<DriverAttributeOverrideManager>.Instance.GetArrestOverride();
         }
+
+        return arrestedText;
     }
     
     public string GetLetGoText()
     {
+        if (targetVehicle)
         {
-            if (targetVehicle)
-            {
-                return MonoSingleton<DriverAttributeOverrideManager>.Instance.GetLetGoOverride();
-            }
-            
-            return letGoText;
+            return MonoSingleton<DriverAttributeOverrideManager>.Instance.GetLetGoOverride();
         }
+
+        return letGoText;
     }
     
     public string GetFinedText()
     {
+        if (targetVehicle)
         {
-            if (targetVehicle)
-            {
-                return MonoSingleton<DriverAttributeOverrideManager>.Instance.GetFineOverride();
-            }
-            
-            return finedText;
+            return MonoSingleton<DriverAttributeOverrideManager>.Instance.GetFineOverride();
         }
+
+        return finedText;
     }
 
     /// <summary>
