@@ -438,7 +438,7 @@ public class GameStateController : MonoSingleton<GameStateController>
 	private IEnumerator DelayedMissionFailedReload()
 	{
 		yield return new WaitForSeconds(1f);
-		string missionResult = "Mission Failed/¥" + 0;
+		string missionResult = "Mission Failed/¥0";
 		MonoSingleton<GameManager>.Instance.AddLevelCompleteDetailsBad(missionResult);
 		MonoSingleton<SceneController>.Instance.ReloadLevelTransition();
 	}
